@@ -1,0 +1,1389 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using _P2PCamLiveForPC;
+using ATL;
+using Microsoft.VisualC;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Creates the 184-byte video object and stores it at 540. If btc throws, the finally block
+    /// frees the raw memory through the unwind deleter. The player object at 544 is created only
+    /// once; later calls keep the existing one.
+    /// </summary>
+    internal unsafe static void bsu(CDlgVideoPlay* self)
+    {
+        CVideo* memory = (CVideo*)@new((uint)184);
+        bool constructed = default(bool);
+        CVideo* video;
+        try
+        {
+            if (memory != null)
+            {
+                video = btc(memory);
+                constructed = true;
+            }
+            else
+            {
+                video = null;
+                constructed = true;
+            }
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&bhc), memory);
+            }
+        }
+        *(int*)((ulong)(nuint)self + 540uL) = (int)video;
+        btf(video, 300, 10, 300, 300, (CWnd*)self);
+        if (*(int*)((nint)self + 544) == 0)
+        {
+            *(int*)((ulong)(nuint)self + 544uL) = (int)apiCreateObj(99u, 0, 0, 0);
+        }
+    }
+
+    /// <summary>
+    /// Playback is stopped only when the flag at 552 is set. The three counters are cleared first,
+    /// and bsv receives the cleared value at 1096. Control 1105 then gets 0, and 1106 and 1107 get
+    /// 1.
+    /// </summary>
+    internal unsafe static void bsy(CDlgVideoPlay* self)
+    {
+        if (*(int*)((nint)self + 552) != 0)
+        {
+            *(int*)((ulong)(nuint)self + 1092uL) = 0;
+            *(int*)((ulong)(nuint)self + 1100uL) = 0;
+            *(int*)((ulong)(nuint)self + 1096uL) = 0;
+            uint player = *(uint*)((ulong)(nuint)self + 544uL);
+            if (player != 0)
+            {
+                apiStopPlayback(player);
+                apiStopAudioPlayback(*(int*)((nint)self + 544));
+            }
+        }
+        bsv(self, *(int*)((nint)self + 1096));
+        CWnd* firstControl = crd((CWnd*)self, 1105);
+        if (firstControl != null)
+        {
+            cwq(firstControl, 0);
+        }
+        CWnd* secondControl = crd((CWnd*)self, 1106);
+        if (secondControl != null)
+        {
+            cwq(secondControl, 1);
+        }
+        CWnd* thirdControl = crd((CWnd*)self, 1107);
+        if (thirdControl != null)
+        {
+            cwq(thirdControl, 1);
+        }
+    }
+
+    /// <summary>
+    /// Always stops playback when a player exists. Control 1105 gets 1, 1106 gets 0 and 1107 gets
+    /// 1, which swaps the first two compared with bsy.
+    /// </summary>
+    internal unsafe static void bsz(CDlgVideoPlay* self)
+    {
+        uint player = *(uint*)((ulong)(nuint)self + 544uL);
+        if (player != 0)
+        {
+            apiStopPlayback(player);
+            apiStopAudioPlayback(*(int*)((nint)self + 544));
+        }
+        CWnd* firstControl = crd((CWnd*)self, 1105);
+        if (firstControl != null)
+        {
+            cwq(firstControl, 1);
+        }
+        CWnd* secondControl = crd((CWnd*)self, 1106);
+        if (secondControl != null)
+        {
+            cwq(secondControl, 0);
+        }
+        CWnd* thirdControl = crd((CWnd*)self, 1107);
+        if (thirdControl != null)
+        {
+            cwq(thirdControl, 1);
+        }
+    }
+
+    /// <summary>
+    /// The rectangle is always stored, but the window is moved only after it has a handle at offset
+    /// 32, so this can be called before the window is created.
+    /// </summary>
+    internal unsafe static void bth(CVideo* self, int nX, int nY, int nW, int nH)
+    {
+        int right = nX + nW;
+        int bottom = nY + nH;
+        SetRect((tagRECT*)checked((nuint)self + 108uL), nX, nY, right, bottom);
+        CWnd* window;
+        int windowAddress = *(int*)((ulong)(nuint)self + 8uL);
+        window = (CWnd*)windowAddress;
+        if (window != null && *(int*)((nint)window + 32) != 0)
+        {
+            cra(windowAddress, 0, nX, nY, nW, nH, (uint)68);
+        }
+    }
+
+    internal unsafe static CRuntimeClass* bti()
+    {
+        return cyg();
+    }
+
+    internal unsafe static AFX_MSGMAP* btk(CNiceSliderCtrl* self)
+    {
+        return btl();
+    }
+
+    /// <summary>
+    /// Forwards the slider notification to the parent as WM_HSCROLL (276). The high word holds the
+    /// position from TBM_GETPOS (1024) and the low word holds nTBCode, and the slider handle goes
+    /// in lParam. It is posted, so the parent handles it after this returns.
+    /// </summary>
+    internal unsafe static void btq(CNiceSliderCtrl* self, int nTBCode)
+    {
+        int hwnd = *(int*)((nint)self + 32);
+        CWnd* parent = cyp(GetParent((HWND__*)hwnd));
+        if (parent != null)
+        {
+            int sliderHwnd = *(int*)((ulong)(nuint)self + 32uL);
+            // The position is shifted into the high word; a position over 65535 would lose its
+            // upper bits.
+            uint value = (uint)(SendMessageW((HWND__*)sliderHwnd, 1024u, 0u, 0) << 16 | nTBCode);
+            PostMessageW((HWND__*)(*(int*)((ulong)(nuint)parent + 32uL)), 276u, value, (HWND__*)sliderHwnd);
+        }
+    }
+
+    internal unsafe static int bts(CBrush* self, uint crColor)
+    {
+        return cwx((CGdiObject*)self, (void*)CreateSolidBrush(crColor));
+    }
+
+    internal static void bum()
+    {
+    }
+
+    internal unsafe static CPoint* buo(CRect* self)
+    {
+        return (CPoint*)self;
+    }
+
+    /// <summary>
+    /// Same allocation pattern as bsu: 18112 bytes constructed by buu, with the raw memory freed if
+    /// construction throws. Returns null if the allocation returned null.
+    /// </summary>
+    internal unsafe static CObject* bup()
+    {
+        CMainFrame* memory = (CMainFrame*)@new((uint)18112);
+        bool constructed = default(bool);
+        CMainFrame* frame;
+        try
+        {
+            if (memory != null)
+            {
+                frame = buu(memory);
+                constructed = true;
+            }
+            else
+            {
+                frame = null;
+                constructed = true;
+            }
+        }
+        finally
+        {
+            if (!constructed)
+            {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&bhc), memory);
+            }
+        }
+        return (CObject*)frame;
+    }
+
+    internal unsafe static CRuntimeClass* buq()
+    {
+        return dat();
+    }
+
+    internal unsafe static AFX_MSGMAP* bus(CMainFrame* self)
+    {
+        return but();
+    }
+
+    internal unsafe static void bvv(CAboutDlg* self, CDataExchange* pDX)
+    {
+    }
+
+    internal unsafe static CRuntimeClass* bwb()
+    {
+        return ddk();
+    }
+
+    internal unsafe static int bwg(CP2PCamLiveForPCDoc* self)
+    {
+        int result;
+        if (ddg((CDocument*)self) != 0)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+        return result;
+    }
+
+    internal unsafe static void bwh(CP2PCamLiveForPCDoc* self, CArchive* ar)
+    {
+    }
+
+    internal unsafe static void bwi(CDocument* self, int bModified)
+    {
+        *(int*)((ulong)(nuint)self + 72uL) = bModified;
+    }
+
+    internal unsafe static int bwj(CDocument* self)
+    {
+        return *(int*)((ulong)(nuint)self + 72uL);
+    }
+
+    internal unsafe static CRuntimeClass* bwl()
+    {
+        return den();
+    }
+
+    internal unsafe static AFX_MSGMAP* bwn(CP2PCamLiveForPCView* self)
+    {
+        return bwo();
+    }
+
+    /// <summary>
+    /// Adds WS_CLIPSIBLINGS and WS_CLIPCHILDREN (0x06000000) to the style field at offset 32 before
+    /// the base handler, so painting does not draw over child video windows.
+    /// </summary>
+    internal unsafe static int bwr(CP2PCamLiveForPCView* self, tagCREATESTRUCTW* cs)
+    {
+        *(int*)((ulong)(nuint)cs + 32uL) = *(int*)((ulong)(nuint)cs + 32uL) | 100663296;
+        return dej((CView*)self, cs);
+    }
+
+    /// <summary>
+    /// Returning 1 tells Windows the background is already erased; bwt paints the whole view, and
+    /// skipping the erase avoids flicker.
+    /// </summary>
+    internal unsafe static int bws(CP2PCamLiveForPCView* self, CDC* pDC)
+    {
+        return 1;
+    }
+
+    internal unsafe static void bwt(CP2PCamLiveForPCView* self, CDC* pDC)
+    {
+        cdq((CVideoWndMgr*)checked((nuint)self + 96uL), pDC);
+    }
+
+    /// <summary>
+    /// crc runs only when the click hits a video window (index 0 or higher).
+    /// </summary>
+    internal unsafe static void bxb(CP2PCamLiveForPCView* self, uint nFlags, CPoint point)
+    {
+        if (cdn((CVideoWndMgr*)checked((nuint)self + 96uL), point) >= 0)
+        {
+            crc((CWnd*)self);
+        }
+    }
+
+    internal unsafe static CRuntimeClass* bxe()
+    {
+        return crx();
+    }
+
+    internal unsafe static void bxj(CPanelInternetDev* self, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 154, (CWnd*)((nint)self + 116));
+    }
+
+    internal unsafe static AFX_MSGMAP* bxk(CPanelInternetDev* self)
+    {
+        return bxl();
+    }
+
+    internal unsafe static int bxq(CPanelInternetDev* self)
+    {
+        crm((CDialog*)self);
+        bxm(self);
+        bxo(self);
+        return 1;
+    }
+
+    internal unsafe static void bxr(CPanelInternetDev* self)
+    {
+    }
+
+    internal unsafe static void bxt(CPanelInternetDev* self)
+    {
+    }
+
+    /// <summary>
+    /// Returns the cached module handle. GetModuleHandle is tried first so a DLL that is already in
+    /// the process is not loaded again. The byte at 8 records whether LoadLibrary supplied the
+    /// handle. If both calls fail, the cache stays 0 and every later call tries again.
+    /// </summary>
+    internal unsafe static HINSTANCE__* bxv(CDllIsolationWrapperBase* self)
+    {
+        if (*(int*)((nint)self + 4) == 0)
+        {
+            CDllIsolationWrapperBase* dllName = (CDllIsolationWrapperBase*)((nint)self + 12);
+            HINSTANCE__* module = GetModuleHandleW(dfl((ATL.bi*)dllName));
+            *(int*)((ulong)(nuint)self + 4uL) = (int)module;
+            if (module == null)
+            {
+                HINSTANCE__* loadedModule = LoadLibraryW(dfl((ATL.bi*)dllName));
+                *(int*)((ulong)(nuint)self + 4uL) = (int)loadedModule;
+                int loaded;
+                if ((nint)loadedModule == 0)
+                {
+                    loaded = 0;
+                }
+                else
+                {
+                    loaded = 1;
+                }
+                *(sbyte*)((ulong)(nuint)self + 8uL) = (sbyte)loaded;
+            }
+        }
+        return (HINSTANCE__*)(*(int*)((ulong)(nuint)self + 4uL));
+    }
+
+    internal unsafe static void bxz(AFX_EXCEPTION_LINK* self)
+    {
+        AfxTryCleanup();
+    }
+
+    internal unsafe static CRuntimeClass* byd()
+    {
+        return crx();
+    }
+
+    internal unsafe static void byi(CPanelLocalDev* self, CDataExchange* pDX)
+    {
+        DDX_Control(pDX, 154, (CWnd*)((nint)self + 116));
+    }
+
+    internal unsafe static AFX_MSGMAP* byj(CPanelLocalDev* self)
+    {
+        return byk();
+    }
+
+    internal unsafe static void byo(CPanelLocalDev* self, int bShow, uint nStatus)
+    {
+        crc((CWnd*)self);
+    }
+
+    internal unsafe static void bzf(CPanelLocalDev* self, tagNMHDR* pNotifyStruct, int* pResult)
+    {
+    }
+
+    /// <summary>
+    /// Tooltip text request. The control ID is stored as a resource string ID in lpszText at offset
+    /// 12, and the resource instance from the module state is stored at offset 176. An ID of 0 is
+    /// left unhandled and returns 0.
+    /// </summary>
+    internal unsafe static int bzh(CPanelLocalDev* self, uint nID, tagNMHDR* pNMHDR, int* pResult)
+    {
+        uint controlId = *(uint*)((ulong)(nuint)pNMHDR + 4uL);
+        if (0 != controlId)
+        {
+            *(int*)((ulong)(nuint)pNMHDR + 12uL) = (int)(ushort)controlId;
+            *(int*)((ulong)(nuint)pNMHDR + 176uL) = *(int*)((ulong)(nuint)AfxGetModuleState() + 12uL);
+            return 1;
+        }
+        return 0;
+    }
+
+    /// <summary>
+    /// Status colours as COLORREF: 1 yellow, 2 green, 3 grey, anything else white. Every column of
+    /// the row is coloured, and then the row is redrawn. With zero columns, only the redraw
+    /// happens.
+    /// </summary>
+    internal unsafe static void bzi(CPanelLocalDev* self, uint nRow, uint nStatus)
+    {
+        uint color = 16777215;
+        switch (nStatus)
+        {
+            case 1u:
+                color = 65535;
+                break;
+            case 2u:
+                color = 65280;
+                break;
+            case 3u:
+                color = 12829635;
+                break;
+        }
+        int column;
+        int columnCount = *(int*)((ulong)(nuint)self + 364uL);
+        column = 0;
+        if (column < columnCount)
+        {
+            CPanelLocalDev* grid = (CPanelLocalDev*)((nint)self + 116);
+            do
+            {
+                dfm((CGridCtrl*)grid, (int)nRow, column, color);
+                column++;
+            }
+            while (column < columnCount);
+        }
+        dfo((CGridCtrl*)((nint)self + 116), (int)nRow);
+    }
+
+    internal unsafe static AFX_MSGMAP* bzt(CStaticEx* self)
+    {
+        return bzu();
+    }
+
+    internal unsafe static HBRUSH__* bzw(CStaticEx* self, CDC* pDC, uint nCtlColor)
+    {
+        return (HBRUSH__*)0;
+    }
+
+    internal unsafe static void bzx(CStaticEx* self, tagDRAWITEMSTRUCT* e)
+    {
+    }
+
+    /// <summary>
+    /// Timer 5566 repaints the control without erasing it, which avoids flicker between frames.
+    /// </summary>
+    internal unsafe static void bzz(CStaticEx* self, uint nIDEvent)
+    {
+        if (5566u == nIDEvent)
+        {
+            InvalidateRect((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), (tagRECT*)null, 0);
+            UpdateWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)));
+        }
+        crc((CWnd*)self);
+    }
+
+    internal unsafe static int caa(CStaticEx* self, tagCREATESTRUCTW* lpCreateStruct)
+    {
+        if (crc((CWnd*)self) == -1)
+        {
+            return -1;
+        }
+        // A 41 ms period gives about 24 repaints per second.
+        SetTimer((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5566u, 41u, (TIMERPROC)null);
+        return 0;
+    }
+
+    internal unsafe static void cab(CDC* self, tagRECT* lpRect, CBrush* pBrush)
+    {
+        void* brushHandle;
+        if (pBrush == null)
+        {
+            brushHandle = null;
+        }
+        else
+        {
+            brushHandle = (void*)(*(int*)((ulong)(nuint)pBrush + 4uL));
+        }
+        FillRect((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), lpRect, (HBRUSH__*)brushHandle);
+    }
+
+    internal unsafe static void can()
+    {
+        _atexit_m((delegate*<void>)(&cao));
+    }
+
+    internal unsafe static void cap()
+    {
+        _atexit_m((delegate*<void>)(&caq));
+    }
+
+    internal static void caz(object sender, AsyncCompletedEventArgs e)
+    {
+        string userState = (string)e.UserState;
+        Exception error = e.Error;
+    }
+
+    /// <summary>
+    /// Sets both the UI language and the locale of the calling thread, so only resources loaded on
+    /// this thread afterwards follow the choice. 0 is English (1033), 1 is Traditional Chinese
+    /// (1028), 2 is Simplified Chinese (2052) and 3 is Japanese (1041); any other ID falls back to
+    /// English.
+    /// </summary>
+    internal unsafe static void cbe(CSysSettings* self, int nLangID)
+    {
+        switch (nLangID)
+        {
+            case 0:
+                SetThreadUILanguage(1033);
+                SetThreadLocale(1033u);
+                break;
+            case 1:
+                SetThreadUILanguage(1028);
+                SetThreadLocale(1028u);
+                break;
+            case 2:
+                SetThreadUILanguage(2052);
+                SetThreadLocale(2052u);
+                break;
+            case 3:
+                SetThreadUILanguage(1041);
+                SetThreadLocale(1041u);
+                break;
+            default:
+                SetThreadUILanguage(1033);
+                SetThreadLocale(1033u);
+                break;
+        }
+    }
+
+    internal unsafe static int cbg(CPen* self, int nPenStyle, int nWidth, uint crColor)
+    {
+        return cwx((CGdiObject*)self, (void*)CreatePen(nPenStyle, nWidth, crColor));
+    }
+
+    /// <summary>
+    /// Keeps the video at 4:3 (160:120) inside the tile. The region at 148 starts as the whole tile
+    /// and ends as the tile minus the video area, which is the border that gets filled.
+    /// </summary>
+    internal unsafe static void cbq(CVideoWnd* self, CRect* in_outRect)
+    {
+        // The outer rectangle is taken before any shrinking. Both regions must already exist,
+        // because SetRectRgn only resets an existing region.
+        SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 148uL)), *(int*)in_outRect, *(int*)((ulong)(nuint)in_outRect + 4uL), *(int*)((ulong)(nuint)in_outRect + 8uL), *(int*)((ulong)(nuint)in_outRect + 12uL));
+        *(int*)in_outRect = *(int*)in_outRect + 2;
+        int left = *(int*)in_outRect;
+        *(int*)((ulong)(nuint)in_outRect + 8uL) = *(int*)((ulong)(nuint)in_outRect + 8uL) + -2;
+        int right = *(int*)((ulong)(nuint)in_outRect + 8uL);
+        int width = right - left;
+        int bottom = *(int*)((ulong)(nuint)in_outRect + 12uL);
+        int top = *(int*)((ulong)(nuint)in_outRect + 4uL);
+        int height = bottom - top;
+        if (width > height)
+        {
+            // Width-limited case, for example a 404x240 tile: the left and right edges shrink by 2
+            // each, giving width 400. Then (400 - 240*160/120)/2 = 40 is trimmed from each side. A
+            // negative margin is clamped to 0, so the video is never widened.
+            int margin = (width - height * 160 / 120) / 2;
+            if (margin < 0)
+            {
+                margin = 0;
+            }
+            *(int*)in_outRect = left + margin;
+            *(int*)((ulong)(nuint)in_outRect + 8uL) = right - margin;
+        }
+        else
+        {
+            // Height-limited case, for example width 320 and height 300: (300 - 320*120/160)/2 =
+            // 30 is trimmed from the top and the bottom.
+            int margin = (height - width * 120 / 160) / 2;
+            if (margin < 0)
+            {
+                margin = 0;
+            }
+            *(int*)((ulong)(nuint)in_outRect + 4uL) = top + margin;
+            *(int*)((ulong)(nuint)in_outRect + 12uL) = bottom - margin;
+        }
+        SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 132uL)), *(int*)in_outRect, *(int*)((ulong)(nuint)in_outRect + 4uL), *(int*)((ulong)(nuint)in_outRect + 8uL), *(int*)((ulong)(nuint)in_outRect + 12uL));
+        CRgn* videoRegion = (CRgn*)((nint)self + 128);
+        CRgn* frameRegion = (CRgn*)((nint)self + 144);
+        void* videoRegionHandle;
+        void* frameRegionHandle;
+        if (videoRegion == null)
+        {
+            videoRegionHandle = null;
+        }
+        else
+        {
+            videoRegionHandle = (void*)(*(int*)((nint)videoRegion + 4));
+        }
+        if (frameRegion == null)
+        {
+            frameRegionHandle = null;
+        }
+        else
+        {
+            frameRegionHandle = (void*)(*(int*)((nint)frameRegion + 4));
+        }
+        // Mode 3 is RGN_XOR, combining the handles at 148 and 132 into the region at 148. Its
+        // handle is the one read through frameRegion, so the previous outer rectangle is one of
+        // the inputs.
+        CombineRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 148uL)), (HRGN__*)frameRegionHandle, (HRGN__*)videoRegionHandle, 3);
+    }
+
+    internal unsafe static int cck(CDC* self, CRgn* pRgn, CBrush* pBrush)
+    {
+        void* regionHandle;
+        void* brushHandle;
+        if (pBrush == null)
+        {
+            brushHandle = null;
+        }
+        else
+        {
+            brushHandle = (void*)(*(int*)((ulong)(nuint)pBrush + 4uL));
+        }
+        if (pRgn == null)
+        {
+            regionHandle = null;
+        }
+        else
+        {
+            regionHandle = (void*)(*(int*)((ulong)(nuint)pRgn + 4uL));
+        }
+        return FillRgn((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), (HRGN__*)regionHandle, (HBRUSH__*)brushHandle);
+    }
+
+    internal unsafe static int ccp(CRgn* self, CRgn* pRgn1, CRgn* pRgn2, int nCombineMode)
+    {
+        void* firstHandle;
+        void* secondHandle;
+        if (pRgn2 == null)
+        {
+            secondHandle = null;
+        }
+        else
+        {
+            secondHandle = (void*)(*(int*)((ulong)(nuint)pRgn2 + 4uL));
+        }
+        if (pRgn1 == null)
+        {
+            firstHandle = null;
+        }
+        else
+        {
+            firstHandle = (void*)(*(int*)((ulong)(nuint)pRgn1 + 4uL));
+        }
+        return CombineRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 4uL)), (HRGN__*)firstHandle, (HRGN__*)secondHandle, nCombineMode);
+    }
+
+    internal unsafe static void ccq(CRgn* self, tagRECT* lpRect)
+    {
+        SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 4uL)), *(int*)lpRect, *(int*)((ulong)(nuint)lpRect + 4uL), *(int*)((ulong)(nuint)lpRect + 8uL), *(int*)((ulong)(nuint)lpRect + 12uL));
+    }
+
+    internal unsafe static void ccq(CRgn* self, int x1, int y1, int x2, int y2)
+    {
+        SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 4uL)), x1, y1, x2, y2);
+    }
+
+    internal unsafe static CPoint* ccr(CPoint* self, int initX, int initY)
+    {
+        *(int*)self = initX;
+        *(int*)((ulong)(nuint)self + 4uL) = initY;
+        return self;
+    }
+
+    internal unsafe static int ccs(CRgn* self, int x1, int y1, int x2, int y2)
+    {
+        return cwx((CGdiObject*)self, (void*)CreateRectRgn(x1, y1, x2, y2));
+    }
+
+    internal unsafe static void cct(CRect* self, tagRECT* lpSrcRect)
+    {
+        CopyRect((tagRECT*)self, lpSrcRect);
+    }
+
+    /// <summary>
+    /// Thread entry: runs ccy on the manager passed as the parameter and always exits with 0.
+    /// </summary>
+    internal unsafe static uint ccx(void* lpPara)
+    {
+        ccy((CVideoWndMgr*)lpPara);
+        return 0;
+    }
+
+    /// <summary>
+    /// Stores the full-screen window number. Only -1, meaning no full-screen window, re-lays out
+    /// the tiles. The value at 48 selects a layout for 4, 6, 9 or 16; any other value leaves the
+    /// layout unchanged.
+    /// </summary>
+    internal unsafe static void cdp(CVideoWndMgr* self, short nWndNoFullScrn)
+    {
+        *(short*)((ulong)(nuint)self + 56uL) = nWndNoFullScrn;
+        if (nWndNoFullScrn == -1)
+        {
+            switch (*(int*)((ulong)(nuint)self + 48uL) - 4)
+            {
+                case 0:
+                    cdg(self);
+                    break;
+                case 2:
+                    cdh(self);
+                    break;
+                case 5:
+                    cdi(self);
+                    break;
+                case 12:
+                    cdj(self);
+                    break;
+            }
+        }
+    }
+
+    internal unsafe static void delete(void* first, void* second)
+    {
+    }
+
+    internal unsafe static AFX_MSGMAP* cec(CAHFloatWnd* self)
+    {
+        return ced();
+    }
+
+    /// <summary>
+    /// Fills four border values from the side bits (mask 0xFF00) of the style. Only the four listed
+    /// side values fill them; any other value zeroes all four. GetSystemMetrics(32) is the
+    /// sizing-frame width (SM_CXFRAME).
+    /// </summary>
+    internal unsafe static void cee(CAHFloatWnd* self, uint dwStyle, CAHFloatWnd.BORDER_WIDTH* borderWidth)
+    {
+        uint side = dwStyle & 65280;
+        if (side <= 16640)
+        {
+            switch (side)
+            {
+                case 16640u:
+                    *(int*)borderWidth = GetSystemMetrics(32);
+                    *(int*)((ulong)(nuint)borderWidth + 4uL) = 1;
+                    *(int*)((ulong)(nuint)borderWidth + 8uL) = 2;
+                    *(int*)((ulong)(nuint)borderWidth + 12uL) = 0;
+                    return;
+                case 5120u:
+                    *(int*)borderWidth = 0;
+                    *(int*)((ulong)(nuint)borderWidth + 4uL) = GetSystemMetrics(32);
+                    *(int*)((ulong)(nuint)borderWidth + 8uL) = 2;
+                    *(int*)((ulong)(nuint)borderWidth + 12uL) = 0;
+                    return;
+            }
+            if (side == 10240)
+            {
+                *(int*)borderWidth = 0;
+                *(int*)((ulong)(nuint)borderWidth + 4uL) = 1;
+                *(int*)((ulong)(nuint)borderWidth + 8uL) = 2;
+                *(int*)((ulong)(nuint)borderWidth + 12uL) = 3;
+                return;
+            }
+        }
+        else if (side == 33280)
+        {
+            *(int*)borderWidth = 0;
+            *(int*)((ulong)(nuint)borderWidth + 4uL) = 1;
+            *(int*)((ulong)(nuint)borderWidth + 8uL) = 2;
+            *(int*)((ulong)(nuint)borderWidth + 12uL) = 2;
+            return;
+        }
+        *(int*)((ulong)(nuint)borderWidth + 12uL) = 0;
+        *(int*)((ulong)(nuint)borderWidth + 8uL) = 0;
+        *(int*)((ulong)(nuint)borderWidth + 4uL) = 0;
+        *(int*)borderWidth = 0;
+    }
+
+    /// <summary>
+    /// Starts a show or hide animation driven by a 50 ms timer whose ID is dwFlag. For example,
+    /// dwTime 300 gives 6 steps. Anything under 50 is clamped to 1 step, so there is never a zero
+    /// step count.
+    /// </summary>
+    internal unsafe static void cef(CAHFloatWnd* self, uint dwFlag, uint dwTime)
+    {
+        *(int*)((ulong)(nuint)self + 184uL) = 1;
+        uint steps = dwTime / 50;
+        uint stepCount;
+        if (1u > steps)
+        {
+            stepCount = 1;
+        }
+        else
+        {
+            stepCount = steps;
+        }
+        *(int*)((ulong)(nuint)self + 180uL) = (int)stepCount;
+        int* hwndField;
+        // Flag 1 counts down from the last step and stops the 400 ms timer 100. Any other flag
+        // counts up from 0 and starts timer 100.
+        if (1 == dwFlag)
+        {
+            *(int*)((ulong)(nuint)self + 176uL) = (int)stepCount - 1;
+            uint rectOwner = *(uint*)((ulong)(nuint)self + 196uL);
+            if (rectOwner != 0)
+            {
+                GetWindowRect((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), (tagRECT*)(rectOwner + 40u));
+            }
+            hwndField = (int*)((nint)self + 32);
+            KillTimer((HWND__*)(*hwndField), 100u);
+        }
+        else
+        {
+            hwndField = (int*)((nint)self + 32);
+            SetTimer((HWND__*)(*hwndField), 100u, 400u, (TIMERPROC)null);
+            *(int*)((ulong)(nuint)self + 176uL) = 0;
+        }
+        // Any earlier animation timer is killed before the new one starts, so only one animation
+        // timer runs at a time.
+        uint previousTimer = *(uint*)((ulong)(nuint)self + 188uL);
+        if (previousTimer != 0)
+        {
+            KillTimer((HWND__*)(*hwndField), previousTimer);
+        }
+        *(int*)((ulong)(nuint)self + 188uL) = (int)dwFlag;
+        SetTimer((HWND__*)(*hwndField), dwFlag, 50u, (TIMERPROC)null);
+    }
+
+    /// <summary>
+    /// After the default handling, the first child is resized to fill the client area, and a
+    /// WM_NCPAINT (133) redraws the caption and borders.
+    /// </summary>
+    internal unsafe static void cej(CAHFloatWnd* self, uint nType, int cx, int cy)
+    {
+        crc((CWnd*)self);
+        CWnd* child = cyp(GetWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5));
+        if (child != null)
+        {
+            cre(child, 0, 0, cx, cy, 1);
+        }
+        SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
+    }
+
+    internal unsafe static int cem(CAHFloatWnd* self, CWnd* pDesktopWnd, uint nHitTest, uint message)
+    {
+        *(int*)((ulong)(nuint)self + 212uL) = 1;
+        SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
+        cyo((CWnd*)self);
+        return crc((CWnd*)self);
+    }
+
+    internal unsafe static void cen(CAHFloatWnd* self, uint nHitTest, CPoint point)
+    {
+        crc((CWnd*)self);
+        if (nHitTest == 23)
+        {
+            if (*(int*)((ulong)(nuint)self + 100uL) == 0)
+            {
+                crh((CWnd*)self, 0);
+                *(int*)((ulong)(nuint)self + 92uL) = 0;
+            }
+        }
+        else if (nHitTest == 22)
+        {
+            *(int*)((ulong)(nuint)self + 116uL) = 0;
+            cey(*(int*)((ulong)(nuint)self + 192uL));
+        }
+    }
+
+    /// <summary>
+    /// Tracks hover over the two caption buttons (hit codes 23 and 22) and clears their pressed
+    /// flags. The non-client area is repainted only when activation, hover or a pressed flag
+    /// changed, which avoids redrawing on every mouse move.
+    /// </summary>
+    internal unsafe static void cep(CAHFloatWnd* self, uint nHitTest, CPoint point)
+    {
+        int needsRedraw = 0;
+        int wasActive = *(int*)((ulong)(nuint)self + 212uL);
+        *(int*)((ulong)(nuint)self + 212uL) = 1;
+        if (1 != wasActive)
+        {
+            needsRedraw = 1;
+        }
+        bool overFirstButton = nHitTest == 23;
+        int previousFirstHover = *(int*)((ulong)(nuint)self + 92uL);
+        int firstHoverValue;
+        if (!overFirstButton)
+        {
+            firstHoverValue = 0;
+        }
+        else
+        {
+            firstHoverValue = 1;
+        }
+        int firstHover = firstHoverValue;
+        *(int*)((ulong)(nuint)self + 92uL) = firstHover;
+        int firstPressed = *(int*)((ulong)(nuint)self + 96uL);
+        *(int*)((ulong)(nuint)self + 96uL) = 0;
+        // A pressed flag that was set counts as a change even if the hover did not move.
+        int firstChanged = (((firstHover ^ previousFirstHover) == 0 && firstPressed == 0) ? 0 : 1);
+        needsRedraw = needsRedraw | firstChanged;
+        bool overSecondButton = nHitTest == 22;
+        int previousSecondHover = *(int*)((ulong)(nuint)self + 116uL);
+        int secondHoverValue;
+        if (!overSecondButton)
+        {
+            secondHoverValue = 0;
+        }
+        else
+        {
+            secondHoverValue = 1;
+        }
+        int secondHover = secondHoverValue;
+        *(int*)((ulong)(nuint)self + 116uL) = secondHover;
+        int secondPressed = *(int*)((ulong)(nuint)self + 120uL);
+        *(int*)((ulong)(nuint)self + 120uL) = 0;
+        int secondChanged = (((secondHover ^ previousSecondHover) == 0 && secondPressed == 0) ? 0 : 1);
+        if ((secondChanged | needsRedraw) != 0)
+        {
+            SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
+        }
+        crc((CWnd*)self);
+    }
+
+    /// <summary>
+    /// The active flag at 212 is cleared unless this window has the focus.
+    /// </summary>
+    internal unsafe static void ceq(CAHFloatWnd* self, int bShow, uint nStatus)
+    {
+        if ((nint)cyp(GetFocus()) != (nint)self)
+        {
+            *(int*)((ulong)(nuint)self + 212uL) = 0;
+        }
+        crc((CWnd*)self);
+    }
+
+    /// <summary>
+    /// The 5x5 minimum track size applies only while the animation flag at 184 is set.
+    /// </summary>
+    internal unsafe static void cer(CAHFloatWnd* self, tagMINMAXINFO* lpMMI)
+    {
+        crc((CWnd*)self);
+        if (*(int*)((ulong)(nuint)self + 184uL) != 0)
+        {
+            *(int*)((ulong)(nuint)lpMMI + 24uL) = 5;
+            *(int*)((ulong)(nuint)lpMMI + 28uL) = 5;
+        }
+    }
+
+    internal unsafe static void cet(CPageItem* self)
+    {
+        cuu((ATL.be*)((nint)self + 4));
+    }
+
+    internal unsafe static int cfc(CDC* self, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    {
+        void* sourceHandle;
+        if (pSrcDC == null)
+        {
+            sourceHandle = null;
+        }
+        else
+        {
+            sourceHandle = (void*)(*(int*)((ulong)(nuint)pSrcDC + 4uL));
+        }
+        return BitBlt((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), x, y, nWidth, nHeight, (HDC__*)sourceHandle, xSrc, ySrc, dwRop);
+    }
+
+    /// <summary>
+    /// Advances rPosition to the next node, stored in the node's first field, and returns the
+    /// address of the node's data at offset 8. A null position throws instead of being
+    /// dereferenced.
+    /// </summary>
+    internal unsafe static void** cfd(CPtrList* self, __POSITION** rPosition)
+    {
+        CPtrList.CNode* node = (CPtrList.CNode*)(*(int*)rPosition);
+        if (node == null)
+        {
+            AfxThrowInvalidArgException();
+        }
+        *(int*)rPosition = *(int*)node;
+        return (void**)((nint)node + 8);
+    }
+
+    internal unsafe static void cfe(CWnd* self, uint nHitTest, CPoint point)
+    {
+        crc(self);
+    }
+
+    internal unsafe static void* cfg(CGdiObject* self)
+    {
+        void* result;
+        if (self == null)
+        {
+            result = null;
+        }
+        else
+        {
+            result = (void*)(*(int*)((ulong)(nuint)self + 4uL));
+        }
+        return result;
+    }
+
+    internal unsafe static AFX_MSGMAP* cfv(CDockPageBar* self)
+    {
+        return cfw();
+    }
+
+    internal unsafe static void cfy(CDockPageBar* self)
+    {
+    }
+
+    /// <summary>
+    /// Hit code 23 hides the bar through the frame unless the flag at 396 is set. Hit code 22 calls
+    /// cgd. IsWindow is checked because either action may leave the handle invalid before the
+    /// non-client repaint.
+    /// </summary>
+    internal unsafe static void cgc(CDockPageBar* self, uint nHitTest, CPoint point)
+    {
+        if (nHitTest == 23)
+        {
+            if (*(int*)((ulong)(nuint)self + 396uL) == 0)
+            {
+                daf((CFrameWnd*)(*(int*)((ulong)(nuint)self + 140uL)), (CControlBar*)self, 0, 0);
+            }
+        }
+        else if (nHitTest == 22)
+        {
+            cgd(self);
+        }
+        crc((CWnd*)self);
+        if (IsWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL))) != 0)
+        {
+            SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
+        }
+    }
+
+    /// <summary>
+    /// Returns 1 when the parent is one of the four frame dock bars (IDs 59419-59422). Any other
+    /// parent returns 0.
+    /// </summary>
+    internal unsafe static int cge(CDockPageBar* self)
+    {
+        uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+        switch (dockBarId)
+        {
+            case 59419u:
+            case 59420u:
+            case 59421u:
+            case 59422u:
+                return 1;
+            default:
+                return 0;
+        }
+    }
+
+    /// <summary>
+    /// Selecting the index that is already current does nothing, and so does an index with no list
+    /// position or a null item. The stored title is copied and becomes the window text. The
+    /// non-client area and the client area are then both repainted.
+    /// </summary>
+    internal unsafe static void cgg(CDockPageBar* self, int nIndex)
+    {
+        if (nIndex != *(int*)((ulong)(nuint)self + 308uL))
+        {
+            __POSITION* position = dic((CPtrList*)((nint)self + 252), nIndex);
+            if (position != null)
+            {
+                CPageItem* item = (CPageItem*)(*(int*)((ulong)(nuint)position + 8uL));
+                if (item != null)
+                {
+                    *(int*)((ulong)(nuint)self + 308uL) = nIndex;
+                    CDockPageBar* title = (CDockPageBar*)((nint)self + 332);
+                    cqw((ATL.be*)title, (ATL.be*)((nint)item + 4));
+                    cvc((CWnd*)self, cuv((ATL.bi*)title));
+                    SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
+                    InvalidateRect((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), (tagRECT*)null, 1);
+                }
+            }
+        }
+    }
+
+    internal unsafe static CBitmap* cfj(CDC* self, CBitmap* pBitmap)
+    {
+        void* bitmapHandle;
+        if (pBitmap == null)
+        {
+            bitmapHandle = null;
+        }
+        else
+        {
+            bitmapHandle = (void*)(*(int*)((ulong)(nuint)pBitmap + 4uL));
+        }
+        return (CBitmap*)dhy((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), (HBITMAP__*)bitmapHandle);
+    }
+
+    internal unsafe static AFX_MSGMAP* cgu(CMyDockPageBar* self)
+    {
+        return cgv();
+    }
+
+    /// <summary>
+    /// Maps the base result to 0 on success (~-1 is 0) or -1 on failure.
+    /// </summary>
+    internal unsafe static int cgw(CMyDockPageBar* self, tagCREATESTRUCTW* lpCreateStruct)
+    {
+        int result = -1;
+        if (cfx((CDockPageBar*)self, lpCreateStruct) != -1)
+        {
+            result = ~result;
+        }
+        return result;
+    }
+
+    internal unsafe static CRuntimeClass* cgy()
+    {
+        return dir();
+    }
+
+    internal unsafe static AFX_MSGMAP* chd(CSizingControlBar* self)
+    {
+        return che();
+    }
+
+    internal unsafe static int chg(CSizingControlBar* self, tagCREATESTRUCTW* lpCreateStruct)
+    {
+        if (diq((CControlBar*)self, lpCreateStruct) == -1)
+        {
+            return -1;
+        }
+        // The field is zeroed first so it has a defined value if SPI_GETDRAGFULLWINDOWS (38)
+        // fails.
+        int* dragFullWindows = (int*)((nint)self + 236);
+        *dragFullWindows = 0;
+        SystemParametersInfoW(38u, 0u, (void*)dragFullWindows, 0u);
+        return 0;
+    }
+
+    /// <summary>
+    /// Runs the base handler first. When the bar is not on one of the four dock bars and the parent
+    /// frame passes the dhv() check, lParam goes to the window at offset 144 and bits 12 are set on
+    /// that frame.
+    /// </summary>
+    internal unsafe static int chh(CSizingControlBar* self, uint wParam, int lParam)
+    {
+        int result = crc((CWnd*)self);
+        uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+        switch (dockBarId)
+        {
+            case 59419u:
+            case 59420u:
+            case 59421u:
+            case 59422u:
+                break;
+            default:
+                if (dho((CObject*)dhp((CWnd*)self), dhv()) != 0)
+                {
+                    cvc((CWnd*)(*(int*)((ulong)(nuint)self + 144uL)), lParam);
+                    CFrameWnd* frame = dhp((CWnd*)self);
+                    *(int*)((ulong)(nuint)frame + 228uL) = *(int*)((ulong)(nuint)frame + 228uL) | 12;
+                }
+                break;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// The inverse of the docked check: returns 1 when the bar is not on any of the four dock bars.
+    /// </summary>
+    internal unsafe static int chi(CSizingControlBar* self)
+    {
+        uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+        switch (dockBarId)
+        {
+            case 59419u:
+            case 59420u:
+            case 59421u:
+            case 59422u:
+                return 0;
+            default:
+                return 1;
+        }
+    }
+
+    /// <summary>
+    /// Returns 1 only for the top and bottom dock bars (59419, 59422).
+    /// </summary>
+    internal unsafe static int chj(CSizingControlBar* self)
+    {
+        uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+        switch (dockBarId)
+        {
+            case 59419u:
+            case 59422u:
+                return 1;
+            default:
+                return 0;
+        }
+    }
+
+    /// <summary>
+    /// States 10 and 11 select the top and bottom dock bars; every other state selects the left and
+    /// right ones (59420, 59421).
+    /// </summary>
+    internal unsafe static int chk(CSizingControlBar* self)
+    {
+        uint dockState = *(uint*)((ulong)(nuint)self + 156uL);
+        switch (dockState)
+        {
+            case 10u:
+            case 11u:
+            {
+                uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+                switch (dockBarId)
+                {
+                    case 59419u:
+                    case 59422u:
+                        return 1;
+                    default:
+                        return 0;
+                }
+            }
+            default:
+            {
+                uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+                switch (dockBarId)
+                {
+                    case 59420u:
+                    case 59421u:
+                        return 1;
+                    default:
+                        return 0;
+                }
+            }
+        }
+    }
+
+    internal unsafe static void chm(gl* self)
+    {
+        dgh((CPtrArray*)self);
+    }
+
+    /// <summary>
+    /// SWP_FRAMECHANGED (32) is forced so the non-client size is recalculated. After the base
+    /// handler runs, the parent's control ID is cached at 240 for the dock-side checks.
+    /// </summary>
+    internal unsafe static void chp(CSizingControlBar* self, tagWINDOWPOS* lpwndpos)
+    {
+        *(int*)((ulong)(nuint)lpwndpos + 24uL) = *(int*)((ulong)(nuint)lpwndpos + 24uL) | 32;
+        dip((CControlBar*)self, lpwndpos);
+        int dockBarId = cwu(cyp(GetParent((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)))));
+        *(int*)((ulong)(nuint)self + 240uL) = dockBarId;
+        uint dockBarIdValue = (uint)dockBarId;
+        switch (dockBarIdValue)
+        {
+            case 59419u:
+            case 59420u:
+            case 59421u:
+            case 59422u:
+                // Only a docked bar that is being shown (SWP_SHOWWINDOW, 64) sets the flag at 228.
+                if ((*(int*)((ulong)(nuint)lpwndpos + 24uL) & 64) != 0)
+                {
+                    *(int*)((ulong)(nuint)self + 228uL) = 1;
+                }
+                break;
+        }
+    }
+
+    internal unsafe static void cia(CSizingControlBar* self, CDC* pDC, CRect rcClient)
+    {
+    }
+
+    /// <summary>
+    /// On a settings change, the full-window-drag setting is read again so dragging follows the
+    /// current system choice.
+    /// </summary>
+    internal unsafe static void cid(CSizingControlBar* self, uint uFlags, char* lpszSection)
+    {
+        dio((CWnd*)self, uFlags, lpszSection);
+        int* dragFullWindows = (int*)((nint)self + 236);
+        *dragFullWindows = 0;
+        SystemParametersInfoW(38u, 0u, (void*)dragFullWindows, 0u);
+    }
+
+    internal unsafe static void cie(CSizingControlBar* self, uint nType, int cx, int cy)
+    {
+        if ((*(int*)((ulong)(nuint)self + 152uL) & 32) != 0)
+        {
+            CWnd* child = cyp(GetWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5));
+            if (child != null)
+            {
+                cre(child, 0, 0, cx, cy, 1);
+            }
+        }
+    }
+
+    internal unsafe static void cif(CSizingControlBar* self)
+    {
+    }
+
+    internal unsafe static void cip(CSizingControlBar* self, CFrameWnd* pTarget, int bDisableIfNoHndler)
+    {
+    }
+
+    /// <summary>
+    /// Bounds-checked element access; an index out of range throws, so the final null return is
+    /// never reached.
+    /// </summary>
+    internal unsafe static CSizingControlBar** cis(gl* self, int nIndex)
+    {
+        if (nIndex >= 0 && nIndex < *(int*)((ulong)(nuint)self + 8uL))
+        {
+            return (CSizingControlBar**)(nIndex * 4 + *(int*)((ulong)(nuint)self + 4uL));
+        }
+        AfxThrowInvalidArgException();
+        return null;
+    }
+
+    internal unsafe static void cjb()
+    {
+        _atexit_m((delegate*<void>)(&cjc));
+    }
+
+    internal static void cjd()
+    {
+        ayp = IsShellType();
+    }
+
+    internal unsafe static void cjh(gr* self)
+    {
+        dgh((CPtrArray*)self);
+    }
+
+    internal unsafe static CRuntimeClass* cjj()
+    {
+        return dkc();
+    }
+
+    internal unsafe static void cjn(gs* self)
+    {
+        dgh((CPtrArray*)self);
+    }
+
+    /// <summary>
+    /// Returns 1 when the shell type value is 2 or higher.
+    /// </summary>
+    internal static int cjq()
+    {
+        int result;
+        if ((int)ayp < 2)
+        {
+            result = 0;
+        }
+        else
+        {
+            result = 1;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Returns 1 only on WinXP when clb() returns 0.
+    /// </summary>
+    internal static int cjr()
+    {
+        if (ayp == Win32Type.WinXP)
+        {
+            int result;
+            if (clb() == 0)
+            {
+                result = 1;
+            }
+            else
+            {
+                result = 0;
+            }
+            return result;
+        }
+        return 0;
+    }
+}
