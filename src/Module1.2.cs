@@ -121,7 +121,7 @@ internal partial class Module1
     {
         int right = nX + nW;
         int bottom = nY + nH;
-        SetRect((tagRECT*)checked((nuint)self + 108uL), nX, nY, right, bottom);
+        SetRect((CRect*)checked((nuint)self + 108uL), nX, nY, right, bottom);
         CWnd* window;
         int windowAddress = *(int*)((ulong)(nuint)self + 8uL);
         window = (CWnd*)windowAddress;
