@@ -54,7 +54,7 @@ internal static unsafe void cgd(CDockPageBar* self) {
 /// <summary>The window of the current page (the first when none is selected).</summary>
 internal static unsafe int DockPageBarPage(CDockPageBar* self) {
     __POSITION* position = dic((CPtrList*)((nint)self + 252), System.Math.Max(0, *(int*)((nint)self + 308)));
-    return position == null ? 0 : *(int*)(*(int*)((nint)position + 8) + 32);
+    return position == null ? 0 : *(int*)(*(int*)*(int*)((nint)position + 8) + 32);
 }
 #endregion
 #region 7display/CAHFloatWnd
