@@ -102,7 +102,9 @@ internal static unsafe bool Dispatch(void* obj, uint msg, uint code, uint id, ui
     int* dcMemory = stackalloc int[2]; var dc = (CDC*)dcMemory; *(int*)((nint)dc + 4) = (int)wParam;
     for (var map = ((delegate*<void*, AFX_MSGMAP*>)t->GetMessageMap)(obj); map != null; map = map->pfnGetBaseMap == null ? null : ((delegate*<AFX_MSGMAP*>)map->pfnGetBaseMap)()) {
         for (var e = map->lpEntries; e->nSig != 0; e++) {
-            if (e->nMessage != msg || (msg == 273u || msg == 78u || msg == 0xBC00u + 273u || msg == 0xBC00u + 78u) && e->nCode != code || (msg == 273u || msg == 78u) && (id < e->nID || id > e->nLastID)) { continue; }
+            // WM_COMMAND and WM_NOTIFY entries match by code, and unless reflected by the control's ID range too.
+            bool coded = msg % 0xBC00u == 273u || msg % 0xBC00u == 78u;
+            if (e->nMessage != msg || coded && e->nCode != code || coded && msg < 0xBC00u && (id < e->nID || id > e->nLastID)) { continue; }
             int r = 0;
             void* f = e->pfn;
             switch ((AfxSig)e->nSig) {
