@@ -211,7 +211,7 @@ internal static unsafe void ReadInput() {
             case "wait": waitUntil = clock + long.Parse(a[1]); return;
             case "close": PostMessageW(front, 16u, 0u, 0); return;
         }
-    } catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is NullReferenceException || e is OverflowException) { }
+    } catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is InvalidOperationException || e is OverflowException) { }
     Host($"unknown input \"{line}\"");
 }
 internal static readonly List<int> modalWindows = new List<int>();
