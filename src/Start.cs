@@ -104,8 +104,9 @@ internal static unsafe void cdj(CVideoWndMgr* self) { VideoWndMgrGrid(self, 4, 1
 internal static unsafe int cdn(CVideoWndMgr* self, CPoint point) {
     int x = *(int*)&point, y = *((int*)&point + 1);
     for (int i = 0; i < 16; i++) {
-        int* cell = (int*)(*(int*)((nint)self + 64 + 4 * i) + 84);
-        if (Win(*(int*)((nint)cell - 84 + 32))?.Visible == true && x >= cell[0] && x < cell[2] && y >= cell[1] && y < cell[3]) {
+        int tile = *(int*)((nint)self + 64 + 4 * i);
+        int* cell = (int*)(tile + 84);
+        if (Win(*(int*)(tile + 32))?.Visible == true && x >= cell[0] && x < cell[2] && y >= cell[1] && y < cell[3]) {
             *(int*)((nint)self + 52) = i;
             InvalidateRect(*(int*)((nint)self + 40), 0, 0);
             return i;

@@ -235,7 +235,6 @@ internal static unsafe int CombineRgn(HRGN__* dest, HRGN__* src1, HRGN__* src2, 
     d.Rects = a.Rects.Concat(b.Rects).ToList();
     return d.Rects.Count > 1 ? 3 : 2;
 }
-internal static unsafe int PtInRegion(HRGN__* rgn, int x, int y) { return gdiObjects.TryGetValue((int)rgn, out var o) && o.Rects.Count(r => x >= r[0] && x < r[2] && y >= r[1] && y < r[3]) % 2 == 1 ? 1 : 0; }
 internal static string Rects(List<int[]> rects) { return string.Join(" ^ ", rects.Select(r => $"{r[0]},{r[1]},{r[2]},{r[3]}")); }
 internal static unsafe uint BrushColour(void* brush) { return gdiObjects.TryGetValue((int)brush, out var o) ? o.Colour : 0; }
 internal static unsafe int FillRect(HDC__* hdc, tagRECT* rect, HBRUSH__* brush) { int* r = (int*)rect; Host($"fill #{(int)hdc} {r[0]},{r[1]},{r[2]},{r[3]} colour {BrushColour(brush):X6}"); return 1; }
