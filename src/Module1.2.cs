@@ -565,7 +565,7 @@ internal partial class Module1
         int bottom = *(int*)((ulong)(nuint)in_outRect + 12uL);
         int top = *(int*)((ulong)(nuint)in_outRect + 4uL);
         int height = bottom - top;
-        if (width > height)
+        if (width * 120 > height * 160)
         {
             // Width-limited case, for example a 404x240 tile: the left and right edges shrink by 2
             // each, giving width 400. Then (400 - 240*160/120)/2 = 40 is trimmed from each side. A

@@ -35,7 +35,8 @@ public unsafe class JobTests {
         "click 198", (Action)(() => {
             Assert.Equal(new[] { 0, 1, 0, 0 }, new[] { check(8600), check(10720), check(12840), check(14960) });
             Assert.Equal(6, mode()); Assert.Equal(6, shown());
-            Assert.Equal(528, Win(*(int*)(*(int*)((nint)Module1.g_P2PCamLiveForPCView + 96 + 64) + 32)).W);
+            var first = Win(*(int*)(*(int*)((nint)Module1.g_P2PCamLiveForPCView + 96 + 64) + 32));
+            Assert.Equal((528, 396), (first.W, first.H));
         }));
     }
 
@@ -57,8 +58,8 @@ public unsafe class JobTests {
             Module1.cdp(mgr, -1);
             Assert.Contains("move", App.Since(App.Out.ToString(), "full"));
         }));
-        Assert.Contains($"fill #{view} 400,0,800,300 ^ 402,0,798,300 colour 00FFFF", App.Since(output, $"paint #{view}"));
-        Assert.Contains($"fill #{view} 0,0,400,300 ^ 2,0,398,300 colour 808080", App.Since(output, $"paint #{view}"));
+        Assert.Contains($"fill #{view} 400,0,800,300 ^ 402,1,798,299 colour 00FFFF", App.Since(output, $"paint #{view}"));
+        Assert.Contains($"fill #{view} 0,0,400,300 ^ 2,1,398,299 colour 808080", App.Since(output, $"paint #{view}"));
     }
 
     [Fact]

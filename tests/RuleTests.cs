@@ -37,7 +37,7 @@ public unsafe class RuleTests {
     public void VideoTileKeepsFourToThreeAndClampsTheMargin() {
         App.Run();
         var tile = (CVideoWnd*)*(int*)((nint)Module1.g_P2PCamLiveForPCView + 96 + 64);
-        foreach (var (size, expected) in new[] { ((404, 240), "42,0,362,240"), ((244, 300), "2,60,242,240"), ((320, 300), "2,0,318,300") }) {
+        foreach (var (size, expected) in new[] { ((404, 240), "42,0,362,240"), ((244, 300), "2,60,242,240"), ((320, 300), "2,31,318,269") }) {
             CRect rect;
             Module1.SetRect(&rect, 0, 0, size.Item1, size.Item2);
             Module1.cbq(tile, &rect);
