@@ -36,7 +36,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&bhc), memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ScalarDelete), memory);
             }
         }
         *(int*)((ulong)(nuint)self + 540uL) = (int)video;
@@ -200,7 +200,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&bhc), memory);
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ScalarDelete), memory);
             }
         }
         return (CObject*)frame;

@@ -12,38 +12,38 @@ internal static bool IsSafeForManagedCode() { if (__native_dllmain_reason == uin
 /// </summary>
 internal static unsafe int KeepAliveCallback(void* cookie) { System.GC.KeepAlive(int.MaxValue); return 0; }
 /// <summary>
-/// True while native setup is still owed. This is the case when bdt() holds and ik is unset, or
-/// when bdu() holds, io is unset and the native startup state is still uninitialized.
+/// True while native setup is still owed. This is the case when HasPerProcessData() holds and PerProcessInitialized is unset, or
+/// when HasNativeCode() holds, NativeInitialized is unset and the native startup state is still uninitialized.
 /// </summary>
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-internal static bool NeedsNativeInitialization() { return (bdt() && !ik) || (bdu() && !io && __native_startup_state == __enative_startup_state.__uninitialized); }
-internal static void ResetDomainInitialized() { ib = 0; }
-internal static void ResetDomainUnloading() { hq = 0; }
-internal static void ResetDefaultDomainFlag() { hw = false; }
-internal static void ResetVtablesState() { ie = c.Progress.State.Uninitialized; }
-internal static void ResetNativeState() { hz = c.Progress.State.Uninitialized; }
-internal static void ResetPerProcessState() { ii = c.Progress.State.Uninitialized; }
-internal static void ResetPerAppDomainState() { hu = c.Progress.State.Uninitialized; }
-internal static unsafe void InitializeDefaultAppDomain(c.LanguageSupport* methodContext) { SetHandleTarget((h*)methodContext, "The C++ module failed to load while attempting to initialize the default appdomain.\n"); bdw(); }
+internal static bool NeedsNativeInitialization() { return (HasPerProcessData() && !PerProcessInitialized) || (HasNativeCode() && !NativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized); }
+internal static void ResetDomainInitialized() { DomainInitialized = 0; }
+internal static void ResetDomainUnloading() { DomainUnloading = 0; }
+internal static void ResetDefaultDomainFlag() { IsDefaultDomain = false; }
+internal static void ResetVtablesState() { VtablesState = CrtImplementationDetails.Progress.State.Uninitialized; }
+internal static void ResetNativeState() { NativeState = CrtImplementationDetails.Progress.State.Uninitialized; }
+internal static void ResetPerProcessState() { PerProcessState = CrtImplementationDetails.Progress.State.Uninitialized; }
+internal static void ResetPerAppDomainState() { PerAppDomainState = CrtImplementationDetails.Progress.State.Uninitialized; }
+internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* methodContext) { SetHandleTarget((gcroot*)methodContext, "The C++ module failed to load while attempting to initialize the default appdomain.\n"); InitializeDefaultDomain(); }
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe void RegisterDomainUnload(c.LanguageSupport* methodContext) { SetHandleTarget((h*)methodContext, "The C++ module failed to load during registration for the unload events.\n"); cqc(new System.EventHandler(DomainUnload)); }
+internal static unsafe void RegisterDomainUnload(CrtImplementationDetails.LanguageSupport* methodContext) { SetHandleTarget((gcroot*)methodContext, "The C++ module failed to load during registration for the unload events.\n"); AddUnloadHandler(new System.EventHandler(DomainUnload)); }
 internal static void OnAppExit() { _app_exit_callback(); }
 /// <summary>
 /// Runs the exit callbacks first, then clears the state flags, so NeedsNativeInitialization reports
 /// true again afterwards. Full C runtime shutdown runs only when it is set; that flag is cleared as
 /// well, so a second call skips _cexit.
 /// </summary>
-internal static unsafe int NativeExitCallback(void* cookie) { _exit_callback(); ik = false; if (it) { _cexit(); __native_startup_state = __enative_startup_state.__uninitialized; it = false; } io = false; return 0; }
+internal static unsafe int NativeExitCallback(void* cookie) { _exit_callback(); PerProcessInitialized = false; if (NativeInitializedByConstructor) { _cexit(); __native_startup_state = __enative_startup_state.__uninitialized; NativeInitializedByConstructor = false; } NativeInitialized = false; return 0; }
 [System.Runtime.ConstrainedExecution.PrePrepareMethod]
 [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-internal static void DomainUnload(object source, System.EventArgs arguments) { if (ib != 0 && System.Threading.Interlocked.Exchange(ref hq, 1) == 0) { bool flag = System.Threading.Interlocked.Decrement(ref ip) == 0; _app_exit_callback(); if (flag) { ben(); } } }
+internal static void DomainUnload(object source, System.EventArgs arguments) { if (DomainInitialized != 0 && System.Threading.Interlocked.Exchange(ref DomainUnloading, 1) == 0) { bool flag = System.Threading.Interlocked.Decrement(ref ModuleReferenceCount) == 0; _app_exit_callback(); if (flag) { UninitializeDefaultDomain(); } } }
 /// <summary>
 /// Undoes the increment made in Initialize when loading fails partway. A failure during cleanup is
-/// passed to cqb together with the original exception instead of replacing it.
+/// passed to ThrowNestedModuleLoadException together with the original exception instead of replacing it.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
 [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-internal static unsafe void Cleanup(c.LanguageSupport* methodContext, System.Exception innerException) { try { bool flag = System.Threading.Interlocked.Decrement(ref ip) == 0; OnAppExit(); if (flag) { ben(); } } catch (System.Exception e) { cqb(innerException, e); } }
+internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* methodContext, System.Exception innerException) { try { bool flag = System.Threading.Interlocked.Decrement(ref ModuleReferenceCount) == 0; OnAppExit(); if (flag) { UninitializeDefaultDomain(); } } catch (System.Exception e) { ThrowNestedModuleLoadException(innerException, e); } }
 /// <summary>
 /// Increments the module reference count inside an empty try with the work in finally, so the count
 /// and the flag change together and cannot be split by an asynchronous abort. The flag records
@@ -52,65 +52,65 @@ internal static unsafe void Cleanup(c.LanguageSupport* methodContext, System.Exc
 /// </summary>
 [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe void Initialize(c.LanguageSupport* methodContext) { bool flag = false; System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions(); try { SetHandleTarget((h*)methodContext, "The C++ module failed to load.\n"); System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions(); try { } finally { System.Threading.Interlocked.Increment(ref ip); flag = true; } bek(methodContext); } catch (System.Exception exceptionObject) { if (flag) { Cleanup(methodContext, exceptionObject); } cpz(GetHandleTarget((h*)methodContext), exceptionObject); } }
-internal static unsafe c.LanguageSupport* ConstructLanguageSupport(c.LanguageSupport* methodContext) { AllocateHandle((h*)methodContext); return methodContext; }
-internal static unsafe void DestroyLanguageSupport(c.LanguageSupport* methodContext) { FreeHandle((h*)methodContext); }
+internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* methodContext) { bool flag = false; System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions(); try { SetHandleTarget((gcroot*)methodContext, "The C++ module failed to load.\n"); System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions(); try { } finally { System.Threading.Interlocked.Increment(ref ModuleReferenceCount); flag = true; } RunLoadStages(methodContext); } catch (System.Exception exceptionObject) { if (flag) { Cleanup(methodContext, exceptionObject); } ThrowModuleLoadException(GetHandleTarget((gcroot*)methodContext), exceptionObject); } }
+internal static unsafe CrtImplementationDetails.LanguageSupport* ConstructLanguageSupport(CrtImplementationDetails.LanguageSupport* methodContext) { AllocateHandle((gcroot*)methodContext); return methodContext; }
+internal static unsafe void DestroyLanguageSupport(CrtImplementationDetails.LanguageSupport* methodContext) { FreeHandle((gcroot*)methodContext); }
 /// <summary>
 /// Stores a GCHandle in the first 4 bytes of the context. The handle is later retargeted to the
 /// error text for the current loading stage. It must be released with FreeHandle, which zeroes the
 /// slot.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe h* AllocateHandle(h* methodContext) { System.IntPtr iP = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null); *(int*)methodContext = (int)iP.ToPointer(); return methodContext; }
+internal static unsafe gcroot* AllocateHandle(gcroot* methodContext) { System.IntPtr iP = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null); *(int*)methodContext = (int)iP.ToPointer(); return methodContext; }
 /// <summary>
 /// Zeroes the slot after freeing, so a stale handle cannot be freed twice.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe void FreeHandle(h* gcHandle) { nint iP = new System.IntPtr(*(int*)gcHandle); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)iP; handle.Free(); *(int*)gcHandle = 0; }
+internal static unsafe void FreeHandle(gcroot* gcHandle) { nint iP = new System.IntPtr(*(int*)gcHandle); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)iP; handle.Free(); *(int*)gcHandle = 0; }
 /// <summary>
 /// Replaces the message reported if the next stage fails, so each stage sets its own text before
 /// doing any work.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe h* SetHandleTarget(h* methodContext, string s) { nint iP = new System.IntPtr(*(int*)methodContext); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)iP; handle.Target = s; return methodContext; }
-internal static unsafe string GetHandleTarget(h* methodContext) { nint iP = new System.IntPtr(*(int*)methodContext); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)iP; return (string)handle.Target; }
+internal static unsafe gcroot* SetHandleTarget(gcroot* methodContext, string s) { nint iP = new System.IntPtr(*(int*)methodContext); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)iP; handle.Target = s; return methodContext; }
+internal static unsafe string GetHandleTarget(gcroot* methodContext) { nint iP = new System.IntPtr(*(int*)methodContext); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)iP; return (string)handle.Target; }
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe System.ValueType GetLockHandle() { return ja == null ? null : (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(ja)); }
+internal static unsafe System.ValueType GetLockHandle() { return LockHandle == null ? null : (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(LockHandle)); }
 [System.Diagnostics.DebuggerStepThrough]
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-internal static bool IsLockCreated() { return bfa() != null; }
+internal static bool IsLockCreated() { return GetLockObject() != null; }
 /// <summary>
 /// The lock object is created on the first reference only. Each later call just raises the count in
-/// jb, which ReleaseLockReference lowers.
+/// LockReferenceCount, which ReleaseLockReference lowers.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe void AddLockReference() { if (!IsLockCreated()) { object obj = new object(); ja = 0; bez(obj); jb = 0; } jb++; }
+internal static unsafe void AddLockReference() { if (!IsLockCreated()) { object obj = new object(); LockHandle = 0; SetLockObject(obj); LockReferenceCount = 0; } LockReferenceCount++; }
 /// <summary>
 /// Enters the monitor only if the lock exists. The return value tells the caller whether ExitLock
 /// must be paired with this call.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-internal static bool EnterLock() { bool flag = false; if (IsLockCreated()) { System.Threading.Monitor.Enter(bfa()); flag = true; } return flag; }
+internal static bool EnterLock() { bool flag = false; if (IsLockCreated()) { System.Threading.Monitor.Enter(GetLockObject()); flag = true; } return flag; }
 [System.Diagnostics.DebuggerStepThrough]
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-internal static bool ExitLock() { bool flag = false; if (IsLockCreated()) { System.Threading.Monitor.Exit(bfa()); flag = true; } return flag; }
+internal static bool ExitLock() { bool flag = false; if (IsLockCreated()) { System.Threading.Monitor.Exit(GetLockObject()); flag = true; } return flag; }
 [System.Diagnostics.DebuggerStepThrough]
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 internal static bool AcquireLock() { AddLockReference(); return IsLockCreated(); }
 /// <summary>
-/// The lock is released through bfb only when the last reference is dropped. Unbalanced calls drive
-/// jb below zero, and then the release is never reached.
+/// The lock is released through FreeLockObject only when the last reference is dropped. Unbalanced calls drive
+/// LockReferenceCount below zero, and then the release is never reached.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static void ReleaseLockReference() { jb--; if (jb == 0) { bfb(); } }
+internal static void ReleaseLockReference() { LockReferenceCount--; if (LockReferenceCount == 0) { FreeLockObject(); } }
 /// <summary>
 /// The exit table is 128 bytes and holds 32 entries, so each slot is 4 bytes wide, matching the
 /// 32-bit pointer casts used throughout. The begin and end pointers both start at the encoded
 /// start, which makes the list empty. The function returns 0 when the lock cannot be created.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe int _initatexit_m() { bool flag = true; int result = 0; if (AcquireLock() == flag) { System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128); iy = (delegate*<void>*)_encode_pointer(intPtr.ToPointer()); iz = iy; ix = 32u; result = 1; } return result; }
+internal static unsafe int _initatexit_m() { bool flag = true; int result = 0; if (AcquireLock() == flag) { System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128); __onexitbegin_m = (delegate*<void>*)_encode_pointer(intPtr.ToPointer()); __onexitend_m = __onexitbegin_m; __exit_list_size = 32u; result = 1; } return result; }
 /// <summary>
 /// Same layout as _initatexit_m: 128 bytes for 32 four-byte slots, with begin equal to end for an
 /// empty list. Unlike that function, it returns 1 even when the lock was not acquired.
@@ -118,7 +118,7 @@ internal static unsafe int _initatexit_m() { bool flag = true; int result = 0; i
 [System.Diagnostics.DebuggerStepThrough]
 internal static unsafe int _initatexit_app_domain() { bool flag = true; if (AcquireLock() == flag) { System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128); __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer()); __onexitend_app_domain = __onexitbegin_app_domain; __exit_list_size_app_domain = 32u; } return 1; }
 [System.Diagnostics.DebuggerStepThrough]
-internal static System.ModuleHandle GetThisModuleHandle() { return typeof(c.ThisModule).Module.ModuleHandle; }
+internal static System.ModuleHandle GetThisModuleHandle() { return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle; }
 /// <summary>
 /// The value passed in is a metadata method token, not an address. It is resolved against this
 /// module to get a callable entry point.

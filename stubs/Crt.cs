@@ -31,7 +31,7 @@ internal static unsafe void delete(void* p) {
     if (p == null) { return; }
     lock (typeof(Module1)) { uint size = *(uint*)((nint)p - 8); if (!freeBlocks.TryGetValue(size, out var stack)) { freeBlocks[size] = stack = new System.Collections.Generic.Stack<nint>(); } stack.Push((nint)p); }
 }
-internal static unsafe void bhc(void* p) { delete(p); }
+internal static unsafe void ScalarDelete(void* p) { delete(p); }
 internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> pDtor, void* pThis) { pDtor(pThis); }
 #endregion
 #region Crt/Exit lists
@@ -51,51 +51,51 @@ internal static unsafe int _atexit_m(delegate*<void> func) {
 }
 /// <summary>Runs an exit list newest first; each entry is taken off before it runs.</summary>
 internal static unsafe void _app_exit_callback() { while (__onexitbegin_app_domain != null && _decode_pointer(__onexitend_app_domain) > _decode_pointer(__onexitbegin_app_domain)) { void** end = (void**)_decode_pointer(__onexitend_app_domain) - 1; __onexitend_app_domain = _encode_pointer(end); ((delegate*<void>)_decode_pointer(*end))(); } }
-internal static unsafe void _exit_callback() { while (iy != null && _decode_pointer(iz) > _decode_pointer(iy)) { void** end = (void**)_decode_pointer(iz) - 1; iz = _encode_pointer(end); ((delegate*<void>)_decode_pointer(*end))(); } }
+internal static unsafe void _exit_callback() { while (__onexitbegin_m != null && _decode_pointer(__onexitend_m) > _decode_pointer(__onexitbegin_m)) { void** end = (void**)_decode_pointer(__onexitend_m) - 1; __onexitend_m = _encode_pointer(end); ((delegate*<void>)_decode_pointer(*end))(); } }
 internal static void _cexit() { Console.Out.Flush(); Console.Error.Flush(); }
 internal static uint __native_dllmain_reason = uint.MaxValue, __native_vcclrit_reason = uint.MaxValue;
 internal static __enative_startup_state __native_startup_state;
-internal static bool ik, io, it, hw;
-internal static int ib, hq, ip;
-internal static c.Progress.State hu, hz, ie, ii;
-internal static uint ix, __exit_list_size_app_domain;
-internal static unsafe void* iy, iz, __onexitbegin_app_domain, __onexitend_app_domain;
-internal static int ja, jb;
+internal static bool PerProcessInitialized, NativeInitialized, NativeInitializedByConstructor, IsDefaultDomain;
+internal static int DomainInitialized, DomainUnloading, ModuleReferenceCount;
+internal static CrtImplementationDetails.Progress.State PerAppDomainState, NativeState, VtablesState, PerProcessState;
+internal static uint __exit_list_size, __exit_list_size_app_domain;
+internal static unsafe void* __onexitbegin_m, __onexitend_m, __onexitbegin_app_domain, __onexitend_app_domain;
+internal static int LockHandle, LockReferenceCount;
 #endregion
 #region Crt/Module load
 /// <summary>Module initializer of a mixed-mode assembly: runs the load stages once.</summary>
-static unsafe Module1() { c.LanguageSupport languageSupport; ConstructLanguageSupport(&languageSupport); try { Initialize(&languageSupport); } finally { DestroyLanguageSupport(&languageSupport); } }
-internal static bool bdt() { return true; }
-internal static bool bdu() { return true; }
-internal static void bdw() { if (NeedsNativeInitialization()) { __native_startup_state = __enative_startup_state.__initializing; } }
+static unsafe Module1() { CrtImplementationDetails.LanguageSupport languageSupport; ConstructLanguageSupport(&languageSupport); try { Initialize(&languageSupport); } finally { DestroyLanguageSupport(&languageSupport); } }
+internal static bool HasPerProcessData() { return true; }
+internal static bool HasNativeCode() { return true; }
+internal static void InitializeDefaultDomain() { if (NeedsNativeInitialization()) { __native_startup_state = __enative_startup_state.__initializing; } }
 /// <summary>The load stages in order; each sets the text reported if it fails, then its state.</summary>
-internal static unsafe void bek(c.LanguageSupport* methodContext) {
-    SetHandleTarget((h*)methodContext, "The C++ module failed to load during vtable initialization.\n");
-    ie = c.Progress.State.Started; ie = c.Progress.State.Completed;
-    hw = AppDomain.CurrentDomain.IsDefaultAppDomain();
-    if (hw) { InitializeDefaultAppDomain(methodContext); }
-    SetHandleTarget((h*)methodContext, "The C++ module failed to load during native initialization.\n");
-    hz = c.Progress.State.Started;
-    if (!io) {
+internal static unsafe void RunLoadStages(CrtImplementationDetails.LanguageSupport* methodContext) {
+    SetHandleTarget((gcroot*)methodContext, "The C++ module failed to load during vtable initialization.\n");
+    VtablesState = CrtImplementationDetails.Progress.State.Started; VtablesState = CrtImplementationDetails.Progress.State.Completed;
+    IsDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
+    if (IsDefaultDomain) { InitializeDefaultAppDomain(methodContext); }
+    SetHandleTarget((gcroot*)methodContext, "The C++ module failed to load during native initialization.\n");
+    NativeState = CrtImplementationDetails.Progress.State.Started;
+    if (!NativeInitialized) {
         // The initializers register their destructors, so the app-domain exit list comes first.
         _initatexit_app_domain();
         cjd(); can(); cap(); cjb();
-        io = true; it = true; __native_startup_state = __enative_startup_state.__initialized;
+        NativeInitialized = true; NativeInitializedByConstructor = true; __native_startup_state = __enative_startup_state.__initialized;
     }
-    hz = c.Progress.State.Completed;
-    SetHandleTarget((h*)methodContext, "The C++ module failed to load during process initialization.\n");
-    ii = c.Progress.State.Started; _initatexit_m(); ik = true; ii = c.Progress.State.Completed;
-    SetHandleTarget((h*)methodContext, "The C++ module failed to load during appdomain initialization.\n");
-    hu = c.Progress.State.Started; ib = 1; hu = c.Progress.State.Completed;
+    NativeState = CrtImplementationDetails.Progress.State.Completed;
+    SetHandleTarget((gcroot*)methodContext, "The C++ module failed to load during process initialization.\n");
+    PerProcessState = CrtImplementationDetails.Progress.State.Started; _initatexit_m(); PerProcessInitialized = true; PerProcessState = CrtImplementationDetails.Progress.State.Completed;
+    SetHandleTarget((gcroot*)methodContext, "The C++ module failed to load during appdomain initialization.\n");
+    PerAppDomainState = CrtImplementationDetails.Progress.State.Started; DomainInitialized = 1; PerAppDomainState = CrtImplementationDetails.Progress.State.Completed;
     RegisterDomainUnload(methodContext);
 }
-internal static unsafe void ben() { NativeExitCallback(null); }
-internal static void bez(object lockObject) { ja = (int)GCHandle.ToIntPtr(GCHandle.Alloc(lockObject)); }
-internal static object bfa() { return ja == 0 ? null : GCHandle.FromIntPtr(new IntPtr(ja)).Target; }
-internal static void bfb() { if (ja != 0) { GCHandle.FromIntPtr(new IntPtr(ja)).Free(); ja = 0; } }
-internal static void cpz(string message, Exception innerException) { throw new ModuleLoadException(message, innerException); }
-internal static void cqb(Exception originalException, Exception cleanupException) { throw new ModuleLoadException("The C++ module failed to load and cleanup also failed.\n", new AggregateException(originalException, cleanupException)); }
-internal static void cqc(EventHandler handler) { AppDomain.CurrentDomain.DomainUnload += handler; AppDomain.CurrentDomain.ProcessExit += handler; }
+internal static unsafe void UninitializeDefaultDomain() { NativeExitCallback(null); }
+internal static void SetLockObject(object lockObject) { LockHandle = (int)GCHandle.ToIntPtr(GCHandle.Alloc(lockObject)); }
+internal static object GetLockObject() { return LockHandle == 0 ? null : GCHandle.FromIntPtr(new IntPtr(LockHandle)).Target; }
+internal static void FreeLockObject() { if (LockHandle != 0) { GCHandle.FromIntPtr(new IntPtr(LockHandle)).Free(); LockHandle = 0; } }
+internal static void ThrowModuleLoadException(string message, Exception innerException) { throw new ModuleLoadException(message, innerException); }
+internal static void ThrowNestedModuleLoadException(Exception originalException, Exception cleanupException) { throw new ModuleLoadException("The C++ module failed to load and cleanup also failed.\n", new AggregateException(originalException, cleanupException)); }
+internal static void AddUnloadHandler(EventHandler handler) { AppDomain.CurrentDomain.DomainUnload += handler; AppDomain.CurrentDomain.ProcessExit += handler; }
 #endregion
 }
 /// <summary>The exception a module that fails to load throws.</summary>

@@ -19,13 +19,13 @@ internal struct HBITMAP__ { } internal struct HBRUSH__ { } internal struct HDC__
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct tagWINDOWPOS { }
 internal delegate void TIMERPROC(int hwnd, uint msg, uint id, uint time);
 namespace ATL { internal struct be { } internal struct bi { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CTime { } }
-namespace c {
+namespace CrtImplementationDetails {
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct LanguageSupport { }
 internal class ThisModule { }
 internal class Progress { internal enum State { Uninitialized, Started, Completed } }
 }
 /// <summary>gcroot: a 4-byte slot holding a GCHandle.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct h { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct gcroot { }
 internal enum __enative_startup_state { __uninitialized, __initializing, __initialized }
 internal unsafe struct AFX_MSGMAP { internal void* pfnGetBaseMap; internal AFX_MSGMAP_ENTRY* lpEntries; }
 internal unsafe struct AFX_MSGMAP_ENTRY { internal uint nMessage, nCode, nID, nLastID; internal int nSig; internal void* pfn; }

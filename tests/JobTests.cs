@@ -14,7 +14,7 @@ public unsafe class JobTests {
         Assert.Matches("create #\\d+ frame .*\"P2PCamLiveForPC\"", output);
         Assert.Matches("create #\\d+ dialog .*\"Control panel\"", output);
         Assert.Equal(16, App.Count(output, "^create #\\d+ video"));
-        Assert.All(new[] { Module1.ie, Module1.hz, Module1.ii, Module1.hu }, s => Assert.Equal(c.Progress.State.Completed, s));
+        Assert.All(new[] { Module1.VtablesState, Module1.NativeState, Module1.PerProcessState, Module1.PerAppDomainState }, s => Assert.Equal(CrtImplementationDetails.Progress.State.Completed, s));
         var arrays = new[] { (nint)Module1.g_arrSizingBars, (nint)Module1.g_arrGr, (nint)Module1.g_arrGs };
         foreach (nint a in arrays) { ((int*)a)[1] = (int)Module1.@new(4); ((int*)a)[2] = 1; }
         Module1.DomainUnload(null, EventArgs.Empty);

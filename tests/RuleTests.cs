@@ -12,7 +12,7 @@ public unsafe class RuleTests {
         Module1.AddLockReference();
         Module1._atexit_m(&Thrower);
         var original = new Exception("load");
-        var context = (c.LanguageSupport*)Module1.@new(4);
+        var context = (CrtImplementationDetails.LanguageSupport*)Module1.@new(4);
         Module1.ConstructLanguageSupport(context);
         var e = Assert.Throws<ModuleLoadException>(() => Module1.Cleanup(context, original));
         Module1.DestroyLanguageSupport(context);
@@ -25,11 +25,11 @@ public unsafe class RuleTests {
     [Fact]
     public void LockReferencesCountUpAndDown() {
         Module1.AddLockReference();
-        int count = Module1.jb;
+        int count = Module1.LockReferenceCount;
         Module1.AddLockReference();
-        Assert.Equal(count + 1, Module1.jb);
+        Assert.Equal(count + 1, Module1.LockReferenceCount);
         Module1.ReleaseLockReference();
-        Assert.Equal(count, Module1.jb);
+        Assert.Equal(count, Module1.LockReferenceCount);
         Assert.True(Module1.EnterLock() && Module1.ExitLock());
     }
 
