@@ -17,7 +17,7 @@ internal static unsafe void MainFrameOnDialog(CMainFrame* self, uint nID) {
         case 32806u: dlg = @new(200); *(int*)dlg = ClassTable(ref remoteInfoTable, (delegate*<CRuntimeClass*>)&DlgRemoteInfoGetRuntimeClass, (delegate*<CDlgRemoteInfo*, AFX_MSGMAP*>)&DlgRemoteInfoGetMessageMap, (delegate*<CDlgRemoteInfo*, CDataExchange*, void>)&DlgRemoteInfoDoDataExchange, template: "Remote info|239 1 2"); break;
         case 32807u: dlg = @new(536); *(int*)dlg = ClassTable(ref remoteSettingsTable, (delegate*<CRuntimeClass*>)&DlgRemoteSettingsGetRuntimeClass, (delegate*<CDlgRemoteSettings*, AFX_MSGMAP*>)&DlgRemoteSettingsGetMessageMap, (delegate*<CDlgRemoteSettings*, CDataExchange*, void>)&DlgRemoteSettingsDoDataExchange, template: "Remote settings|32122 32106 32108 32110 32112 1 2"); break;
         case 32808u: dlg = @new(200); *(int*)dlg = ClassTable(ref lanTable, (delegate*<CRuntimeClass*>)&DlgLanSearchGetRuntimeClass, (delegate*<CDlgLanSearch*, AFX_MSGMAP*>)&DlgLanSearchGetMessageMap, (delegate*<CDlgLanSearch*, CDataExchange*, void>)&DlgLanSearchDoDataExchange, template: "LAN search|32123l 1 2"); break;
-        case 32809u: dlg = @new(788); *(int*)dlg = ClassTable(ref listEventTable, (delegate*<CRuntimeClass*>)&crx, (delegate*<CDlgListEvent*, AFX_MSGMAP*>)&DlgListEventGetMessageMap, (delegate*<CDlgListEvent*, CDataExchange*, void>)&DlgListEventDoDataExchange, template: "Event list|32126l 1102 1103 1104 1105 1143 1144 1145 1 2"); break;
+        case 32809u: dlg = @new(788); *(int*)dlg = ClassTable(ref listEventTable, (delegate*<CRuntimeClass*>)&DialogGetThisClass, (delegate*<CDlgListEvent*, AFX_MSGMAP*>)&DlgListEventGetMessageMap, (delegate*<CDlgListEvent*, CDataExchange*, void>)&DlgListEventDoDataExchange, template: "Event list|32126l 1102 1103 1104 1105 1143 1144 1145 1 2"); break;
         case 32810u: dlg = @new(116); *(int*)dlg = ClassTable(ref panel2Table, null, (delegate*<void*, AFX_MSGMAP*>)&DialogGetMessageMap, (delegate*<CCtrlPanel2*, CDataExchange*, void>)&CtrlPanel2DoDataExchange, template: "Panel 2|1 2"); break;
         case 32811u: dlg = @new(116); *(int*)dlg = ClassTable(ref loginPWTable, (delegate*<CRuntimeClass*>)&DlgSysLoginPWGetRuntimeClass, (delegate*<void*, AFX_MSGMAP*>)&DialogGetMessageMap, (delegate*<CDlgSysLoginPW*, CDataExchange*, void>)&DlgSysLoginPWDoDataExchange, template: "Login password|1 2"); break;
         case 32812u: dlg = @new(128); *(int*)dlg = ClassTable(ref flashTable, (delegate*<CRuntimeClass*>)&DlgFlashGetRuntimeClass, (delegate*<CDlgFlash*, AFX_MSGMAP*>)&DlgFlashGetMessageMap, (delegate*<CDlgFlash*, CDataExchange*, void>)&DlgFlashDoDataExchange, (delegate*<CDlgFlash*, int>)&DlgFlashOnInitDialog, (delegate*<CDlgFlash*, tagMSG*, int>)&DlgFlashPreTranslateMessage, template: "Flash|"); break;
@@ -25,10 +25,10 @@ internal static unsafe void MainFrameOnDialog(CMainFrame* self, uint nID) {
         case 32814u: dlg = @new(292); *(int*)dlg = ClassTable(ref loginTable, (delegate*<CRuntimeClass*>)&DlgSysLoginGetRuntimeClass, (delegate*<CDlgSysLogin*, AFX_MSGMAP*>)&DlgSysLoginGetMessageMap, (delegate*<CDlgSysLogin*, CDataExchange*, void>)&DlgSysLoginDoDataExchange, ptm: (delegate*<CDlgSysLogin*, tagMSG*, int>)&DlgSysLoginPreTranslateMessage, template: "Login|196e 1 2"); break;
         case 32815u: dlg = @new(788); *(int*)dlg = ClassTable(ref sysSettingsTable, (delegate*<CRuntimeClass*>)&DlgSysSettingsGetRuntimeClass, (delegate*<CDlgSysSettings*, AFX_MSGMAP*>)&DlgSysSettingsGetMessageMap, (delegate*<CDlgSysSettings*, CDataExchange*, void>)&DlgSysSettingsDoDataExchange, template: "System settings|1136c 1121x 1122x 1137x 1138x 1110e 1113e 1180c 1 2"); break;
         case 32816u: dlg = @new(1104); *(int*)dlg = ClassTable(ref videoPlayTable, (delegate*<CRuntimeClass*>)&DlgVideoPlayGetRuntimeClass, (delegate*<CDlgVideoPlay*, AFX_MSGMAP*>)&DlgVideoPlayGetMessageMap, (delegate*<CDlgVideoPlay*, CDataExchange*, void>)&DlgVideoPlayDoDataExchange, (delegate*<CDlgVideoPlay*, int>)&DlgVideoPlayOnInitDialog, template: "Video playback|1105 1106 1107 1108s 1 2");
-            *(int*)((nint)dlg + 116) = NiceSliderCtrlTable(); crv((CDialog*)dlg); NiceSliderCtrlCallBase((CNiceSliderCtrl*)((nint)dlg + 116)); delete(dlg); return;
+            *(int*)((nint)dlg + 116) = NiceSliderCtrlTable(); DialogDoModal((CDialog*)dlg); NiceSliderCtrlCallBase((CNiceSliderCtrl*)((nint)dlg + 116)); delete(dlg); return;
         default: return;
     }
-    crv((CDialog*)dlg);
+    DialogDoModal((CDialog*)dlg);
     delete(dlg);
 }
 #endregion
@@ -39,7 +39,7 @@ internal static unsafe AFX_MSGMAP* bit() { return MessageMap(ref wifiMap, &Dialo
 #region 7display/dev_mgr/CDevModifyPasswd
 internal static unsafe AFX_MSGMAP* bjs() { return MessageMap(ref passwdMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDevModifyPasswd*, void>)&DevModifyPasswdOnOK)); }
 /// <summary>The setup step: the old password's edit (1101) takes the focus.</summary>
-internal static unsafe void bjw(CDevModifyPasswd* self) { cyo(crd((CWnd*)self, 1101)); }
+internal static unsafe void bjw(CDevModifyPasswd* self) { WndSetFocus(WndGetDlgItem((CWnd*)self, 1101)); }
 #endregion
 #region 7display/dev_mgr/CDlgDevInfo
 internal static unsafe AFX_MSGMAP* bkf() { return MessageMap(ref devInfoMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgDevInfo*, void>)&DlgDevInfoOnOK)); }
@@ -60,7 +60,7 @@ internal static unsafe void bnn(CDlgListEvent* self) { SendMessageW(*(int*)((nin
 #endregion
 #region Flash
 /// <summary>The countdown (+124) starts at 3 on timer 100, one tick a second.</summary>
-internal static unsafe int DlgFlashOnInitDialog(CDlgFlash* __this) { crm((CDialog*)__this); *(int*)((nint)__this + 124) = 3; SetTimer((HWND__*)*(int*)((nint)__this + 32), 100u, 1000u, null); return 1; }
+internal static unsafe int DlgFlashOnInitDialog(CDlgFlash* __this) { DialogOnInitDialog((CDialog*)__this); *(int*)((nint)__this + 124) = 3; SetTimer((HWND__*)*(int*)((nint)__this + 32), 100u, 1000u, null); return 1; }
 internal static unsafe AFX_MSGMAP* bme() { return MessageMap(ref flashMap, &DialogMap, On(275, 0, 0, AfxSig.vu, (delegate*<CDlgFlash*, uint, void>)&DlgFlashOnTimer), On(2, 0, 0, AfxSig.v, (delegate*<CDlgFlash*, void>)&DlgFlashOnDestroy)); }
 #endregion
 #region PTZ
@@ -72,14 +72,14 @@ internal static unsafe AFX_MSGMAP* boi() {
 #region SysLogin
 internal static unsafe AFX_MSGMAP* bqe() { return MessageMap(ref loginMap, &DialogMap); }
 /// <summary>Logging in takes what was typed and ends the dialog with IDOK, as OK does.</summary>
-internal static unsafe void bqg(CDlgSysLogin* self) { cqm((CDialog*)self); }
+internal static unsafe void bqg(CDlgSysLogin* self) { DialogOnOK((CDialog*)self); }
 #endregion
 #region SysSettings
 internal static unsafe AFX_MSGMAP* bra() { return MessageMap(ref sysSettingsMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgSysSettings*, void>)&DlgSysSettingsOnOK)); }
 #endregion
 #region VideoPlay
 /// <summary>The slider (1108) is attached to its CNiceSliderCtrl at 116, then the video and the player are made.</summary>
-internal static unsafe int DlgVideoPlayOnInitDialog(CDlgVideoPlay* __this) { crm((CDialog*)__this); SubclassDlgItem((CWnd*)((nint)__this + 116), 1108, (CWnd*)__this); bsu(__this); return 1; }
+internal static unsafe int DlgVideoPlayOnInitDialog(CDlgVideoPlay* __this) { DialogOnInitDialog((CDialog*)__this); SubclassDlgItem((CWnd*)((nint)__this + 116), 1108, (CWnd*)__this); bsu(__this); return 1; }
 internal static unsafe AFX_MSGMAP* brt() {
     return MessageMap(ref videoPlayMap, &DialogMap, On(16, 0, 0, AfxSig.v, (delegate*<CDlgVideoPlay*, void>)&DlgVideoPlayOnEvent),
         On(78, unchecked((uint)-16), 1108, AfxSig.vNotify, (delegate*<CDlgVideoPlay*, tagNMHDR*, int*, void>)&DlgVideoPlayOnNotify),

@@ -2,7 +2,7 @@ internal partial class Module1 {
 #region 7display/CMyDockPageBar
 private static int pageBarTable, myDockPageBarMap, dockPageBarMap, sizingBarMap, pageBarClass, cjjClass, floatWndTable, floatWndMap, staticExTable, staticExMap, sliderTable, sliderMap;
 internal static unsafe CRuntimeClass* dir() { return RuntimeClass(ref pageBarClass, "CMyDockPageBar", 404, CWndClass()); }
-internal static unsafe CRuntimeClass* dkc() { return RuntimeClass(ref cjjClass, "CSizingMiniDockFrameWnd", 232, dhv()); }
+internal static unsafe CRuntimeClass* dkc() { return RuntimeClass(ref cjjClass, "CSizingMiniDockFrameWnd", 232, MiniDockFrameWndGetThisClass()); }
 /// <summary>
 /// The page bar, docked on the frame's dock bar: +140 the frame, +152 its style (32: the child
 /// fills it), +252 the page list, +308 the current page (none yet), +400 its float window.
@@ -47,13 +47,13 @@ internal static unsafe void cgd(CDockPageBar* self) {
         *(int*)((nint)self + 400) = (int)floatWnd;
     }
     SetParent(DockPageBarPage(self), *(int*)((nint)floatWnd + 32));
-    daf((CFrameWnd*)*(int*)((nint)self + 140), (CControlBar*)self, 0, 0);
-    crh((CWnd*)floatWnd, 5);
+    FrameWndShowControlBar((CFrameWnd*)*(int*)((nint)self + 140), (CControlBar*)self, 0, 0);
+    WndShowWindow((CWnd*)floatWnd, 5);
     cef(floatWnd, 2, 300);
 }
 /// <summary>The window of the current page (the first when none is selected).</summary>
 internal static unsafe int DockPageBarPage(CDockPageBar* self) {
-    __POSITION* position = dic((CPtrList*)((nint)self + 252), System.Math.Max(0, *(int*)((nint)self + 308)));
+    __POSITION* position = PtrListFindIndex((CPtrList*)((nint)self + 252), System.Math.Max(0, *(int*)((nint)self + 308)));
     return position == null ? 0 : *(int*)(*(int*)*(int*)((nint)position + 8) + 32);
 }
 #endregion
@@ -75,7 +75,7 @@ internal static unsafe void AHFloatWndOnTimer(CAHFloatWnd* self, uint nIDEvent) 
         if (*(int*)((nint)self + 212) == 0 && *(int*)((nint)self + 184) == 0) { cef(self, 1, 300); }
         return;
     }
-    if (nIDEvent != *(uint*)((nint)self + 188)) { crc((CWnd*)self); return; }
+    if (nIDEvent != *(uint*)((nint)self + 188)) { WndDefault((CWnd*)self); return; }
     bool hiding = nIDEvent == 1u;
     int step = *(int*)((nint)self + 176), count = *(int*)((nint)self + 180);
     SetWindowPos(hwnd, 0, 0, Win(*(int*)(*(int*)((nint)self + 192) + 32)).W * (step + 1) / count, Win(hwnd).H, 6u);
@@ -85,16 +85,16 @@ internal static unsafe void AHFloatWndOnTimer(CAHFloatWnd* self, uint nIDEvent) 
         KillTimer(hwnd, nIDEvent);
         *(int*)((nint)self + 188) = 0;
         *(int*)((nint)self + 184) = 0;
-        if (hiding) { crh((CWnd*)self, 0); }
+        if (hiding) { WndShowWindow((CWnd*)self, 0); }
     }
 }
 /// <summary>Button 22 of the float window: the page goes back to its owner bar, which the frame shows again.</summary>
 internal static unsafe void cey(int bar) {
     CAHFloatWnd* floatWnd = (CAHFloatWnd*)*(int*)(bar + 400);
     KillTimer(*(int*)((nint)floatWnd + 32), 100u);
-    crh((CWnd*)floatWnd, 0);
+    WndShowWindow((CWnd*)floatWnd, 0);
     SetParent(DockPageBarPage((CDockPageBar*)bar), *(int*)(bar + 32));
-    daf((CFrameWnd*)*(int*)(bar + 140), (CControlBar*)bar, 1, 0);
+    FrameWndShowControlBar((CFrameWnd*)*(int*)(bar + 140), (CControlBar*)bar, 1, 0);
 }
 #endregion
 #region 7display/CSizingControlBar

@@ -67,20 +67,20 @@ internal partial class Module1
             }
         }
         bsv(self, *(int*)((nint)self + 1096));
-        CWnd* firstControl = crd((CWnd*)self, 1105);
+        CWnd* firstControl = WndGetDlgItem((CWnd*)self, 1105);
         if (firstControl != null)
         {
-            cwq(firstControl, 0);
+            WndEnableWindow(firstControl, 0);
         }
-        CWnd* secondControl = crd((CWnd*)self, 1106);
+        CWnd* secondControl = WndGetDlgItem((CWnd*)self, 1106);
         if (secondControl != null)
         {
-            cwq(secondControl, 1);
+            WndEnableWindow(secondControl, 1);
         }
-        CWnd* thirdControl = crd((CWnd*)self, 1107);
+        CWnd* thirdControl = WndGetDlgItem((CWnd*)self, 1107);
         if (thirdControl != null)
         {
-            cwq(thirdControl, 1);
+            WndEnableWindow(thirdControl, 1);
         }
     }
 
@@ -96,20 +96,20 @@ internal partial class Module1
             apiStopPlayback(player);
             apiStopAudioPlayback(*(int*)((nint)self + 544));
         }
-        CWnd* firstControl = crd((CWnd*)self, 1105);
+        CWnd* firstControl = WndGetDlgItem((CWnd*)self, 1105);
         if (firstControl != null)
         {
-            cwq(firstControl, 1);
+            WndEnableWindow(firstControl, 1);
         }
-        CWnd* secondControl = crd((CWnd*)self, 1106);
+        CWnd* secondControl = WndGetDlgItem((CWnd*)self, 1106);
         if (secondControl != null)
         {
-            cwq(secondControl, 0);
+            WndEnableWindow(secondControl, 0);
         }
-        CWnd* thirdControl = crd((CWnd*)self, 1107);
+        CWnd* thirdControl = WndGetDlgItem((CWnd*)self, 1107);
         if (thirdControl != null)
         {
-            cwq(thirdControl, 1);
+            WndEnableWindow(thirdControl, 1);
         }
     }
 
@@ -127,13 +127,13 @@ internal partial class Module1
         window = (CWnd*)windowAddress;
         if (window != null && *(int*)((nint)window + 32) != 0)
         {
-            cra(windowAddress, 0, nX, nY, nW, nH, (uint)68);
+            WndSetWindowPos(windowAddress, 0, nX, nY, nW, nH, (uint)68);
         }
     }
 
     internal unsafe static CRuntimeClass* bti()
     {
-        return cyg();
+        return SliderCtrlGetThisClass();
     }
 
     internal unsafe static AFX_MSGMAP* btk(CNiceSliderCtrl* self)
@@ -149,7 +149,7 @@ internal partial class Module1
     internal unsafe static void btq(CNiceSliderCtrl* self, int nTBCode)
     {
         int hwnd = *(int*)((nint)self + 32);
-        CWnd* parent = cyp(GetParent((HWND__*)hwnd));
+        CWnd* parent = WndFromHandle(GetParent((HWND__*)hwnd));
         if (parent != null)
         {
             int sliderHwnd = *(int*)((ulong)(nuint)self + 32uL);
@@ -162,7 +162,7 @@ internal partial class Module1
 
     internal unsafe static int bts(CBrush* self, uint crColor)
     {
-        return cwx((CGdiObject*)self, (void*)CreateSolidBrush(crColor));
+        return GdiObjectAttach((CGdiObject*)self, (void*)CreateSolidBrush(crColor));
     }
 
     internal static void bum()
@@ -228,7 +228,7 @@ internal partial class Module1
     internal unsafe static int bwg(CP2PCamLiveForPCDoc* self)
     {
         int result;
-        if (ddg((CDocument*)self) != 0)
+        if (DocumentOnNewDocument((CDocument*)self) != 0)
         {
             result = 1;
         }
@@ -270,7 +270,7 @@ internal partial class Module1
     internal unsafe static int bwr(CP2PCamLiveForPCView* self, tagCREATESTRUCTW* cs)
     {
         *(int*)((ulong)(nuint)cs + 32uL) = *(int*)((ulong)(nuint)cs + 32uL) | 100663296;
-        return dej((CView*)self, cs);
+        return ViewPreCreateWindow((CView*)self, cs);
     }
 
     /// <summary>
@@ -288,19 +288,19 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// crc runs only when the click hits a video window (index 0 or higher).
+    /// WndDefault runs only when the click hits a video window (index 0 or higher).
     /// </summary>
     internal unsafe static void bxb(CP2PCamLiveForPCView* self, uint nFlags, CPoint point)
     {
         if (cdn((CVideoWndMgr*)checked((nuint)self + 96uL), point) >= 0)
         {
-            crc((CWnd*)self);
+            WndDefault((CWnd*)self);
         }
     }
 
     internal unsafe static CRuntimeClass* bxe()
     {
-        return crx();
+        return DialogGetThisClass();
     }
 
     internal unsafe static void bxj(CPanelInternetDev* self, CDataExchange* pDX)
@@ -315,7 +315,7 @@ internal partial class Module1
 
     internal unsafe static int bxq(CPanelInternetDev* self)
     {
-        crm((CDialog*)self);
+        DialogOnInitDialog((CDialog*)self);
         bxm(self);
         bxo(self);
         return 1;
@@ -339,11 +339,11 @@ internal partial class Module1
         if (*(int*)((nint)self + 4) == 0)
         {
             CDllIsolationWrapperBase* dllName = (CDllIsolationWrapperBase*)((nint)self + 12);
-            HINSTANCE__* module = GetModuleHandleW(dfl((ATL.bi*)dllName));
+            HINSTANCE__* module = GetModuleHandleW(SimpleStringGetString((ATL.CSimpleStringT*)dllName));
             *(int*)((ulong)(nuint)self + 4uL) = (int)module;
             if (module == null)
             {
-                HINSTANCE__* loadedModule = LoadLibraryW(dfl((ATL.bi*)dllName));
+                HINSTANCE__* loadedModule = LoadLibraryW(SimpleStringGetString((ATL.CSimpleStringT*)dllName));
                 *(int*)((ulong)(nuint)self + 4uL) = (int)loadedModule;
                 int loaded;
                 if ((nint)loadedModule == 0)
@@ -367,7 +367,7 @@ internal partial class Module1
 
     internal unsafe static CRuntimeClass* byd()
     {
-        return crx();
+        return DialogGetThisClass();
     }
 
     internal unsafe static void byi(CPanelLocalDev* self, CDataExchange* pDX)
@@ -382,7 +382,7 @@ internal partial class Module1
 
     internal unsafe static void byo(CPanelLocalDev* self, int bShow, uint nStatus)
     {
-        crc((CWnd*)self);
+        WndDefault((CWnd*)self);
     }
 
     internal unsafe static void bzf(CPanelLocalDev* self, tagNMHDR* pNotifyStruct, int* pResult)
@@ -434,12 +434,12 @@ internal partial class Module1
             CPanelLocalDev* grid = (CPanelLocalDev*)((nint)self + 116);
             do
             {
-                dfm((CGridCtrl*)grid, (int)nRow, column, color);
+                GridCtrlSetItemBkColour((CGridCtrl*)grid, (int)nRow, column, color);
                 column++;
             }
             while (column < columnCount);
         }
-        dfo((CGridCtrl*)((nint)self + 116), (int)nRow);
+        GridCtrlRedrawRow((CGridCtrl*)((nint)self + 116), (int)nRow);
     }
 
     internal unsafe static AFX_MSGMAP* bzt(CStaticEx* self)
@@ -466,12 +466,12 @@ internal partial class Module1
             InvalidateRect((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), (tagRECT*)null, 0);
             UpdateWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)));
         }
-        crc((CWnd*)self);
+        WndDefault((CWnd*)self);
     }
 
     internal unsafe static int caa(CStaticEx* self, tagCREATESTRUCTW* lpCreateStruct)
     {
-        if (crc((CWnd*)self) == -1)
+        if (WndDefault((CWnd*)self) == -1)
         {
             return -1;
         }
@@ -545,7 +545,7 @@ internal partial class Module1
 
     internal unsafe static int cbg(CPen* self, int nPenStyle, int nWidth, uint crColor)
     {
-        return cwx((CGdiObject*)self, (void*)CreatePen(nPenStyle, nWidth, crColor));
+        return GdiObjectAttach((CGdiObject*)self, (void*)CreatePen(nPenStyle, nWidth, crColor));
     }
 
     /// <summary>
@@ -682,7 +682,7 @@ internal partial class Module1
 
     internal unsafe static int ccs(CRgn* self, int x1, int y1, int x2, int y2)
     {
-        return cwx((CGdiObject*)self, (void*)CreateRectRgn(x1, y1, x2, y2));
+        return GdiObjectAttach((CGdiObject*)self, (void*)CreateRectRgn(x1, y1, x2, y2));
     }
 
     internal unsafe static void cct(CRect* self, tagRECT* lpSrcRect)
@@ -840,11 +840,11 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void cej(CAHFloatWnd* self, uint nType, int cx, int cy)
     {
-        crc((CWnd*)self);
-        CWnd* child = cyp(GetWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5));
+        WndDefault((CWnd*)self);
+        CWnd* child = WndFromHandle(GetWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5));
         if (child != null)
         {
-            cre(child, 0, 0, cx, cy, 1);
+            WndMoveWindow(child, 0, 0, cx, cy, 1);
         }
         SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
     }
@@ -853,18 +853,18 @@ internal partial class Module1
     {
         *(int*)((ulong)(nuint)self + 212uL) = 1;
         SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
-        cyo((CWnd*)self);
-        return crc((CWnd*)self);
+        WndSetFocus((CWnd*)self);
+        return WndDefault((CWnd*)self);
     }
 
     internal unsafe static void cen(CAHFloatWnd* self, uint nHitTest, CPoint point)
     {
-        crc((CWnd*)self);
+        WndDefault((CWnd*)self);
         if (nHitTest == 23)
         {
             if (*(int*)((ulong)(nuint)self + 100uL) == 0)
             {
-                crh((CWnd*)self, 0);
+                WndShowWindow((CWnd*)self, 0);
                 *(int*)((ulong)(nuint)self + 92uL) = 0;
             }
         }
@@ -927,7 +927,7 @@ internal partial class Module1
         {
             SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
         }
-        crc((CWnd*)self);
+        WndDefault((CWnd*)self);
     }
 
     /// <summary>
@@ -935,11 +935,11 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void ceq(CAHFloatWnd* self, int bShow, uint nStatus)
     {
-        if ((nint)cyp(GetFocus()) != (nint)self)
+        if ((nint)WndFromHandle(GetFocus()) != (nint)self)
         {
             *(int*)((ulong)(nuint)self + 212uL) = 0;
         }
-        crc((CWnd*)self);
+        WndDefault((CWnd*)self);
     }
 
     /// <summary>
@@ -947,7 +947,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void cer(CAHFloatWnd* self, tagMINMAXINFO* lpMMI)
     {
-        crc((CWnd*)self);
+        WndDefault((CWnd*)self);
         if (*(int*)((ulong)(nuint)self + 184uL) != 0)
         {
             *(int*)((ulong)(nuint)lpMMI + 24uL) = 5;
@@ -957,7 +957,7 @@ internal partial class Module1
 
     internal unsafe static void cet(CPageItem* self)
     {
-        cuu((ATL.be*)((nint)self + 4));
+        DestroyString((ATL.CStringT*)((nint)self + 4));
     }
 
     internal unsafe static int cfc(CDC* self, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
@@ -992,7 +992,7 @@ internal partial class Module1
 
     internal unsafe static void cfe(CWnd* self, uint nHitTest, CPoint point)
     {
-        crc(self);
+        WndDefault(self);
     }
 
     internal unsafe static void* cfg(CGdiObject* self)
@@ -1029,14 +1029,14 @@ internal partial class Module1
         {
             if (*(int*)((ulong)(nuint)self + 396uL) == 0)
             {
-                daf((CFrameWnd*)(*(int*)((ulong)(nuint)self + 140uL)), (CControlBar*)self, 0, 0);
+                FrameWndShowControlBar((CFrameWnd*)(*(int*)((ulong)(nuint)self + 140uL)), (CControlBar*)self, 0, 0);
             }
         }
         else if (nHitTest == 22)
         {
             cgd(self);
         }
-        crc((CWnd*)self);
+        WndDefault((CWnd*)self);
         if (IsWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL))) != 0)
         {
             SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
@@ -1071,7 +1071,7 @@ internal partial class Module1
     {
         if (nIndex != *(int*)((ulong)(nuint)self + 308uL))
         {
-            __POSITION* position = dic((CPtrList*)((nint)self + 252), nIndex);
+            __POSITION* position = PtrListFindIndex((CPtrList*)((nint)self + 252), nIndex);
             if (position != null)
             {
                 CPageItem* item = (CPageItem*)(*(int*)((ulong)(nuint)position + 8uL));
@@ -1079,8 +1079,8 @@ internal partial class Module1
                 {
                     *(int*)((ulong)(nuint)self + 308uL) = nIndex;
                     CDockPageBar* title = (CDockPageBar*)((nint)self + 332);
-                    cqw((ATL.be*)title, (ATL.be*)((nint)item + 4));
-                    cvc((CWnd*)self, cuv((ATL.bi*)title));
+                    StringAssign((ATL.CStringT*)title, (ATL.CStringT*)((nint)item + 4));
+                    WndSetWindowText((CWnd*)self, StringGetString((ATL.CSimpleStringT*)title));
                     SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
                     InvalidateRect((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), (tagRECT*)null, 1);
                 }
@@ -1099,7 +1099,7 @@ internal partial class Module1
         {
             bitmapHandle = (void*)(*(int*)((ulong)(nuint)pBitmap + 4uL));
         }
-        return (CBitmap*)dhy((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), (HBITMAP__*)bitmapHandle);
+        return (CBitmap*)DCSelectGdiObject((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), (HBITMAP__*)bitmapHandle);
     }
 
     internal unsafe static AFX_MSGMAP* cgu(CMyDockPageBar* self)
@@ -1132,7 +1132,7 @@ internal partial class Module1
 
     internal unsafe static int chg(CSizingControlBar* self, tagCREATESTRUCTW* lpCreateStruct)
     {
-        if (diq((CControlBar*)self, lpCreateStruct) == -1)
+        if (ControlBarOnCreate((CControlBar*)self, lpCreateStruct) == -1)
         {
             return -1;
         }
@@ -1146,12 +1146,12 @@ internal partial class Module1
 
     /// <summary>
     /// Runs the base handler first. When the bar is not on one of the four dock bars and the parent
-    /// frame passes the dhv() check, lParam goes to the window at offset 144 and bits 12 are set on
+    /// frame passes the MiniDockFrameWndGetThisClass() check, lParam goes to the window at offset 144 and bits 12 are set on
     /// that frame.
     /// </summary>
     internal unsafe static int chh(CSizingControlBar* self, uint wParam, int lParam)
     {
-        int result = crc((CWnd*)self);
+        int result = WndDefault((CWnd*)self);
         uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
         switch (dockBarId)
         {
@@ -1161,10 +1161,10 @@ internal partial class Module1
             case 59422u:
                 break;
             default:
-                if (dho((CObject*)dhp((CWnd*)self), dhv()) != 0)
+                if (ObjectIsKindOf((CObject*)WndGetParentFrame((CWnd*)self), MiniDockFrameWndGetThisClass()) != 0)
                 {
-                    cvc((CWnd*)(*(int*)((ulong)(nuint)self + 144uL)), lParam);
-                    CFrameWnd* frame = dhp((CWnd*)self);
+                    WndSetWindowText((CWnd*)(*(int*)((ulong)(nuint)self + 144uL)), lParam);
+                    CFrameWnd* frame = WndGetParentFrame((CWnd*)self);
                     *(int*)((ulong)(nuint)frame + 228uL) = *(int*)((ulong)(nuint)frame + 228uL) | 12;
                 }
                 break;
@@ -1245,7 +1245,7 @@ internal partial class Module1
 
     internal unsafe static void chm(gl* self)
     {
-        dgh((CPtrArray*)self);
+        PtrArrayRemoveAll((CPtrArray*)self);
     }
 
     /// <summary>
@@ -1255,8 +1255,8 @@ internal partial class Module1
     internal unsafe static void chp(CSizingControlBar* self, tagWINDOWPOS* lpwndpos)
     {
         *(int*)((ulong)(nuint)lpwndpos + 24uL) = *(int*)((ulong)(nuint)lpwndpos + 24uL) | 32;
-        dip((CControlBar*)self, lpwndpos);
-        int dockBarId = cwu(cyp(GetParent((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)))));
+        ControlBarOnWindowPosChanged((CControlBar*)self, lpwndpos);
+        int dockBarId = WndGetDlgCtrlID(WndFromHandle(GetParent((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)))));
         *(int*)((ulong)(nuint)self + 240uL) = dockBarId;
         uint dockBarIdValue = (uint)dockBarId;
         switch (dockBarIdValue)
@@ -1284,7 +1284,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void cid(CSizingControlBar* self, uint uFlags, char* lpszSection)
     {
-        dio((CWnd*)self, uFlags, lpszSection);
+        WndOnSettingChange((CWnd*)self, uFlags, lpszSection);
         int* dragFullWindows = (int*)((nint)self + 236);
         *dragFullWindows = 0;
         SystemParametersInfoW(38u, 0u, (void*)dragFullWindows, 0u);
@@ -1294,10 +1294,10 @@ internal partial class Module1
     {
         if ((*(int*)((ulong)(nuint)self + 152uL) & 32) != 0)
         {
-            CWnd* child = cyp(GetWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5));
+            CWnd* child = WndFromHandle(GetWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5));
             if (child != null)
             {
-                cre(child, 0, 0, cx, cy, 1);
+                WndMoveWindow(child, 0, 0, cx, cy, 1);
             }
         }
     }
@@ -1336,7 +1336,7 @@ internal partial class Module1
 
     internal unsafe static void cjh(gr* self)
     {
-        dgh((CPtrArray*)self);
+        PtrArrayRemoveAll((CPtrArray*)self);
     }
 
     internal unsafe static CRuntimeClass* cjj()
@@ -1346,7 +1346,7 @@ internal partial class Module1
 
     internal unsafe static void cjn(gs* self)
     {
-        dgh((CPtrArray*)self);
+        PtrArrayRemoveAll((CPtrArray*)self);
     }
 
     /// <summary>

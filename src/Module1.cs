@@ -125,20 +125,20 @@ internal static System.ModuleHandle GetThisModuleHandle() { return typeof(CrtImp
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
 internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken) { System.ModuleHandle moduleHandle = GetThisModuleHandle(); System.RuntimeMethodHandle methodHandle = moduleHandle.ResolveMethodHandle((int)methodToken); System.IntPtr functionPointer = methodHandle.GetFunctionPointer(); return (delegate*<void*>)functionPointer.ToPointer(); }
-internal static unsafe CRuntimeClass* CtrlPanel1GetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* CtrlPanel1GetRuntimeClass() { return DialogGetThisClass(); }
 internal static unsafe void CtrlPanel1DoDataExchange(CCtrlPanel1* __this, CDataExchange* pDX) { DDX_Control(pDX, 118, (CWnd*)((nint)__this + 120)); DDX_Control(pDX, 120, (CWnd*)((nint)__this + 2240)); DDX_Control(pDX, 182, (CWnd*)((nint)__this + 4360)); DDX_Control(pDX, 160, (CWnd*)((nint)__this + 6480)); DDX_Control(pDX, 196, (CWnd*)((nint)__this + 8600)); DDX_Control(pDX, 198, (CWnd*)((nint)__this + 10720)); DDX_Control(pDX, 199, (CWnd*)((nint)__this + 12840)); DDX_Control(pDX, 130, (CWnd*)((nint)__this + 14960)); DDX_Control(pDX, 32116, (CWnd*)((nint)__this + 17080)); }
 internal static unsafe AFX_MSGMAP* CtrlPanel1GetMessageMap(CCtrlPanel1* __this) { return bfy(); }
 /// <summary>
 /// Base initialization runs before the three setup steps. Returning 1 lets the default focus be
 /// set.
 /// </summary>
-internal static unsafe int CtrlPanel1OnInitDialog(CCtrlPanel1* __this) { crm((CDialog*)__this); bgc(__this); bge(__this); bgd(__this); return 1; }
+internal static unsafe int CtrlPanel1OnInitDialog(CCtrlPanel1* __this) { DialogOnInitDialog((CDialog*)__this); bgc(__this); bge(__this); bgd(__this); return 1; }
 /// <summary>
 /// Kind 0 shows the window at 17192 and hides the one at 17196, and kind 1 does the reverse. Any
 /// other kind changes nothing. Windows whose handle is zero are skipped.
 /// </summary>
-internal static unsafe void CtrlPanel1ShowKind(CCtrlPanel1* __this, int iKind) { uint i, i1; if (iKind != 0) { if (iKind == 1) { i = (uint)(*(int*)((nint)__this + 17192)); if (i != 0u) { crh(i, 0); } i1 = (uint)(*(int*)((nint)__this + 17196)); if (i1 != 0u) { crh(i1, 5); } } } else { i = (uint)(*(int*)((nint)__this + 17192)); if (i != 0u) { crh(i, 5); } i1 = (uint)(*(int*)((nint)__this + 17196)); if (i1 != 0u) { crh(i1, 0); } } }
-internal static unsafe void AboutDlgForward(CAboutDlg* __this) { crv((CDialog*)__this); }
+internal static unsafe void CtrlPanel1ShowKind(CCtrlPanel1* __this, int iKind) { uint i, i1; if (iKind != 0) { if (iKind == 1) { i = (uint)(*(int*)((nint)__this + 17192)); if (i != 0u) { WndShowWindow(i, 0); } i1 = (uint)(*(int*)((nint)__this + 17196)); if (i1 != 0u) { WndShowWindow(i1, 5); } } } else { i = (uint)(*(int*)((nint)__this + 17192)); if (i != 0u) { WndShowWindow(i, 5); } i1 = (uint)(*(int*)((nint)__this + 17196)); if (i1 != 0u) { WndShowWindow(i1, 0); } } }
+internal static unsafe void AboutDlgForward(CAboutDlg* __this) { DialogDoModal((CDialog*)__this); }
 // Message handlers
 internal static unsafe void CtrlPanel1OnLayout4(CCtrlPanel1* __this) { if (*(int*)((nint)__this + 9020) != 0) { if (*(int*)((nint)__this + 10720 + 132) != 0) { *(int*)((nint)__this + 10720 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 10720 + 32), 0, 1); } if (*(int*)((nint)__this + 12840 + 132) != 0) { *(int*)((nint)__this + 12840 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 12840 + 32), 0, 1); } if (*(int*)((nint)__this + 14960 + 132) != 0) { *(int*)((nint)__this + 14960 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 14960 + 32), 0, 1); } CP2PCamLiveForPCView* view = g_P2PCamLiveForPCView; if (view != null) { cde((CVideoWndMgr*)((nint)view + 96), CVideoWndMgr.ENUM_MODE.MODE_4); bgn(__this, 4); } } else if (*(int*)((nint)__this + 8600 + 132) != 0) { *(int*)((nint)__this + 8600 + 420) = 1; InvalidateRect(*(int*)((nint)__this + 8600 + 32), 0, 1); } }
 /// <summary>
@@ -169,7 +169,7 @@ internal static unsafe int CtrlPanel1OnCustomMessage(CCtrlPanel1* __this, uint w
 /// On WM_KEYDOWN, Enter (13) and Escape (27) are swallowed, so these keys never close the panel.
 /// Every other message goes through normal dialog translation.
 /// </summary>
-internal static unsafe int CtrlPanel1PreTranslateMessage(CCtrlPanel1* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256) { switch (*(int*)((nint)pMsg + 8)) { default: return cqt((CDialog*)__this, pMsg); case 13: case 27: return 1; } } return cqt((CDialog*)__this, pMsg); }
+internal static unsafe int CtrlPanel1PreTranslateMessage(CCtrlPanel1* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256) { switch (*(int*)((nint)pMsg + 8)) { default: return DialogPreTranslateMessage((CDialog*)__this, pMsg); case 13: case 27: return 1; } } return DialogPreTranslateMessage((CDialog*)__this, pMsg); }
 internal static unsafe tagRECT* RectAsTagRect(CRect* __this) { return (tagRECT*)__this; }
 internal static unsafe void* AllocateMemory(uint nSize) { return @new(nSize); }
 internal static unsafe CSize* InitSize(CSize* __this, int initCX, int initCY) { *(int*)__this = initCX; *(int*)((nint)__this + 4) = initCY; return __this; }
@@ -184,18 +184,18 @@ internal static unsafe int RectWidth(CRect* __this) { return *(int*)((nint)__thi
 internal static unsafe int RectHeight(CRect* __this) { return *(int*)((nint)__this + 12) - *(int*)((nint)__this + 4); }
 internal static unsafe void FreeMemory(void* p) { delete(p); }
 // Runtime type information method
-internal static unsafe CRuntimeClass* AboutDlgGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* AboutDlgGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region 7display/CCtrlPanel2
 internal static unsafe void CtrlPanel2DoDataExchange(CCtrlPanel2* __this, CDataExchange* pDX) {  }
 #endregion
 #region 7display/dev_mgr/CDevInfo
-internal static unsafe void DevInfoSetStrings(CDevInfo* __this, char* w0, char* w1, char* w2, char* w3, char* w4, char* w5, char* w6) { cqw((ATL.be*)((nint)__this + 1652), w0); cqw((ATL.be*)((nint)__this + 1656), w1); cqw((ATL.be*)((nint)__this + 1660), w2); cqw((ATL.be*)((nint)__this + 1664), w3); cqw((ATL.be*)((nint)__this + 1668), w4); cqw((ATL.be*)((nint)__this + 1672), w5); cqw((ATL.be*)((nint)__this + 1676), w6); }
+internal static unsafe void DevInfoSetStrings(CDevInfo* __this, char* w0, char* w1, char* w2, char* w3, char* w4, char* w5, char* w6) { StringAssign((ATL.CStringT*)((nint)__this + 1652), w0); StringAssign((ATL.CStringT*)((nint)__this + 1656), w1); StringAssign((ATL.CStringT*)((nint)__this + 1660), w2); StringAssign((ATL.CStringT*)((nint)__this + 1664), w3); StringAssign((ATL.CStringT*)((nint)__this + 1668), w4); StringAssign((ATL.CStringT*)((nint)__this + 1672), w5); StringAssign((ATL.CStringT*)((nint)__this + 1676), w6); }
 /// <summary>
-/// Returns -1 when there is no session handle at 1584, or when cqy reports the string at 1640 as
+/// Returns -1 when there is no session handle at 1584, or when StringIsEmpty reports the string at 1640 as
 /// empty.
 /// </summary>
-internal static unsafe int DevInfoSendIOCtrl(CDevInfo* __this, int nIOType, byte* pIOCtrlData, uint nDataSize) { return *(int*)((nint)__this + 1584) != 0 && !cqy((ATL.bi*)((nint)__this + 1640)) ? apiSendIOCtrl(*(int*)((nint)__this + 1584), nIOType, pIOCtrlData, nDataSize) : unchecked((int)0xFFFFFFFF); }
+internal static unsafe int DevInfoSendIOCtrl(CDevInfo* __this, int nIOType, byte* pIOCtrlData, uint nDataSize) { return *(int*)((nint)__this + 1584) != 0 && !StringIsEmpty((ATL.CSimpleStringT*)((nint)__this + 1640)) ? apiSendIOCtrl(*(int*)((nint)__this + 1584), nIOType, pIOCtrlData, nDataSize) : unchecked((int)0xFFFFFFFF); }
 internal static unsafe ATL.CTime* InitTime(ATL.CTime* __this, long time) { *(long*)__this = time; return __this; }
 #endregion
 #region 7display/dev_mgr/CDevManageWifi
@@ -205,48 +205,48 @@ internal static unsafe ATL.CTime* InitTime(ATL.CTime* __this, long time) { *(lon
 /// </summary>
 internal static void ThrowHResultException(int hr) { if (hr == unchecked((int)0x8007000E)) { AfxThrowMemoryException(); } AfxThrowOleException(hr); }
 // Runtime type information method
-internal static unsafe CRuntimeClass* DevManageGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DevManageGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region 7display/dev_mgr/CDevManageWifi
 internal static unsafe void DevManageWifiDoDataExchange(CDevManageWifi* __this, CDataExchange* pDX) { DDX_Control(pDX, 32104, (CWnd*)((nint)__this + 124)); }
 internal static unsafe AFX_MSGMAP* DevManageWifiGetMessageMap(CDevManageWifi* __this) { return bit(); }
 // Message handlers
-internal static unsafe void DevManageWifiOnOK(CDevManageWifi* __this) { cqm((CDialog*)__this); }
+internal static unsafe void DevManageWifiOnOK(CDevManageWifi* __this) { DialogOnOK((CDialog*)__this); }
 #endregion
 #region 7display/dev_mgr/CDevManage
 /// <summary>
 /// CB_ADDSTRING returns the new index, or a negative error code on failure.
 /// </summary>
 internal static unsafe int ComboBoxAddString(CComboBox* __this, char* lpszString) { return SendMessageW(*(int*)((nint)__this + 32), 323u, 0u, lpszString); }
-internal static unsafe int ShowMessageBox(CWnd* __this, char* lpszText, char* lpszCaption, uint nType) { return cvf(__this, lpszText, lpszCaption, nType); }
+internal static unsafe int ShowMessageBox(CWnd* __this, char* lpszText, char* lpszCaption, uint nType) { return WndMessageBox(__this, lpszText, lpszCaption, nType); }
 // Runtime type information method
-internal static unsafe CRuntimeClass* DevManageWifiGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DevManageWifiGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region 7display/dev_mgr/CDevModifyPasswd
 internal static unsafe void DevModifyPasswdDoDataExchange(CDevModifyPasswd* __this, CDataExchange* pDX) {  }
 internal static unsafe AFX_MSGMAP* DevModifyPasswdGetMessageMap(CDevModifyPasswd* __this) { return bjs(); }
-internal static unsafe int DevModifyPasswdOnInitDialog(CDevModifyPasswd* __this) { crm((CDialog*)__this); bjw(__this); return 1; }
+internal static unsafe int DevModifyPasswdOnInitDialog(CDevModifyPasswd* __this) { DialogOnInitDialog((CDialog*)__this); bjw(__this); return 1; }
 // Message handlers
-internal static unsafe void DevModifyPasswdOnOK(CDevModifyPasswd* __this) { cqm((CDialog*)__this); }
+internal static unsafe void DevModifyPasswdOnOK(CDevModifyPasswd* __this) { DialogOnOK((CDialog*)__this); }
 /// <summary>
-/// True when the two strings differ, using the comparison in cvt.
+/// True when the two strings differ, using the comparison in StringCompare.
 /// </summary>
 [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-internal static unsafe bool StringsDiffer(ATL.be* str1, ATL.be* str2) { return cvt(str1, cuv((ATL.bi*)str2)) != 0; }
+internal static unsafe bool StringsDiffer(ATL.CStringT* str1, ATL.CStringT* str2) { return StringCompare(str1, StringGetString((ATL.CSimpleStringT*)str2)) != 0; }
 #endregion
 #region 7display/dev_mgr/CDlgDevInfo
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgDevInfoGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgDevInfoGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region 7display/dev_mgr/CDlgDevInfo
 /// <summary>
 /// The text at 208 is limited to 20 characters. Validation fails during save when the limit is
 /// exceeded.
 /// </summary>
-internal static unsafe void DlgDevInfoDoDataExchange(CDlgDevInfo* __this, CDataExchange* pDX) { DDX_Control(pDX, 239, (CWnd*)((nint)__this + 116)); CDlgDevInfo* text = (CDlgDevInfo*)((nint)__this + 208); DDX_Text(pDX, 215, (ATL.be*)text); DDV_MaxChars(pDX, (ATL.be*)text, 20); }
+internal static unsafe void DlgDevInfoDoDataExchange(CDlgDevInfo* __this, CDataExchange* pDX) { DDX_Control(pDX, 239, (CWnd*)((nint)__this + 116)); CDlgDevInfo* text = (CDlgDevInfo*)((nint)__this + 208); DDX_Text(pDX, 215, (ATL.CStringT*)text); DDV_MaxChars(pDX, (ATL.CStringT*)text, 20); }
 internal static unsafe AFX_MSGMAP* DlgDevInfoGetMessageMap(CDlgDevInfo* __this) { return bkf(); }
 // Message handlers
-internal static unsafe void DlgDevInfoOnOK(CDlgDevInfo* __this) { cqm((CDialog*)__this); }
+internal static unsafe void DlgDevInfoOnOK(CDlgDevInfo* __this) { DialogOnOK((CDialog*)__this); }
 #endregion
 #region 7display/dev_mgr/CListCtrl
 /// <summary>
@@ -257,14 +257,14 @@ internal static unsafe uint ListCtrlSetExtendedStyle(CListCtrl* __this, uint dwN
 #endregion
 #region 7display/dev_mgr/CDlgDevSchRec
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgDevSchRecGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgDevSchRecGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region 7display/dev_mgr/CDlgDevSchRec
 internal static unsafe void DlgDevSchRecDoDataExchange(CDlgDevSchRec* __this, CDataExchange* pDX) {  }
 internal static unsafe AFX_MSGMAP* DlgDevSchRecGetMessageMap(CDlgDevSchRec* __this) { return blb(); }
 // Message handlers
-internal static unsafe void DlgDevSchRecOnOK(CDlgDevSchRec* __this) { cqm((CDialog*)__this); }
-internal static unsafe void WndDefaultMouseHandler(CWnd* __this, uint nFlags, CPoint point) { crc(__this); }
+internal static unsafe void DlgDevSchRecOnOK(CDlgDevSchRec* __this) { DialogOnOK((CDialog*)__this); }
+internal static unsafe void WndDefaultMouseHandler(CWnd* __this, uint nFlags, CPoint point) { WndDefault(__this); }
 #endregion
 #region 7display/dev_mgr/CRect
 /// <summary>
@@ -272,13 +272,13 @@ internal static unsafe void WndDefaultMouseHandler(CWnd* __this, uint nFlags, CP
 /// </summary>
 internal static unsafe CRect* SetRect(CRect* __this, int l, int t, int r, int b) { *(int*)__this = l; *(int*)((nint)__this + 4) = t; *(int*)((nint)__this + 8) = r; *(int*)((nint)__this + 12) = b; return __this; }
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgEmailSettingGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgEmailSettingGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region 7display/dev_mgr/CDlgEmailSetting
 internal static unsafe void DlgEmailSettingDoDataExchange(CDlgEmailSetting* __this, CDataExchange* pDX) {  }
 internal static unsafe AFX_MSGMAP* DlgEmailSettingGetMessageMap(CDlgEmailSetting* __this) { return bls(); }
 // Message handlers
-internal static unsafe void DlgEmailSettingOnOK(CDlgEmailSetting* __this) { cqm((CDialog*)__this); }
+internal static unsafe void DlgEmailSettingOnOK(CDlgEmailSetting* __this) { DialogOnOK((CDialog*)__this); }
 #endregion
 #region SysSettings
 /// <summary>
@@ -290,17 +290,17 @@ internal static unsafe int SysSettingsGetUsbFlash(CSysSettings* __this) { return
 internal static unsafe void DlgFlashDoDataExchange(CDlgFlash* __this, CDataExchange* pDX) {  }
 internal static unsafe AFX_MSGMAP* DlgFlashGetMessageMap(CDlgFlash* __this) { return bme(); }
 // Message handlers
-internal static unsafe void DlgFlashOnTimer(CDlgFlash* __this, uint nIDEvent) { if (nIDEvent == 100u) { *(int*)((nint)__this + 124) += -1; if (*(int*)((nint)__this + 124) == 0) { PostMessageW(*(int*)((nint)__this + 32), 16u, 0u, 0); } } crc((CWnd*)__this); }
-internal static unsafe void DlgFlashOnDestroy(CDlgFlash* __this) { crl((CWnd*)__this); }
+internal static unsafe void DlgFlashOnTimer(CDlgFlash* __this, uint nIDEvent) { if (nIDEvent == 100u) { *(int*)((nint)__this + 124) += -1; if (*(int*)((nint)__this + 124) == 0) { PostMessageW(*(int*)((nint)__this + 32), 16u, 0u, 0); } } WndDefault((CWnd*)__this); }
+internal static unsafe void DlgFlashOnDestroy(CDlgFlash* __this) { WndOnDestroy((CWnd*)__this); }
 /// <summary>
 /// Enter and Escape are dropped, so the dialog can only close through its timer or explicit
 /// controls.
 /// </summary>
-internal static unsafe int DlgFlashPreTranslateMessage(CDlgFlash* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256 && (*(int*)((nint)pMsg + 8) == 27 || *(int*)((nint)pMsg + 8) == 13)) { return 1; } return cqt((CDialog*)__this, pMsg); }
+internal static unsafe int DlgFlashPreTranslateMessage(CDlgFlash* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256 && (*(int*)((nint)pMsg + 8) == 27 || *(int*)((nint)pMsg + 8) == 13)) { return 1; } return DialogPreTranslateMessage((CDialog*)__this, pMsg); }
 #endregion
 #region Flash
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgFlashGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgFlashGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region Lan
 internal static unsafe void DlgLanSearchDoDataExchange(CDlgLanSearch* __this, CDataExchange* pDX) { DDX_Control(pDX, 32123, (CWnd*)((nint)__this + 116)); }
@@ -308,7 +308,7 @@ internal static unsafe AFX_MSGMAP* DlgLanSearchGetMessageMap(CDlgLanSearch* __th
 #endregion
 #region Lan
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgLanSearchGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgLanSearchGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region ListEvent
 internal static unsafe void DlgListEventDoDataExchange(CDlgListEvent* __this, CDataExchange* pDX) { DDX_Control(pDX, 32126, (CWnd*)((nint)__this + 116)); DDX_Control(pDX, 1102, (CWnd*)((nint)__this + 200)); DDX_Control(pDX, 1103, (CWnd*)((nint)__this + 284)); DDX_Control(pDX, 1104, (CWnd*)((nint)__this + 368)); DDX_Control(pDX, 1105, (CWnd*)((nint)__this + 452)); DDX_Control(pDX, 1143, (CWnd*)((nint)__this + 536)); DDX_Control(pDX, 1144, (CWnd*)((nint)__this + 620)); DDX_Control(pDX, 1145, (CWnd*)((nint)__this + 704)); }
@@ -326,32 +326,32 @@ internal static unsafe void** PtrArrayElementAt(CPtrArray* __this, int nIndex) {
 #endregion
 #region PTZ
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgPTZGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgPTZGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region PTZ
 internal static unsafe void DlgPTZDoDataExchange(CDlgPTZ* __this, CDataExchange* pDX) {  }
 internal static unsafe AFX_MSGMAP* DlgPTZGetMessageMap(CDlgPTZ* __this) { return boi(); }
 // Message handlers
-internal static unsafe void DlgPTZOnDestroy(CDlgPTZ* __this) { KillTimer(*(int*)((nint)__this + 32), (uint)(*(int*)((nint)__this + 116))); crl((CWnd*)__this); }
-internal static unsafe int DlgPTZPreTranslateMessage(CDlgPTZ* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256 && (*(int*)((nint)pMsg + 8) == 27 || *(int*)((nint)pMsg + 8) == 13)) { return 1; } return cqt((CDialog*)__this, pMsg); }
-internal static unsafe HBRUSH__* DlgPTZOnCtlColor(CDlgPTZ* __this, CDC* pDC, CWnd* pWnd, uint nCtlColor) { return cwv((CWnd*)__this, pDC, pWnd, nCtlColor); }
+internal static unsafe void DlgPTZOnDestroy(CDlgPTZ* __this) { KillTimer(*(int*)((nint)__this + 32), (uint)(*(int*)((nint)__this + 116))); WndOnDestroy((CWnd*)__this); }
+internal static unsafe int DlgPTZPreTranslateMessage(CDlgPTZ* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256 && (*(int*)((nint)pMsg + 8) == 27 || *(int*)((nint)pMsg + 8) == 13)) { return 1; } return DialogPreTranslateMessage((CDialog*)__this, pMsg); }
+internal static unsafe HBRUSH__* DlgPTZOnCtlColor(CDlgPTZ* __this, CDC* pDC, CWnd* pWnd, uint nCtlColor) { return WndOnCtlColor((CWnd*)__this, pDC, pWnd, nCtlColor); }
 /// <summary>
 /// Clears the state at 152 when the button is released, then lets the default handler run.
 /// </summary>
-internal static unsafe void DlgPTZOnLButtonUp(CDlgPTZ* __this, uint nFlags, CPoint point) { *(int*)((nint)__this + 152) = 0; crc((CWnd*)__this); }
+internal static unsafe void DlgPTZOnLButtonUp(CDlgPTZ* __this, uint nFlags, CPoint point) { *(int*)((nint)__this + 152) = 0; WndDefault((CWnd*)__this); }
 #endregion
 #region RemoteInfo
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgRemoteInfoGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgRemoteInfoGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region RemoteInfo
 internal static unsafe void DlgRemoteInfoDoDataExchange(CDlgRemoteInfo* __this, CDataExchange* pDX) { DDX_Control(pDX, 239, (CWnd*)((nint)__this + 116)); }
 // Message handlers
-internal static unsafe void DlgRemoteInfoOnOK(CDlgRemoteInfo* __this) { cqm((CDialog*)__this); }
+internal static unsafe void DlgRemoteInfoOnOK(CDlgRemoteInfo* __this) { DialogOnOK((CDialog*)__this); }
 #endregion
 #region RemoteSettings
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgRemoteSettingsGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgRemoteSettingsGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region RemoteSettings
 internal static unsafe void DlgRemoteSettingsDoDataExchange(CDlgRemoteSettings* __this, CDataExchange* pDX) { DDX_Control(pDX, 32122, (CWnd*)((nint)__this + 116)); DDX_Control(pDX, 32106, (CWnd*)((nint)__this + 200)); DDX_Control(pDX, 32108, (CWnd*)((nint)__this + 284)); DDX_Control(pDX, 32110, (CWnd*)((nint)__this + 368)); DDX_Control(pDX, 32112, (CWnd*)((nint)__this + 452)); }
@@ -359,43 +359,43 @@ internal static unsafe AFX_MSGMAP* DlgRemoteSettingsGetMessageMap(CDlgRemoteSett
 #endregion
 #region SysLogin
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgSysLoginGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgSysLoginGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region SysLogin
 internal static unsafe void DlgSysLoginDoDataExchange(CDlgSysLogin* __this, CDataExchange* pDX) { DDX_Control(pDX, 2, (CWnd*)((nint)__this + 124)); DDX_Control(pDX, 196, (CWnd*)((nint)__this + 208)); }
 internal static unsafe AFX_MSGMAP* DlgSysLoginGetMessageMap(CDlgSysLogin* __this) { return bqe(); }
 // Message handlers
-internal static unsafe int DlgSysLoginPreTranslateMessage(CDlgSysLogin* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256) { switch (*(int*)((nint)pMsg + 8)) { default: return cqt((CDialog*)__this, pMsg); case 13: bqg(__this); return 1; case 27: return 1; } } return cqt((CDialog*)__this, pMsg); }
+internal static unsafe int DlgSysLoginPreTranslateMessage(CDlgSysLogin* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256) { switch (*(int*)((nint)pMsg + 8)) { default: return DialogPreTranslateMessage((CDialog*)__this, pMsg); case 13: bqg(__this); return 1; case 27: return 1; } } return DialogPreTranslateMessage((CDialog*)__this, pMsg); }
 #endregion
 #region SysLoginPW
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgSysLoginPWGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgSysLoginPWGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region SysLoginPW
 internal static unsafe void DlgSysLoginPWDoDataExchange(CDlgSysLoginPW* __this, CDataExchange* pDX) {  }
 #endregion
 #region SysSettings
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgSysSettingsGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgSysSettingsGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region SysSettings
 internal static unsafe void DlgSysSettingsDoDataExchange(CDlgSysSettings* __this, CDataExchange* pDX) { DDX_Control(pDX, 1136, (CWnd*)((nint)__this + 116)); DDX_Control(pDX, 1121, (CWnd*)((nint)__this + 200)); DDX_Control(pDX, 1122, (CWnd*)((nint)__this + 284)); DDX_Control(pDX, 1110, (CWnd*)((nint)__this + 536)); DDX_Control(pDX, 1113, (CWnd*)((nint)__this + 620)); DDX_Control(pDX, 1180, (CWnd*)((nint)__this + 704)); DDX_Control(pDX, 1137, (CWnd*)((nint)__this + 368)); DDX_Control(pDX, 1138, (CWnd*)((nint)__this + 452)); }
 internal static unsafe AFX_MSGMAP* DlgSysSettingsGetMessageMap(CDlgSysSettings* __this) { return bra(); }
 // Message handlers
-internal static unsafe void DlgSysSettingsOnOK(CDlgSysSettings* __this) { cqm((CDialog*)__this); }
+internal static unsafe void DlgSysSettingsOnOK(CDlgSysSettings* __this) { DialogOnOK((CDialog*)__this); }
 #endregion
 #region NiceSliderCtrl
-internal static unsafe void NiceSliderCtrlCallBase(CNiceSliderCtrl* __this) { cyy((CSliderCtrl*)__this); }
+internal static unsafe void NiceSliderCtrlCallBase(CNiceSliderCtrl* __this) { DestroySliderCtrl((CSliderCtrl*)__this); }
 #endregion
 #region VideoPlay
 // Runtime type information method
-internal static unsafe CRuntimeClass* DlgVideoPlayGetRuntimeClass() { return crx(); }
+internal static unsafe CRuntimeClass* DlgVideoPlayGetRuntimeClass() { return DialogGetThisClass(); }
 #endregion
 #region VideoPlay
 internal static unsafe void DlgVideoPlayDoDataExchange(CDlgVideoPlay* __this, CDataExchange* pDX) {  }
 internal static unsafe AFX_MSGMAP* DlgVideoPlayGetMessageMap(CDlgVideoPlay* __this) { return brt(); }
 // Message handlers
-internal static unsafe void DlgVideoPlayOnEvent(CDlgVideoPlay* __this) { bta(__this); crc((CWnd*)__this); }
+internal static unsafe void DlgVideoPlayOnEvent(CDlgVideoPlay* __this) { bta(__this); WndDefault((CWnd*)__this); }
 internal static unsafe void DlgVideoPlayOnNotify(CDlgVideoPlay* __this, tagNMHDR* pNMHDR, int* pResult) {  }
 #endregion
 }

@@ -76,15 +76,15 @@ internal static unsafe void VideoWndMgrPlace(CVideoWndMgr* self, int i, int l, i
     SetRect((CRect*)((nint)tile + 84), l, t, r, b);
     CRect rect; SetRect(&rect, l, t, r, b);
     cbq(tile, &rect);
-    cre((CWnd*)tile, *(int*)&rect, *((int*)&rect + 1), RectWidth(&rect), RectHeight(&rect), 1);
-    crh((CWnd*)tile, 5);
+    WndMoveWindow((CWnd*)tile, *(int*)&rect, *((int*)&rect + 1), RectWidth(&rect), RectHeight(&rect), 1);
+    WndShowWindow((CWnd*)tile, 5);
 }
 /// <summary>An n x n grid of equal cells for the first count tiles; the others are hidden and the view repainted.</summary>
 internal static unsafe void VideoWndMgrGrid(CVideoWndMgr* self, int n, int count) {
     int w = RectWidth((CRect*)self) / n, h = RectHeight((CRect*)self) / n;
     for (int i = 0; i < 16; i++) {
         if (i < count) { VideoWndMgrPlace(self, i, i % n * w, i / n * h, (i % n + 1) * w, (i / n + 1) * h); }
-        else { crh((CWnd*)*(int*)((nint)self + 64 + 4 * i), 0); }
+        else { WndShowWindow((CWnd*)*(int*)((nint)self + 64 + 4 * i), 0); }
     }
     InvalidateRect(*(int*)((nint)self + 40), 0, 0);
 }

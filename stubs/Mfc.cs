@@ -37,7 +37,7 @@ internal static unsafe AFX_MSGMAP* MessageMap(ref int cache, delegate*<AFX_MSGMA
 }
 private static int dialogMap, buttonSTMap, cwndClass, dialogClass, sliderClass, frameClass, miniFrameClass;
 /// <summary>CDialog's own map: IDOK runs OnOK, IDCANCEL ends the dialog.</summary>
-internal static unsafe AFX_MSGMAP* DialogMap() { return MessageMap(ref dialogMap, null, On(273, 0, 1, AfxSig.v, (delegate*<CDialog*, void>)&cqm), On(273, 0, 2, AfxSig.v, (delegate*<CDialog*, void>)&DialogOnCancel)); }
+internal static unsafe AFX_MSGMAP* DialogMap() { return MessageMap(ref dialogMap, null, On(273, 0, 1, AfxSig.v, (delegate*<CDialog*, void>)&DialogOnOK), On(273, 0, 2, AfxSig.v, (delegate*<CDialog*, void>)&DialogOnCancel)); }
 internal static unsafe void DialogOnCancel(CDialog* dlg) { EndDialog(dlg, 2); }
 internal static unsafe AFX_MSGMAP* DialogGetMessageMap(void* self) { return DialogMap(); }
 /// <summary>A runtime class: +0 name, +4 object size, +8 base class, +16 the creating function.</summary>
@@ -47,19 +47,19 @@ internal static unsafe CRuntimeClass* RuntimeClass(ref int cache, string name, i
 }
 internal static unsafe CObject* CreateObject(CRuntimeClass* rc) { return ((delegate*<CObject*>)*(void**)((nint)rc + 16))(); }
 internal static unsafe CRuntimeClass* CWndClass() { return RuntimeClass(ref cwndClass, "CWnd", 84, null); }
-internal static unsafe CRuntimeClass* crx() { return RuntimeClass(ref dialogClass, "CDialog", 116, CWndClass()); }
-internal static unsafe CRuntimeClass* cyg() { return RuntimeClass(ref sliderClass, "CSliderCtrl", 84, CWndClass()); }
+internal static unsafe CRuntimeClass* DialogGetThisClass() { return RuntimeClass(ref dialogClass, "CDialog", 116, CWndClass()); }
+internal static unsafe CRuntimeClass* SliderCtrlGetThisClass() { return RuntimeClass(ref sliderClass, "CSliderCtrl", 84, CWndClass()); }
 internal static unsafe CRuntimeClass* FrameWndClass() { return RuntimeClass(ref frameClass, "CFrameWnd", 232, CWndClass()); }
-internal static unsafe CRuntimeClass* dhv() { return RuntimeClass(ref miniFrameClass, "CMiniDockFrameWnd", 232, FrameWndClass()); }
+internal static unsafe CRuntimeClass* MiniDockFrameWndGetThisClass() { return RuntimeClass(ref miniFrameClass, "CMiniDockFrameWnd", 232, FrameWndClass()); }
 /// <summary>IsKindOf: the object's runtime class or one of its bases.</summary>
-internal static unsafe int dho(CObject* obj, CRuntimeClass* rc) {
+internal static unsafe int ObjectIsKindOf(CObject* obj, CRuntimeClass* rc) {
     var t = Table(obj);
     if (t == null || t->GetRuntimeClass == null) { return 0; }
     for (var c = ((delegate*<CRuntimeClass*>)t->GetRuntimeClass)(); c != null; c = (CRuntimeClass*)*(int*)((nint)c + 8)) { if (c == rc) { return 1; } }
     return 0;
 }
 /// <summary>GetParentFrame: the nearest ancestor window that is a frame.</summary>
-internal static unsafe CFrameWnd* dhp(CWnd* wnd) { for (var w = Win(Win(*(int*)((nint)wnd + 32))?.Parent ?? 0); w != null; w = Win(w.Parent)) { if (w.Kind == "frame") { return (CFrameWnd*)w.Object; } } return null; }
+internal static unsafe CFrameWnd* WndGetParentFrame(CWnd* wnd) { for (var w = Win(Win(*(int*)((nint)wnd + 32))?.Parent ?? 0); w != null; w = Win(w.Parent)) { if (w.Kind == "frame") { return (CFrameWnd*)w.Object; } } return null; }
 private static int moduleState;
 internal static unsafe void* AfxGetModuleState() { if (moduleState == 0) { moduleState = (int)@new(16); *(int*)(moduleState + 12) = 0x400000; } return (void*)moduleState; }
 internal static void AfxThrowInvalidArgException() { throw new ArgumentException("invalid argument"); }
@@ -77,7 +77,7 @@ internal static unsafe int AfxWndProc(int hwnd, uint msg, uint wParam, int lPara
     currentMessage.Push(new[] { hwnd, (int)msg, (int)wParam, lParam });
     try {
         var t = Table(obj);
-        if (msg == 272u) { return t != null && t->OnInitDialog != null ? ((delegate*<void*, int>)t->OnInitDialog)(obj) : crm((CDialog*)obj); }
+        if (msg == 272u) { return t != null && t->OnInitDialog != null ? ((delegate*<void*, int>)t->OnInitDialog)(obj) : DialogOnInitDialog((CDialog*)obj); }
         if (msg == 15u && t != null && t->OnDraw != null) { BeginPaint(w); var dc = (CDC*)@new(8); *(int*)((nint)dc + 4) = hwnd; ((delegate*<void*, CDC*, void>)t->OnDraw)(obj, dc); delete(dc); return 0; }
         uint code = 0, id = 0; int child = 0;
         if (msg == 273u) { code = wParam >> 16; id = wParam & 0xFFFF; child = lParam; }
@@ -117,11 +117,11 @@ internal static unsafe bool Dispatch(void* obj, uint msg, uint code, uint id, ui
                 case AfxSig.vuPoint: ((delegate*<void*, uint, CPoint, void>)f)(obj, wParam, MakePoint(lParam)); break;
                 case AfxSig.vShow: ((delegate*<void*, int, uint, void>)f)(obj, (int)wParam, (uint)lParam); break;
                 case AfxSig.bDC: r = ((delegate*<void*, CDC*, int>)f)(obj, dc); break;
-                case AfxSig.hCtlColor: r = (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)f)(obj, dc, cyp((HWND__*)lParam), rawMsg - 0x132u); break;
+                case AfxSig.hCtlColor: r = (int)((delegate*<void*, CDC*, CWnd*, uint, HBRUSH__*>)f)(obj, dc, WndFromHandle((HWND__*)lParam), rawMsg - 0x132u); break;
                 case AfxSig.hCtlColorReflect: r = (int)((delegate*<void*, CDC*, uint, HBRUSH__*>)f)(obj, dc, rawMsg - 0x132u); break;
                 case AfxSig.vDrawItem: ((delegate*<void*, tagDRAWITEMSTRUCT*, void>)f)(obj, (tagDRAWITEMSTRUCT*)lParam); r = 1; break;
                 case AfxSig.vSize: ((delegate*<void*, uint, int, int, void>)f)(obj, wParam, (short)lParam, lParam >> 16); break;
-                case AfxSig.iMouseActivate: r = ((delegate*<void*, CWnd*, uint, uint, int>)f)(obj, cyp((HWND__*)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16); break;
+                case AfxSig.iMouseActivate: r = ((delegate*<void*, CWnd*, uint, uint, int>)f)(obj, WndFromHandle((HWND__*)wParam), (uint)lParam & 0xFFFF, (uint)lParam >> 16); break;
                 case AfxSig.vMinMax: ((delegate*<void*, tagMINMAXINFO*, void>)f)(obj, (tagMINMAXINFO*)lParam); break;
                 case AfxSig.vWindowPos: ((delegate*<void*, tagWINDOWPOS*, void>)f)(obj, (tagWINDOWPOS*)lParam); break;
                 case AfxSig.vSetting: ((delegate*<void*, uint, char*, void>)f)(obj, wParam, (char*)lParam); break;
@@ -134,7 +134,7 @@ internal static unsafe bool Dispatch(void* obj, uint msg, uint code, uint id, ui
     return false;
 }
 /// <summary>CWnd::Default: the host's default handling of the message being handled.</summary>
-internal static unsafe int crc(CWnd* wnd) { var m = currentMessage.Peek(); return DefWindowProc(m[0], (uint)m[1], (uint)m[2], m[3]); }
+internal static unsafe int WndDefault(CWnd* wnd) { var m = currentMessage.Peek(); return DefWindowProc(m[0], (uint)m[1], (uint)m[2], m[3]); }
 /// <summary>One turn of the message loop: PreTranslateMessage from the target up through its parents, else dispatch. False on WM_QUIT.</summary>
 internal static unsafe bool PumpMessage() {
     tagMSG msg;
@@ -142,7 +142,7 @@ internal static unsafe bool PumpMessage() {
     int front = FrontWindow();
     for (var w = Win(*(int*)&msg); w != null; w = Win(w.Parent)) {
         var t = Table((void*)w.Object);
-        void* ptm = t != null && t->PreTranslateMessage != null ? t->PreTranslateMessage : w.Dialog ? (void*)(delegate*<CDialog*, tagMSG*, int>)&cqt : null;
+        void* ptm = t != null && t->PreTranslateMessage != null ? t->PreTranslateMessage : w.Dialog ? (void*)(delegate*<CDialog*, tagMSG*, int>)&DialogPreTranslateMessage : null;
         if (ptm != null && ((delegate*<void*, tagMSG*, int>)ptm)((void*)w.Object, &msg) != 0) { return true; }
         if (w.Handle == front) { break; }
     }
@@ -188,7 +188,7 @@ internal static unsafe int CreateDlg(CDialog* dlg, int parent, int x, int y, int
     return hwnd;
 }
 /// <summary>CDialog::DoModal: the dialog over the front window, its own loop until EndDialog, then destroyed. Returns the result.</summary>
-internal static unsafe int crv(CDialog* dlg) {
+internal static unsafe int DialogDoModal(CDialog* dlg) {
     int focus = focusWindow;
     int hwnd = CreateDlg(dlg, 0, 100, 100, 400, 300);
     modalWindows.Add(hwnd);
@@ -208,43 +208,43 @@ internal static unsafe int UpdateData(CDialog* dlg, int save) {
     try { if (t->DoDataExchange != null) { ((delegate*<void*, CDataExchange*, void>)t->DoDataExchange)(dlg, (CDataExchange*)dx); } } catch (CUserException) { return 0; }
     return 1;
 }
-internal static unsafe void cqm(CDialog* dlg) { if (UpdateData(dlg, 1) != 0) { EndDialog(dlg, 1); } }
-internal static unsafe int crm(CDialog* dlg) { UpdateData(dlg, 0); return 1; }
+internal static unsafe void DialogOnOK(CDialog* dlg) { if (UpdateData(dlg, 1) != 0) { EndDialog(dlg, 1); } }
+internal static unsafe int DialogOnInitDialog(CDialog* dlg) { UpdateData(dlg, 0); return 1; }
 /// <summary>CDialog::PreTranslateMessage: Enter sends IDOK, Esc IDCANCEL, and the key is used up.</summary>
-internal static unsafe int cqt(CDialog* dlg, tagMSG* msg) {
+internal static unsafe int DialogPreTranslateMessage(CDialog* dlg, tagMSG* msg) {
     int* m = (int*)msg;
     if (m[1] != 256 || m[2] != 13 && m[2] != 27) { return 0; }
     SendMessageW(*(int*)((nint)dlg + 32), 273u, m[2] == 13 ? 1u : 2u, 0);
     return 1;
 }
 private static unsafe int Hwnd(void* wnd) { return wnd == null ? 0 : *(int*)((nint)wnd + 32); }
-internal static unsafe int cra(int pWnd, int pWndInsertAfter, int x, int y, int cx, int cy, uint flags) { return SetWindowPos(Hwnd((void*)pWnd), x, y, cx, cy, flags); }
-internal static unsafe CWnd* crd(CWnd* wnd, int id) { return cyp((HWND__*)GetDlgItem(Hwnd(wnd), id)); }
-internal static unsafe void cre(CWnd* wnd, int x, int y, int cx, int cy, int bRepaint) { SetWindowPos(Hwnd(wnd), x, y, cx, cy, 4); }
-internal static unsafe int crh(CWnd* wnd, int nCmdShow) { return ShowWindow(Hwnd(wnd), nCmdShow); }
-internal static unsafe int crh(uint pWnd, int nCmdShow) { return ShowWindow(Hwnd((void*)pWnd), nCmdShow); }
-internal static unsafe void crl(CWnd* wnd) { crc(wnd); }
-internal static unsafe void cvc(CWnd* wnd, char* text) { SetWindowText(Hwnd(wnd), new string(text)); }
-internal static unsafe void cvc(CWnd* wnd, int text) { cvc(wnd, (char*)text); }
-internal static unsafe int cvf(CWnd* wnd, char* text, char* caption, uint type) { return MessageBox(Hwnd(wnd), new string(text), caption == null ? null : new string(caption)); }
-internal static unsafe int cwq(CWnd* wnd, int enable) { return EnableWindow(Hwnd(wnd), enable); }
-internal static unsafe int cwu(CWnd* wnd) { return Win(Hwnd(wnd))?.Id ?? 0; }
-internal static unsafe HBRUSH__* cwv(CWnd* wnd, CDC* dc, CWnd* ctl, uint nCtlColor) { return (HBRUSH__*)crc(wnd); }
-internal static unsafe CWnd* cyo(CWnd* wnd) { return cyp((HWND__*)SetFocus(Hwnd(wnd))); }
+internal static unsafe int WndSetWindowPos(int pWnd, int pWndInsertAfter, int x, int y, int cx, int cy, uint flags) { return SetWindowPos(Hwnd((void*)pWnd), x, y, cx, cy, flags); }
+internal static unsafe CWnd* WndGetDlgItem(CWnd* wnd, int id) { return WndFromHandle((HWND__*)GetDlgItem(Hwnd(wnd), id)); }
+internal static unsafe void WndMoveWindow(CWnd* wnd, int x, int y, int cx, int cy, int bRepaint) { SetWindowPos(Hwnd(wnd), x, y, cx, cy, 4); }
+internal static unsafe int WndShowWindow(CWnd* wnd, int nCmdShow) { return ShowWindow(Hwnd(wnd), nCmdShow); }
+internal static unsafe int WndShowWindow(uint pWnd, int nCmdShow) { return ShowWindow(Hwnd((void*)pWnd), nCmdShow); }
+internal static unsafe void WndOnDestroy(CWnd* wnd) { WndDefault(wnd); }
+internal static unsafe void WndSetWindowText(CWnd* wnd, char* text) { SetWindowText(Hwnd(wnd), new string(text)); }
+internal static unsafe void WndSetWindowText(CWnd* wnd, int text) { WndSetWindowText(wnd, (char*)text); }
+internal static unsafe int WndMessageBox(CWnd* wnd, char* text, char* caption, uint type) { return MessageBox(Hwnd(wnd), new string(text), caption == null ? null : new string(caption)); }
+internal static unsafe int WndEnableWindow(CWnd* wnd, int enable) { return EnableWindow(Hwnd(wnd), enable); }
+internal static unsafe int WndGetDlgCtrlID(CWnd* wnd) { return Win(Hwnd(wnd))?.Id ?? 0; }
+internal static unsafe HBRUSH__* WndOnCtlColor(CWnd* wnd, CDC* dc, CWnd* ctl, uint nCtlColor) { return (HBRUSH__*)WndDefault(wnd); }
+internal static unsafe CWnd* WndSetFocus(CWnd* wnd) { return WndFromHandle((HWND__*)SetFocus(Hwnd(wnd))); }
 /// <summary>FromHandle: the window's object; a window without one gets a plain CWnd that stays attached.</summary>
-internal static unsafe CWnd* cyp(HWND__* hwnd) {
+internal static unsafe CWnd* WndFromHandle(HWND__* hwnd) {
     var w = Win((int)hwnd);
     if (w == null) { return null; }
     if (w.Object == 0) { w.Object = (int)@new(84); *(int*)(w.Object + 32) = w.Handle; }
     return (CWnd*)w.Object;
 }
-internal static unsafe void cyy(CSliderCtrl* slider) { if (Hwnd(slider) != 0) { DestroyWindow(Hwnd(slider)); } }
-internal static unsafe void daf(CFrameWnd* frame, CControlBar* bar, int bShow, int bDelay) { ShowWindow(Hwnd(bar), bShow != 0 ? 5 : 0); }
-internal static unsafe int ddg(CDocument* doc) { *(int*)((nint)doc + 72) = 0; return 1; }
-internal static unsafe int dej(CView* view, tagCREATESTRUCTW* cs) { return 1; }
-internal static unsafe void dio(CWnd* wnd, uint flags, char* section) { crc(wnd); }
-internal static unsafe void dip(CControlBar* bar, tagWINDOWPOS* pos) { crc((CWnd*)bar); }
-internal static unsafe int diq(CControlBar* bar, tagCREATESTRUCTW* cs) { return crc((CWnd*)bar); }
+internal static unsafe void DestroySliderCtrl(CSliderCtrl* slider) { if (Hwnd(slider) != 0) { DestroyWindow(Hwnd(slider)); } }
+internal static unsafe void FrameWndShowControlBar(CFrameWnd* frame, CControlBar* bar, int bShow, int bDelay) { ShowWindow(Hwnd(bar), bShow != 0 ? 5 : 0); }
+internal static unsafe int DocumentOnNewDocument(CDocument* doc) { *(int*)((nint)doc + 72) = 0; return 1; }
+internal static unsafe int ViewPreCreateWindow(CView* view, tagCREATESTRUCTW* cs) { return 1; }
+internal static unsafe void WndOnSettingChange(CWnd* wnd, uint flags, char* section) { WndDefault(wnd); }
+internal static unsafe void ControlBarOnWindowPosChanged(CControlBar* bar, tagWINDOWPOS* pos) { WndDefault((CWnd*)bar); }
+internal static unsafe int ControlBarOnCreate(CControlBar* bar, tagCREATESTRUCTW* cs) { return WndDefault((CWnd*)bar); }
 #endregion
 #region Mfc/DDX
 /// <summary>Attaches the member to the dialog's control with that ID, once, then PreSubclassWindow.</summary>
@@ -258,11 +258,11 @@ internal static unsafe void DDX_Control(CDataExchange* pDX, int id, CWnd* member
 }
 /// <summary>SubclassDlgItem: attaches the member to the parent's control with that ID.</summary>
 internal static unsafe void SubclassDlgItem(CWnd* member, int id, CWnd* parent) { int* dx = stackalloc int[3]; dx[1] = (int)parent; DDX_Control((CDataExchange*)dx, id, member); }
-internal static unsafe void DDX_Text(CDataExchange* pDX, int id, ATL.be* value) {
+internal static unsafe void DDX_Text(CDataExchange* pDX, int id, ATL.CStringT* value) {
     var control = Win(GetDlgItem(Hwnd((void*)*(int*)((nint)pDX + 4)), id));
     if (*(int*)pDX != 0) { SetString(value, control.Text); } else { SetWindowText(control.Handle, GetString(value)); }
 }
-internal static unsafe void DDV_MaxChars(CDataExchange* pDX, ATL.be* value, int count) {
+internal static unsafe void DDV_MaxChars(CDataExchange* pDX, ATL.CStringT* value, int count) {
     if (*(int*)pDX != 0 && GetString(value).Length > count) { MessageBox(0, $"Enter no more than {count} characters.", null); throw new CUserException(); }
 }
 #endregion
@@ -271,17 +271,17 @@ internal static unsafe char* NewString(string s) { if (string.IsNullOrEmpty(s)) 
 internal static unsafe string GetString(void* cstring) { return *(int*)cstring == 0 ? "" : new string((char*)*(int*)cstring); }
 internal static unsafe void SetString(void* cstring, string s) { delete((void*)*(int*)cstring); *(int*)cstring = (int)NewString(s); }
 private static int emptyString;
-internal static unsafe void cqw(ATL.be* s, char* text) { SetString(s, text == null ? "" : new string(text)); }
-internal static unsafe void cqw(ATL.be* s, ATL.be* other) { SetString(s, GetString(other)); }
-internal static unsafe bool cqy(ATL.bi* s) { return *(int*)s == 0; }
-internal static unsafe void cuu(ATL.be* s) { SetString(s, null); }
-internal static unsafe char* cuv(ATL.bi* s) { if (emptyString == 0) { emptyString = (int)@new(2); } return *(int*)s == 0 ? (char*)emptyString : (char*)*(int*)s; }
-internal static unsafe char* dfl(ATL.bi* s) { return cuv(s); }
-internal static unsafe int cvt(ATL.be* s, char* text) { return Math.Sign(string.CompareOrdinal(GetString(s), new string(text))); }
+internal static unsafe void StringAssign(ATL.CStringT* s, char* text) { SetString(s, text == null ? "" : new string(text)); }
+internal static unsafe void StringAssign(ATL.CStringT* s, ATL.CStringT* other) { SetString(s, GetString(other)); }
+internal static unsafe bool StringIsEmpty(ATL.CSimpleStringT* s) { return *(int*)s == 0; }
+internal static unsafe void DestroyString(ATL.CStringT* s) { SetString(s, null); }
+internal static unsafe char* StringGetString(ATL.CSimpleStringT* s) { if (emptyString == 0) { emptyString = (int)@new(2); } return *(int*)s == 0 ? (char*)emptyString : (char*)*(int*)s; }
+internal static unsafe char* SimpleStringGetString(ATL.CSimpleStringT* s) { return StringGetString(s); }
+internal static unsafe int StringCompare(ATL.CStringT* s, char* text) { return Math.Sign(string.CompareOrdinal(GetString(s), new string(text))); }
 /// <summary>CPtrArray::RemoveAll: data at +4, size +8, allocated size +12.</summary>
-internal static unsafe void dgh(CPtrArray* array) { delete((void*)*(int*)((nint)array + 4)); *(int*)((nint)array + 4) = 0; *(int*)((nint)array + 8) = 0; *(int*)((nint)array + 12) = 0; }
+internal static unsafe void PtrArrayRemoveAll(CPtrArray* array) { delete((void*)*(int*)((nint)array + 4)); *(int*)((nint)array + 4) = 0; *(int*)((nint)array + 8) = 0; *(int*)((nint)array + 12) = 0; }
 /// <summary>CPtrList::FindIndex: head at +4, count at +12; a node's next at +0, its data at +8.</summary>
-internal static unsafe __POSITION* dic(CPtrList* list, int index) {
+internal static unsafe __POSITION* PtrListFindIndex(CPtrList* list, int index) {
     if (index < 0 || index >= *(int*)((nint)list + 12)) { return null; }
     int node = *(int*)((nint)list + 4);
     while (index-- > 0) { node = *(int*)node; }
@@ -292,8 +292,8 @@ internal static unsafe void PtrListAddTail(CPtrList* list, void* data) {
     if (node[1] != 0) { *(int*)node[1] = (int)node; } else { *(int*)((nint)list + 4) = (int)node; }
     *(int*)((nint)list + 8) = (int)node; *(int*)((nint)list + 12) += 1;
 }
-internal static unsafe int cwx(CGdiObject* obj, void* handle) { *(int*)((nint)obj + 4) = (int)handle; return handle != null ? 1 : 0; }
-internal static unsafe void* dhy(HDC__* hdc, HBITMAP__* bitmap) { return SelectObject(hdc, bitmap); }
+internal static unsafe int GdiObjectAttach(CGdiObject* obj, void* handle) { *(int*)((nint)obj + 4) = (int)handle; return handle != null ? 1 : 0; }
+internal static unsafe void* DCSelectGdiObject(HDC__* hdc, HBITMAP__* bitmap) { return SelectObject(hdc, bitmap); }
 #endregion
 #region Mfc/CButtonST and CGridCtrl
 private static int buttonSTTable;
@@ -305,7 +305,7 @@ internal static unsafe int ButtonSTOnClicked(void* self) {
     if (*(int*)((nint)self + 132) != 0) { *(int*)((nint)self + 420) = *(int*)((nint)self + 420) == 0 ? 1 : 0; InvalidateRect(Hwnd(self), 0, 1); }
     return 0;
 }
-internal static unsafe void dfm(CGridCtrl* grid, int row, int col, uint colour) { Host($"cell #{Hwnd(grid)} {row},{col} colour {colour:X6}"); }
-internal static unsafe int dfo(CGridCtrl* grid, int row) { Host($"redraw #{Hwnd(grid)} row {row}"); return 1; }
+internal static unsafe void GridCtrlSetItemBkColour(CGridCtrl* grid, int row, int col, uint colour) { Host($"cell #{Hwnd(grid)} {row},{col} colour {colour:X6}"); }
+internal static unsafe int GridCtrlRedrawRow(CGridCtrl* grid, int row) { Host($"redraw #{Hwnd(grid)} row {row}"); return 1; }
 #endregion
 }

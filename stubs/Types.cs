@@ -18,7 +18,7 @@ internal struct HBITMAP__ { } internal struct HBRUSH__ { } internal struct HDC__
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct tagRECT { }
 [StructLayout(LayoutKind.Sequential, Size = 28)] internal struct tagWINDOWPOS { }
 internal delegate void TIMERPROC(int hwnd, uint msg, uint id, uint time);
-namespace ATL { internal struct be { } internal struct bi { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CTime { } }
+namespace ATL { internal struct CStringT { } internal struct CSimpleStringT { } [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct CTime { } }
 namespace CrtImplementationDetails {
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct LanguageSupport { }
 internal class ThisModule { }

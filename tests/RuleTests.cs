@@ -94,7 +94,7 @@ public unsafe class RuleTests {
         Assert.Throws<ArgumentException>(() => { __POSITION* p = null; Module1.cfd(null, &p); });
         Assert.Throws<OutOfMemoryException>(() => Module1.ThrowHResultException(unchecked((int)0x8007000E)));
         Assert.Equal(unchecked((int)0x80004005), Assert.Throws<System.Runtime.InteropServices.COMException>(() => Module1.ThrowHResultException(unchecked((int)0x80004005))).ErrorCode);
-        var one = (ATL.be*)Module1.@new(4); var other = (ATL.be*)Module1.@new(4);
+        var one = (ATL.CStringT*)Module1.@new(4); var other = (ATL.CStringT*)Module1.@new(4);
         Module1.SetString(one, "pass"); Module1.SetString(other, "pass");
         Assert.False(Module1.StringsDiffer(one, other));
         Module1.SetString(other, "word");
