@@ -1,8 +1,8 @@
 internal partial class Module1 {
 #region 7display/CMyDockPageBar
-private static int pageBarTable, myDockPageBarMap, dockPageBarMap, sizingBarMap, pageBarClass, cjjClass, floatWndTable, floatWndMap, staticExTable, staticExMap, sliderTable, sliderMap;
-internal static unsafe CRuntimeClass* dir() { return RuntimeClass(ref pageBarClass, "CMyDockPageBar", 404, CWndClass()); }
-internal static unsafe CRuntimeClass* dkc() { return RuntimeClass(ref cjjClass, "CSizingMiniDockFrameWnd", 232, MiniDockFrameWndGetThisClass()); }
+private static int pageBarTable, myDockPageBarMap, dockPageBarMap, sizingBarMap, pageBarClass, sizingMiniDockFrameClass, floatWndTable, floatWndMap, staticExTable, staticExMap, sliderTable, sliderMap;
+internal static unsafe CRuntimeClass* MyDockPageBarGetThisClass() { return RuntimeClass(ref pageBarClass, "CMyDockPageBar", 404, CWndClass()); }
+internal static unsafe CRuntimeClass* SizingMiniDockFrameWndGetThisClass() { return RuntimeClass(ref sizingMiniDockFrameClass, "CSizingMiniDockFrameWnd", 232, MiniDockFrameWndGetThisClass()); }
 /// <summary>
 /// The page bar, docked on the frame's dock bar: +140 the frame, +152 its style (32: the child
 /// fills it), +252 the page list, +308 the current page (none yet), +400 its float window.
@@ -10,7 +10,7 @@ internal static unsafe CRuntimeClass* dkc() { return RuntimeClass(ref cjjClass, 
 /// </summary>
 internal static unsafe CMyDockPageBar* MyDockPageBarCreate(CMainFrame* frame, int hwndDockBar) {
     CMyDockPageBar* bar = (CMyDockPageBar*)@new(404);
-    *(int*)bar = ClassTable(ref pageBarTable, (delegate*<CRuntimeClass*>)&cgy, (delegate*<CMyDockPageBar*, AFX_MSGMAP*>)&cgu);
+    *(int*)bar = ClassTable(ref pageBarTable, (delegate*<CRuntimeClass*>)&MyDockPageBarGetRuntimeClass, (delegate*<CMyDockPageBar*, AFX_MSGMAP*>)&MyDockPageBarGetMessageMap);
     *(int*)((nint)bar + 140) = (int)frame;
     *(int*)((nint)bar + 152) = 32;
     *(int*)((nint)bar + 308) = -1;
@@ -24,22 +24,22 @@ internal static unsafe void DockPageBarAddPage(CDockPageBar* self, CWnd* page, s
     *(int*)item = (int)page;
     SetString((void*)((nint)item + 4), title);
     PtrListAddTail((CPtrList*)((nint)self + 252), item);
-    cgg(self, *(int*)((nint)self + 264) - 1);
+    DockPageBarSetActivePage(self, *(int*)((nint)self + 264) - 1);
 }
-internal static unsafe AFX_MSGMAP* cgv() { return MessageMap(ref myDockPageBarMap, &cfw, On(1, 0, 0, AfxSig.iCreate, (delegate*<CMyDockPageBar*, tagCREATESTRUCTW*, int>)&cgw)); }
+internal static unsafe AFX_MSGMAP* MyDockPageBarGetThisMessageMap() { return MessageMap(ref myDockPageBarMap, &DockPageBarGetThisMessageMap, On(1, 0, 0, AfxSig.iCreate, (delegate*<CMyDockPageBar*, tagCREATESTRUCTW*, int>)&MyDockPageBarOnCreate)); }
 #endregion
 #region 7display/CDockPageBar
-internal static unsafe AFX_MSGMAP* cfw() { return MessageMap(ref dockPageBarMap, &che, On(162, 0, 0, AfxSig.vuPoint, (delegate*<CDockPageBar*, uint, CPoint, void>)&cgc)); }
-internal static unsafe int cfx(CDockPageBar* self, tagCREATESTRUCTW* lpCreateStruct) { return chg((CSizingControlBar*)self, lpCreateStruct) == -1 ? -1 : 0; }
+internal static unsafe AFX_MSGMAP* DockPageBarGetThisMessageMap() { return MessageMap(ref dockPageBarMap, &SizingControlBarGetThisMessageMap, On(162, 0, 0, AfxSig.vuPoint, (delegate*<CDockPageBar*, uint, CPoint, void>)&DockPageBarOnNcLButtonUp)); }
+internal static unsafe int DockPageBarOnCreate(CDockPageBar* self, tagCREATESTRUCTW* lpCreateStruct) { return SizingControlBarOnCreate((CSizingControlBar*)self, lpCreateStruct) == -1 ? -1 : 0; }
 /// <summary>
 /// Auto-hide: the current page moves to the bar's float window (made once, owner bar at +192),
 /// the bar is hidden through its frame and the float window slides in.
 /// </summary>
-internal static unsafe void cgd(CDockPageBar* self) {
+internal static unsafe void DockPageBarAutoHide(CDockPageBar* self) {
     CAHFloatWnd* floatWnd = (CAHFloatWnd*)*(int*)((nint)self + 400);
     if (floatWnd == null) {
         floatWnd = (CAHFloatWnd*)@new(216);
-        *(int*)floatWnd = ClassTable(ref floatWndTable, null, (delegate*<CAHFloatWnd*, AFX_MSGMAP*>)&cec);
+        *(int*)floatWnd = ClassTable(ref floatWndTable, null, (delegate*<CAHFloatWnd*, AFX_MSGMAP*>)&AHFloatWndGetMessageMap);
         *(int*)((nint)floatWnd + 192) = (int)self;
         int* rect = stackalloc int[4];
         GetWindowRect((HWND__*)*(int*)((nint)self + 32), (tagRECT*)rect);
@@ -49,7 +49,7 @@ internal static unsafe void cgd(CDockPageBar* self) {
     SetParent(DockPageBarPage(self), *(int*)((nint)floatWnd + 32));
     FrameWndShowControlBar((CFrameWnd*)*(int*)((nint)self + 140), (CControlBar*)self, 0, 0);
     WndShowWindow((CWnd*)floatWnd, 5);
-    cef(floatWnd, 2, 300);
+    AHFloatWndAnimateWindow(floatWnd, 2, 300);
 }
 /// <summary>The window of the current page (the first when none is selected).</summary>
 internal static unsafe int DockPageBarPage(CDockPageBar* self) {
@@ -58,11 +58,11 @@ internal static unsafe int DockPageBarPage(CDockPageBar* self) {
 }
 #endregion
 #region 7display/CAHFloatWnd
-internal static unsafe AFX_MSGMAP* ced() {
-    return MessageMap(ref floatWndMap, null, On(5, 0, 0, AfxSig.vSize, (delegate*<CAHFloatWnd*, uint, int, int, void>)&cej),
-        On(33, 0, 0, AfxSig.iMouseActivate, (delegate*<CAHFloatWnd*, CWnd*, uint, uint, int>)&cem), On(162, 0, 0, AfxSig.vuPoint, (delegate*<CAHFloatWnd*, uint, CPoint, void>)&cen),
-        On(160, 0, 0, AfxSig.vuPoint, (delegate*<CAHFloatWnd*, uint, CPoint, void>)&cep), On(24, 0, 0, AfxSig.vShow, (delegate*<CAHFloatWnd*, int, uint, void>)&ceq),
-        On(36, 0, 0, AfxSig.vMinMax, (delegate*<CAHFloatWnd*, tagMINMAXINFO*, void>)&cer), On(275, 0, 0, AfxSig.vu, (delegate*<CAHFloatWnd*, uint, void>)&AHFloatWndOnTimer));
+internal static unsafe AFX_MSGMAP* AHFloatWndGetThisMessageMap() {
+    return MessageMap(ref floatWndMap, null, On(5, 0, 0, AfxSig.vSize, (delegate*<CAHFloatWnd*, uint, int, int, void>)&AHFloatWndOnSize),
+        On(33, 0, 0, AfxSig.iMouseActivate, (delegate*<CAHFloatWnd*, CWnd*, uint, uint, int>)&AHFloatWndOnMouseActivate), On(162, 0, 0, AfxSig.vuPoint, (delegate*<CAHFloatWnd*, uint, CPoint, void>)&AHFloatWndOnNcLButtonUp),
+        On(160, 0, 0, AfxSig.vuPoint, (delegate*<CAHFloatWnd*, uint, CPoint, void>)&AHFloatWndOnNcMouseMove), On(24, 0, 0, AfxSig.vShow, (delegate*<CAHFloatWnd*, int, uint, void>)&AHFloatWndOnShowWindow),
+        On(36, 0, 0, AfxSig.vMinMax, (delegate*<CAHFloatWnd*, tagMINMAXINFO*, void>)&AHFloatWndOnGetMinMaxInfo), On(275, 0, 0, AfxSig.vu, (delegate*<CAHFloatWnd*, uint, void>)&AHFloatWndOnTimer));
 }
 /// <summary>
 /// The animation timer (+188) steps +176 up to show or down to hide, the width growing with it;
@@ -72,7 +72,7 @@ internal static unsafe AFX_MSGMAP* ced() {
 internal static unsafe void AHFloatWndOnTimer(CAHFloatWnd* self, uint nIDEvent) {
     int hwnd = *(int*)((nint)self + 32);
     if (nIDEvent == 100u) {
-        if (*(int*)((nint)self + 212) == 0 && *(int*)((nint)self + 184) == 0) { cef(self, 1, 300); }
+        if (*(int*)((nint)self + 212) == 0 && *(int*)((nint)self + 184) == 0) { AHFloatWndAnimateWindow(self, 1, 300); }
         return;
     }
     if (nIDEvent != *(uint*)((nint)self + 188)) { WndDefault((CWnd*)self); return; }
@@ -89,7 +89,7 @@ internal static unsafe void AHFloatWndOnTimer(CAHFloatWnd* self, uint nIDEvent) 
     }
 }
 /// <summary>Button 22 of the float window: the page goes back to its owner bar, which the frame shows again.</summary>
-internal static unsafe void cey(int bar) {
+internal static unsafe void AHFloatWndRestoreBar(int bar) {
     CAHFloatWnd* floatWnd = (CAHFloatWnd*)*(int*)(bar + 400);
     KillTimer(*(int*)((nint)floatWnd + 32), 100u);
     WndShowWindow((CWnd*)floatWnd, 0);
@@ -98,34 +98,34 @@ internal static unsafe void cey(int bar) {
 }
 #endregion
 #region 7display/CSizingControlBar
-internal static unsafe AFX_MSGMAP* che() {
-    return MessageMap(ref sizingBarMap, null, On(1, 0, 0, AfxSig.iCreate, (delegate*<CSizingControlBar*, tagCREATESTRUCTW*, int>)&chg),
-        On(12, 0, 0, AfxSig.lwl, (delegate*<CSizingControlBar*, uint, int, int>)&chh), On(71, 0, 0, AfxSig.vWindowPos, (delegate*<CSizingControlBar*, tagWINDOWPOS*, void>)&chp),
-        On(26, 0, 0, AfxSig.vSetting, (delegate*<CSizingControlBar*, uint, char*, void>)&cid), On(5, 0, 0, AfxSig.vSize, (delegate*<CSizingControlBar*, uint, int, int, void>)&cie));
+internal static unsafe AFX_MSGMAP* SizingControlBarGetThisMessageMap() {
+    return MessageMap(ref sizingBarMap, null, On(1, 0, 0, AfxSig.iCreate, (delegate*<CSizingControlBar*, tagCREATESTRUCTW*, int>)&SizingControlBarOnCreate),
+        On(12, 0, 0, AfxSig.lwl, (delegate*<CSizingControlBar*, uint, int, int>)&SizingControlBarOnSetText), On(71, 0, 0, AfxSig.vWindowPos, (delegate*<CSizingControlBar*, tagWINDOWPOS*, void>)&SizingControlBarOnWindowPosChanged),
+        On(26, 0, 0, AfxSig.vSetting, (delegate*<CSizingControlBar*, uint, char*, void>)&SizingControlBarOnSettingChange), On(5, 0, 0, AfxSig.vSize, (delegate*<CSizingControlBar*, uint, int, int, void>)&SizingControlBarOnSize));
 }
 #endregion
 #region 7display/CStaticEx
 /// <summary>The video object (184 bytes): +8 its display window, a CStaticEx; +108 its rectangle.</summary>
-internal static unsafe CVideo* btc(CVideo* self) {
+internal static unsafe CVideo* ConstructVideo(CVideo* self) {
     CStaticEx* display = (CStaticEx*)@new(84);
-    *(int*)display = ClassTable(ref staticExTable, null, (delegate*<CStaticEx*, AFX_MSGMAP*>)&bzt);
+    *(int*)display = ClassTable(ref staticExTable, null, (delegate*<CStaticEx*, AFX_MSGMAP*>)&StaticExGetMessageMap);
     *(int*)((nint)self + 8) = (int)display;
     return self;
 }
-/// <summary>Creates the display window (owner-drawn) in the parent, then places it with bth; 0 when creation fails.</summary>
-internal static unsafe int btf(CVideo* self, int x, int y, int w, int h, CWnd* parent) {
+/// <summary>Creates the display window (owner-drawn) in the parent, then places it with VideoMoveWindow; 0 when creation fails.</summary>
+internal static unsafe int VideoCreate(CVideo* self, int x, int y, int w, int h, CWnd* parent) {
     if (CreateWnd((void*)*(int*)((nint)self + 8), "static", "", 0x4000000D, 0, 0, 0, 0, *(int*)((nint)parent + 32), 1109) == 0) { return 0; }
-    bth(self, x, y, w, h);
+    VideoMoveWindow(self, x, y, w, h);
     return 1;
 }
-internal static unsafe AFX_MSGMAP* bzu() {
-    return MessageMap(ref staticExMap, null, On(0xBC00 + 0x19, 0, 0, AfxSig.hCtlColorReflect, (delegate*<CStaticEx*, CDC*, uint, HBRUSH__*>)&bzw),
-        On(0xBC00 + 43, 0, 0, AfxSig.vDrawItem, (delegate*<CStaticEx*, tagDRAWITEMSTRUCT*, void>)&bzx), On(275, 0, 0, AfxSig.vu, (delegate*<CStaticEx*, uint, void>)&bzz),
-        On(1, 0, 0, AfxSig.iCreate, (delegate*<CStaticEx*, tagCREATESTRUCTW*, int>)&caa));
+internal static unsafe AFX_MSGMAP* StaticExGetThisMessageMap() {
+    return MessageMap(ref staticExMap, null, On(0xBC00 + 0x19, 0, 0, AfxSig.hCtlColorReflect, (delegate*<CStaticEx*, CDC*, uint, HBRUSH__*>)&StaticExCtlColor),
+        On(0xBC00 + 43, 0, 0, AfxSig.vDrawItem, (delegate*<CStaticEx*, tagDRAWITEMSTRUCT*, void>)&StaticExDrawItem), On(275, 0, 0, AfxSig.vu, (delegate*<CStaticEx*, uint, void>)&StaticExOnTimer),
+        On(1, 0, 0, AfxSig.iCreate, (delegate*<CStaticEx*, tagCREATESTRUCTW*, int>)&StaticExOnCreate));
 }
 #endregion
 #region NiceSliderCtrl
-internal static unsafe int NiceSliderCtrlTable() { return ClassTable(ref sliderTable, (delegate*<CRuntimeClass*>)&bti, (delegate*<CNiceSliderCtrl*, AFX_MSGMAP*>)&btk); }
-internal static unsafe AFX_MSGMAP* btl() { return MessageMap(ref sliderMap, null); }
+internal static unsafe int NiceSliderCtrlTable() { return ClassTable(ref sliderTable, (delegate*<CRuntimeClass*>)&NiceSliderCtrlGetRuntimeClass, (delegate*<CNiceSliderCtrl*, AFX_MSGMAP*>)&NiceSliderCtrlGetMessageMap); }
+internal static unsafe AFX_MSGMAP* NiceSliderCtrlGetThisMessageMap() { return MessageMap(ref sliderMap, null); }
 #endregion
 }

@@ -10,11 +10,11 @@ using Microsoft.VisualC;
 internal partial class Module1
 {
     /// <summary>
-    /// Creates the 184-byte video object and stores it at 540. If btc throws, the finally block
+    /// Creates the 184-byte video object and stores it at 540. If ConstructVideo throws, the finally block
     /// frees the raw memory through the unwind deleter. The player object at 544 is created only
     /// once; later calls keep the existing one.
     /// </summary>
-    internal unsafe static void bsu(CDlgVideoPlay* self)
+    internal unsafe static void DlgVideoPlayCreateVideo(CDlgVideoPlay* self)
     {
         CVideo* memory = (CVideo*)@new((uint)184);
         bool constructed = default(bool);
@@ -23,7 +23,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                video = btc(memory);
+                video = ConstructVideo(memory);
                 constructed = true;
             }
             else
@@ -40,7 +40,7 @@ internal partial class Module1
             }
         }
         *(int*)((ulong)(nuint)self + 540uL) = (int)video;
-        btf(video, 300, 10, 300, 300, (CWnd*)self);
+        VideoCreate(video, 300, 10, 300, 300, (CWnd*)self);
         if (*(int*)((nint)self + 544) == 0)
         {
             *(int*)((ulong)(nuint)self + 544uL) = (int)apiCreateObj(99u, 0, 0, 0);
@@ -49,10 +49,10 @@ internal partial class Module1
 
     /// <summary>
     /// Playback is stopped only when the flag at 552 is set. The three counters are cleared first,
-    /// and bsv receives the cleared value at 1096. Control 1105 then gets 0, and 1106 and 1107 get
+    /// and DlgVideoPlaySetPos receives the cleared value at 1096. Control 1105 then gets 0, and 1106 and 1107 get
     /// 1.
     /// </summary>
-    internal unsafe static void bsy(CDlgVideoPlay* self)
+    internal unsafe static void DlgVideoPlayOnStop(CDlgVideoPlay* self)
     {
         if (*(int*)((nint)self + 552) != 0)
         {
@@ -66,7 +66,7 @@ internal partial class Module1
                 apiStopAudioPlayback(*(int*)((nint)self + 544));
             }
         }
-        bsv(self, *(int*)((nint)self + 1096));
+        DlgVideoPlaySetPos(self, *(int*)((nint)self + 1096));
         CWnd* firstControl = WndGetDlgItem((CWnd*)self, 1105);
         if (firstControl != null)
         {
@@ -86,9 +86,9 @@ internal partial class Module1
 
     /// <summary>
     /// Always stops playback when a player exists. Control 1105 gets 1, 1106 gets 0 and 1107 gets
-    /// 1, which swaps the first two compared with bsy.
+    /// 1, which swaps the first two compared with DlgVideoPlayOnStop.
     /// </summary>
-    internal unsafe static void bsz(CDlgVideoPlay* self)
+    internal unsafe static void DlgVideoPlayOnPlay(CDlgVideoPlay* self)
     {
         uint player = *(uint*)((ulong)(nuint)self + 544uL);
         if (player != 0)
@@ -117,7 +117,7 @@ internal partial class Module1
     /// The rectangle is always stored, but the window is moved only after it has a handle at offset
     /// 32, so this can be called before the window is created.
     /// </summary>
-    internal unsafe static void bth(CVideo* self, int nX, int nY, int nW, int nH)
+    internal unsafe static void VideoMoveWindow(CVideo* self, int nX, int nY, int nW, int nH)
     {
         int right = nX + nW;
         int bottom = nY + nH;
@@ -131,14 +131,14 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static CRuntimeClass* bti()
+    internal unsafe static CRuntimeClass* NiceSliderCtrlGetRuntimeClass()
     {
         return SliderCtrlGetThisClass();
     }
 
-    internal unsafe static AFX_MSGMAP* btk(CNiceSliderCtrl* self)
+    internal unsafe static AFX_MSGMAP* NiceSliderCtrlGetMessageMap(CNiceSliderCtrl* self)
     {
-        return btl();
+        return NiceSliderCtrlGetThisMessageMap();
     }
 
     /// <summary>
@@ -146,7 +146,7 @@ internal partial class Module1
     /// position from TBM_GETPOS (1024) and the low word holds nTBCode, and the slider handle goes
     /// in lParam. It is posted, so the parent handles it after this returns.
     /// </summary>
-    internal unsafe static void btq(CNiceSliderCtrl* self, int nTBCode)
+    internal unsafe static void NiceSliderCtrlNotifyParent(CNiceSliderCtrl* self, int nTBCode)
     {
         int hwnd = *(int*)((nint)self + 32);
         CWnd* parent = WndFromHandle(GetParent((HWND__*)hwnd));
@@ -160,7 +160,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static int bts(CBrush* self, uint crColor)
+    internal unsafe static int BrushCreateSolidBrush(CBrush* self, uint crColor)
     {
         return GdiObjectAttach((CGdiObject*)self, (void*)CreateSolidBrush(crColor));
     }
@@ -169,16 +169,16 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static CPoint* buo(CRect* self)
+    internal unsafe static CPoint* RectTopLeft(CRect* self)
     {
         return (CPoint*)self;
     }
 
     /// <summary>
-    /// Same allocation pattern as bsu: 18112 bytes constructed by buu, with the raw memory freed if
+    /// Same allocation pattern as DlgVideoPlayCreateVideo: 18112 bytes constructed by ConstructMainFrame, with the raw memory freed if
     /// construction throws. Returns null if the allocation returned null.
     /// </summary>
-    internal unsafe static CObject* bup()
+    internal unsafe static CObject* MainFrameCreateObject()
     {
         CMainFrame* memory = (CMainFrame*)@new((uint)18112);
         bool constructed = default(bool);
@@ -187,7 +187,7 @@ internal partial class Module1
         {
             if (memory != null)
             {
-                frame = buu(memory);
+                frame = ConstructMainFrame(memory);
                 constructed = true;
             }
             else
@@ -206,26 +206,26 @@ internal partial class Module1
         return (CObject*)frame;
     }
 
-    internal unsafe static CRuntimeClass* buq()
+    internal unsafe static CRuntimeClass* MainFrameGetRuntimeClass()
     {
-        return dat();
+        return MainFrameGetThisClass();
     }
 
-    internal unsafe static AFX_MSGMAP* bus(CMainFrame* self)
+    internal unsafe static AFX_MSGMAP* MainFrameGetMessageMap(CMainFrame* self)
     {
-        return but();
+        return MainFrameGetThisMessageMap();
     }
 
-    internal unsafe static void bvv(CAboutDlg* self, CDataExchange* pDX)
+    internal unsafe static void AboutDlgDoDataExchange(CAboutDlg* self, CDataExchange* pDX)
     {
     }
 
-    internal unsafe static CRuntimeClass* bwb()
+    internal unsafe static CRuntimeClass* P2PCamLiveForPCDocGetRuntimeClass()
     {
-        return ddk();
+        return P2PCamLiveForPCDocGetThisClass();
     }
 
-    internal unsafe static int bwg(CP2PCamLiveForPCDoc* self)
+    internal unsafe static int P2PCamLiveForPCDocOnNewDocument(CP2PCamLiveForPCDoc* self)
     {
         int result;
         if (DocumentOnNewDocument((CDocument*)self) != 0)
@@ -239,93 +239,93 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static void bwh(CP2PCamLiveForPCDoc* self, CArchive* ar)
+    internal unsafe static void P2PCamLiveForPCDocSerialize(CP2PCamLiveForPCDoc* self, CArchive* ar)
     {
     }
 
-    internal unsafe static void bwi(CDocument* self, int bModified)
+    internal unsafe static void DocumentSetModifiedFlag(CDocument* self, int bModified)
     {
         *(int*)((ulong)(nuint)self + 72uL) = bModified;
     }
 
-    internal unsafe static int bwj(CDocument* self)
+    internal unsafe static int DocumentIsModified(CDocument* self)
     {
         return *(int*)((ulong)(nuint)self + 72uL);
     }
 
-    internal unsafe static CRuntimeClass* bwl()
+    internal unsafe static CRuntimeClass* P2PCamLiveForPCViewGetRuntimeClass()
     {
-        return den();
+        return P2PCamLiveForPCViewGetThisClass();
     }
 
-    internal unsafe static AFX_MSGMAP* bwn(CP2PCamLiveForPCView* self)
+    internal unsafe static AFX_MSGMAP* P2PCamLiveForPCViewGetMessageMap(CP2PCamLiveForPCView* self)
     {
-        return bwo();
+        return P2PCamLiveForPCViewGetThisMessageMap();
     }
 
     /// <summary>
     /// Adds WS_CLIPSIBLINGS and WS_CLIPCHILDREN (0x06000000) to the style field at offset 32 before
     /// the base handler, so painting does not draw over child video windows.
     /// </summary>
-    internal unsafe static int bwr(CP2PCamLiveForPCView* self, tagCREATESTRUCTW* cs)
+    internal unsafe static int P2PCamLiveForPCViewPreCreateWindow(CP2PCamLiveForPCView* self, tagCREATESTRUCTW* cs)
     {
         *(int*)((ulong)(nuint)cs + 32uL) = *(int*)((ulong)(nuint)cs + 32uL) | 100663296;
         return ViewPreCreateWindow((CView*)self, cs);
     }
 
     /// <summary>
-    /// Returning 1 tells Windows the background is already erased; bwt paints the whole view, and
+    /// Returning 1 tells Windows the background is already erased; P2PCamLiveForPCViewOnDraw paints the whole view, and
     /// skipping the erase avoids flicker.
     /// </summary>
-    internal unsafe static int bws(CP2PCamLiveForPCView* self, CDC* pDC)
+    internal unsafe static int P2PCamLiveForPCViewOnEraseBkgnd(CP2PCamLiveForPCView* self, CDC* pDC)
     {
         return 1;
     }
 
-    internal unsafe static void bwt(CP2PCamLiveForPCView* self, CDC* pDC)
+    internal unsafe static void P2PCamLiveForPCViewOnDraw(CP2PCamLiveForPCView* self, CDC* pDC)
     {
-        cdq((CVideoWndMgr*)checked((nuint)self + 96uL), pDC);
+        VideoWndMgrDrawFrames((CVideoWndMgr*)checked((nuint)self + 96uL), pDC);
     }
 
     /// <summary>
     /// WndDefault runs only when the click hits a video window (index 0 or higher).
     /// </summary>
-    internal unsafe static void bxb(CP2PCamLiveForPCView* self, uint nFlags, CPoint point)
+    internal unsafe static void P2PCamLiveForPCViewOnLButtonDown(CP2PCamLiveForPCView* self, uint nFlags, CPoint point)
     {
-        if (cdn((CVideoWndMgr*)checked((nuint)self + 96uL), point) >= 0)
+        if (VideoWndMgrSelectAt((CVideoWndMgr*)checked((nuint)self + 96uL), point) >= 0)
         {
             WndDefault((CWnd*)self);
         }
     }
 
-    internal unsafe static CRuntimeClass* bxe()
+    internal unsafe static CRuntimeClass* PanelInternetDevGetRuntimeClass()
     {
         return DialogGetThisClass();
     }
 
-    internal unsafe static void bxj(CPanelInternetDev* self, CDataExchange* pDX)
+    internal unsafe static void PanelInternetDevDoDataExchange(CPanelInternetDev* self, CDataExchange* pDX)
     {
         DDX_Control(pDX, 154, (CWnd*)((nint)self + 116));
     }
 
-    internal unsafe static AFX_MSGMAP* bxk(CPanelInternetDev* self)
+    internal unsafe static AFX_MSGMAP* PanelInternetDevGetMessageMap(CPanelInternetDev* self)
     {
-        return bxl();
+        return PanelInternetDevGetThisMessageMap();
     }
 
-    internal unsafe static int bxq(CPanelInternetDev* self)
+    internal unsafe static int PanelInternetDevOnInitDialog(CPanelInternetDev* self)
     {
         DialogOnInitDialog((CDialog*)self);
-        bxm(self);
-        bxo(self);
+        PanelInternetDevInitListStyle(self);
+        PanelInternetDevInitColumns(self);
         return 1;
     }
 
-    internal unsafe static void bxr(CPanelInternetDev* self)
+    internal unsafe static void PanelInternetDevOnOK(CPanelInternetDev* self)
     {
     }
 
-    internal unsafe static void bxt(CPanelInternetDev* self)
+    internal unsafe static void PanelInternetDevOnCancel(CPanelInternetDev* self)
     {
     }
 
@@ -334,7 +334,7 @@ internal partial class Module1
     /// the process is not loaded again. The byte at 8 records whether LoadLibrary supplied the
     /// handle. If both calls fail, the cache stays 0 and every later call tries again.
     /// </summary>
-    internal unsafe static HINSTANCE__* bxv(CDllIsolationWrapperBase* self)
+    internal unsafe static HINSTANCE__* DllIsolationWrapperBaseGetModuleHandle(CDllIsolationWrapperBase* self)
     {
         if (*(int*)((nint)self + 4) == 0)
         {
@@ -360,32 +360,32 @@ internal partial class Module1
         return (HINSTANCE__*)(*(int*)((ulong)(nuint)self + 4uL));
     }
 
-    internal unsafe static void bxz(AFX_EXCEPTION_LINK* self)
+    internal unsafe static void DestroyAfxExceptionLink(AFX_EXCEPTION_LINK* self)
     {
         AfxTryCleanup();
     }
 
-    internal unsafe static CRuntimeClass* byd()
+    internal unsafe static CRuntimeClass* PanelLocalDevGetRuntimeClass()
     {
         return DialogGetThisClass();
     }
 
-    internal unsafe static void byi(CPanelLocalDev* self, CDataExchange* pDX)
+    internal unsafe static void PanelLocalDevDoDataExchange(CPanelLocalDev* self, CDataExchange* pDX)
     {
         DDX_Control(pDX, 154, (CWnd*)((nint)self + 116));
     }
 
-    internal unsafe static AFX_MSGMAP* byj(CPanelLocalDev* self)
+    internal unsafe static AFX_MSGMAP* PanelLocalDevGetMessageMap(CPanelLocalDev* self)
     {
-        return byk();
+        return PanelLocalDevGetThisMessageMap();
     }
 
-    internal unsafe static void byo(CPanelLocalDev* self, int bShow, uint nStatus)
+    internal unsafe static void PanelLocalDevOnShowWindow(CPanelLocalDev* self, int bShow, uint nStatus)
     {
         WndDefault((CWnd*)self);
     }
 
-    internal unsafe static void bzf(CPanelLocalDev* self, tagNMHDR* pNotifyStruct, int* pResult)
+    internal unsafe static void PanelLocalDevOnNotify(CPanelLocalDev* self, tagNMHDR* pNotifyStruct, int* pResult)
     {
     }
 
@@ -394,7 +394,7 @@ internal partial class Module1
     /// 12, and the resource instance from the module state is stored at offset 176. An ID of 0 is
     /// left unhandled and returns 0.
     /// </summary>
-    internal unsafe static int bzh(CPanelLocalDev* self, uint nID, tagNMHDR* pNMHDR, int* pResult)
+    internal unsafe static int PanelLocalDevOnToolTipNeedText(CPanelLocalDev* self, uint nID, tagNMHDR* pNMHDR, int* pResult)
     {
         uint controlId = *(uint*)((ulong)(nuint)pNMHDR + 4uL);
         if (0 != controlId)
@@ -411,7 +411,7 @@ internal partial class Module1
     /// the row is coloured, and then the row is redrawn. With zero columns, only the redraw
     /// happens.
     /// </summary>
-    internal unsafe static void bzi(CPanelLocalDev* self, uint nRow, uint nStatus)
+    internal unsafe static void PanelLocalDevSetRowStatus(CPanelLocalDev* self, uint nRow, uint nStatus)
     {
         uint color = 16777215;
         switch (nStatus)
@@ -442,24 +442,24 @@ internal partial class Module1
         GridCtrlRedrawRow((CGridCtrl*)((nint)self + 116), (int)nRow);
     }
 
-    internal unsafe static AFX_MSGMAP* bzt(CStaticEx* self)
+    internal unsafe static AFX_MSGMAP* StaticExGetMessageMap(CStaticEx* self)
     {
-        return bzu();
+        return StaticExGetThisMessageMap();
     }
 
-    internal unsafe static HBRUSH__* bzw(CStaticEx* self, CDC* pDC, uint nCtlColor)
+    internal unsafe static HBRUSH__* StaticExCtlColor(CStaticEx* self, CDC* pDC, uint nCtlColor)
     {
         return (HBRUSH__*)0;
     }
 
-    internal unsafe static void bzx(CStaticEx* self, tagDRAWITEMSTRUCT* e)
+    internal unsafe static void StaticExDrawItem(CStaticEx* self, tagDRAWITEMSTRUCT* e)
     {
     }
 
     /// <summary>
     /// Timer 5566 repaints the control without erasing it, which avoids flicker between frames.
     /// </summary>
-    internal unsafe static void bzz(CStaticEx* self, uint nIDEvent)
+    internal unsafe static void StaticExOnTimer(CStaticEx* self, uint nIDEvent)
     {
         if (5566u == nIDEvent)
         {
@@ -469,7 +469,7 @@ internal partial class Module1
         WndDefault((CWnd*)self);
     }
 
-    internal unsafe static int caa(CStaticEx* self, tagCREATESTRUCTW* lpCreateStruct)
+    internal unsafe static int StaticExOnCreate(CStaticEx* self, tagCREATESTRUCTW* lpCreateStruct)
     {
         if (WndDefault((CWnd*)self) == -1)
         {
@@ -480,7 +480,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal unsafe static void cab(CDC* self, tagRECT* lpRect, CBrush* pBrush)
+    internal unsafe static void DCFillRect(CDC* self, tagRECT* lpRect, CBrush* pBrush)
     {
         void* brushHandle;
         if (pBrush == null)
@@ -494,17 +494,17 @@ internal partial class Module1
         FillRect((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), lpRect, (HBRUSH__*)brushHandle);
     }
 
-    internal unsafe static void can()
+    internal unsafe static void InitSizingBars()
     {
-        _atexit_m((delegate*<void>)(&cao));
+        _atexit_m((delegate*<void>)(&DestroySizingBars));
     }
 
-    internal unsafe static void cap()
+    internal unsafe static void InitArrGr()
     {
-        _atexit_m((delegate*<void>)(&caq));
+        _atexit_m((delegate*<void>)(&DestroyArrGr));
     }
 
-    internal static void caz(object sender, AsyncCompletedEventArgs e)
+    internal static void OnDownloadCompleted(object sender, AsyncCompletedEventArgs e)
     {
         string userState = (string)e.UserState;
         Exception error = e.Error;
@@ -516,7 +516,7 @@ internal partial class Module1
     /// (1028), 2 is Simplified Chinese (2052) and 3 is Japanese (1041); any other ID falls back to
     /// English.
     /// </summary>
-    internal unsafe static void cbe(CSysSettings* self, int nLangID)
+    internal unsafe static void SysSettingsSetLanguage(CSysSettings* self, int nLangID)
     {
         switch (nLangID)
         {
@@ -543,7 +543,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static int cbg(CPen* self, int nPenStyle, int nWidth, uint crColor)
+    internal unsafe static int PenCreatePen(CPen* self, int nPenStyle, int nWidth, uint crColor)
     {
         return GdiObjectAttach((CGdiObject*)self, (void*)CreatePen(nPenStyle, nWidth, crColor));
     }
@@ -552,7 +552,7 @@ internal partial class Module1
     /// Keeps the video at 4:3 (160:120) inside the tile. The region at 148 starts as the whole tile
     /// and ends as the tile minus the video area, which is the border that gets filled.
     /// </summary>
-    internal unsafe static void cbq(CVideoWnd* self, CRect* in_outRect)
+    internal unsafe static void VideoWndFitRect(CVideoWnd* self, CRect* in_outRect)
     {
         // The outer rectangle is taken before any shrinking. Both regions must already exist,
         // because SetRectRgn only resets an existing region.
@@ -617,7 +617,7 @@ internal partial class Module1
         CombineRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 148uL)), (HRGN__*)frameRegionHandle, (HRGN__*)videoRegionHandle, 3);
     }
 
-    internal unsafe static int cck(CDC* self, CRgn* pRgn, CBrush* pBrush)
+    internal unsafe static int DCFillRgn(CDC* self, CRgn* pRgn, CBrush* pBrush)
     {
         void* regionHandle;
         void* brushHandle;
@@ -640,7 +640,7 @@ internal partial class Module1
         return FillRgn((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), (HRGN__*)regionHandle, (HBRUSH__*)brushHandle);
     }
 
-    internal unsafe static int ccp(CRgn* self, CRgn* pRgn1, CRgn* pRgn2, int nCombineMode)
+    internal unsafe static int RgnCombineRgn(CRgn* self, CRgn* pRgn1, CRgn* pRgn2, int nCombineMode)
     {
         void* firstHandle;
         void* secondHandle;
@@ -663,39 +663,39 @@ internal partial class Module1
         return CombineRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 4uL)), (HRGN__*)firstHandle, (HRGN__*)secondHandle, nCombineMode);
     }
 
-    internal unsafe static void ccq(CRgn* self, tagRECT* lpRect)
+    internal unsafe static void RgnSetRectRgn(CRgn* self, tagRECT* lpRect)
     {
         SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 4uL)), *(int*)lpRect, *(int*)((ulong)(nuint)lpRect + 4uL), *(int*)((ulong)(nuint)lpRect + 8uL), *(int*)((ulong)(nuint)lpRect + 12uL));
     }
 
-    internal unsafe static void ccq(CRgn* self, int x1, int y1, int x2, int y2)
+    internal unsafe static void RgnSetRectRgn(CRgn* self, int x1, int y1, int x2, int y2)
     {
         SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 4uL)), x1, y1, x2, y2);
     }
 
-    internal unsafe static CPoint* ccr(CPoint* self, int initX, int initY)
+    internal unsafe static CPoint* ConstructPoint(CPoint* self, int initX, int initY)
     {
         *(int*)self = initX;
         *(int*)((ulong)(nuint)self + 4uL) = initY;
         return self;
     }
 
-    internal unsafe static int ccs(CRgn* self, int x1, int y1, int x2, int y2)
+    internal unsafe static int RgnCreateRectRgn(CRgn* self, int x1, int y1, int x2, int y2)
     {
         return GdiObjectAttach((CGdiObject*)self, (void*)CreateRectRgn(x1, y1, x2, y2));
     }
 
-    internal unsafe static void cct(CRect* self, tagRECT* lpSrcRect)
+    internal unsafe static void RectCopyRect(CRect* self, tagRECT* lpSrcRect)
     {
         CopyRect((tagRECT*)self, lpSrcRect);
     }
 
     /// <summary>
-    /// Thread entry: runs ccy on the manager passed as the parameter and always exits with 0.
+    /// Thread entry: runs VideoWndMgrRun on the manager passed as the parameter and always exits with 0.
     /// </summary>
-    internal unsafe static uint ccx(void* lpPara)
+    internal unsafe static uint VideoWndMgrThreadProc(void* lpPara)
     {
-        ccy((CVideoWndMgr*)lpPara);
+        VideoWndMgrRun((CVideoWndMgr*)lpPara);
         return 0;
     }
 
@@ -704,7 +704,7 @@ internal partial class Module1
     /// the tiles. The value at 48 selects a layout for 4, 6, 9 or 16; any other value leaves the
     /// layout unchanged.
     /// </summary>
-    internal unsafe static void cdp(CVideoWndMgr* self, short nWndNoFullScrn)
+    internal unsafe static void VideoWndMgrSetFullScreen(CVideoWndMgr* self, short nWndNoFullScrn)
     {
         *(short*)((ulong)(nuint)self + 56uL) = nWndNoFullScrn;
         if (nWndNoFullScrn == -1)
@@ -712,16 +712,16 @@ internal partial class Module1
             switch (*(int*)((ulong)(nuint)self + 48uL) - 4)
             {
                 case 0:
-                    cdg(self);
+                    VideoWndMgrLayout4(self);
                     break;
                 case 2:
-                    cdh(self);
+                    VideoWndMgrLayout6(self);
                     break;
                 case 5:
-                    cdi(self);
+                    VideoWndMgrLayout9(self);
                     break;
                 case 12:
-                    cdj(self);
+                    VideoWndMgrLayout16(self);
                     break;
             }
         }
@@ -731,9 +731,9 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static AFX_MSGMAP* cec(CAHFloatWnd* self)
+    internal unsafe static AFX_MSGMAP* AHFloatWndGetMessageMap(CAHFloatWnd* self)
     {
-        return ced();
+        return AHFloatWndGetThisMessageMap();
     }
 
     /// <summary>
@@ -741,7 +741,7 @@ internal partial class Module1
     /// side values fill them; any other value zeroes all four. GetSystemMetrics(32) is the
     /// sizing-frame width (SM_CXFRAME).
     /// </summary>
-    internal unsafe static void cee(CAHFloatWnd* self, uint dwStyle, CAHFloatWnd.BORDER_WIDTH* borderWidth)
+    internal unsafe static void AHFloatWndGetBorderWidth(CAHFloatWnd* self, uint dwStyle, CAHFloatWnd.BORDER_WIDTH* borderWidth)
     {
         uint side = dwStyle & 65280;
         if (side <= 16640)
@@ -789,7 +789,7 @@ internal partial class Module1
     /// dwTime 300 gives 6 steps. Anything under 50 is clamped to 1 step, so there is never a zero
     /// step count.
     /// </summary>
-    internal unsafe static void cef(CAHFloatWnd* self, uint dwFlag, uint dwTime)
+    internal unsafe static void AHFloatWndAnimateWindow(CAHFloatWnd* self, uint dwFlag, uint dwTime)
     {
         *(int*)((ulong)(nuint)self + 184uL) = 1;
         uint steps = dwTime / 50;
@@ -838,7 +838,7 @@ internal partial class Module1
     /// After the default handling, the first child is resized to fill the client area, and a
     /// WM_NCPAINT (133) redraws the caption and borders.
     /// </summary>
-    internal unsafe static void cej(CAHFloatWnd* self, uint nType, int cx, int cy)
+    internal unsafe static void AHFloatWndOnSize(CAHFloatWnd* self, uint nType, int cx, int cy)
     {
         WndDefault((CWnd*)self);
         CWnd* child = WndFromHandle(GetWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5));
@@ -849,7 +849,7 @@ internal partial class Module1
         SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
     }
 
-    internal unsafe static int cem(CAHFloatWnd* self, CWnd* pDesktopWnd, uint nHitTest, uint message)
+    internal unsafe static int AHFloatWndOnMouseActivate(CAHFloatWnd* self, CWnd* pDesktopWnd, uint nHitTest, uint message)
     {
         *(int*)((ulong)(nuint)self + 212uL) = 1;
         SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
@@ -857,7 +857,7 @@ internal partial class Module1
         return WndDefault((CWnd*)self);
     }
 
-    internal unsafe static void cen(CAHFloatWnd* self, uint nHitTest, CPoint point)
+    internal unsafe static void AHFloatWndOnNcLButtonUp(CAHFloatWnd* self, uint nHitTest, CPoint point)
     {
         WndDefault((CWnd*)self);
         if (nHitTest == 23)
@@ -871,7 +871,7 @@ internal partial class Module1
         else if (nHitTest == 22)
         {
             *(int*)((ulong)(nuint)self + 116uL) = 0;
-            cey(*(int*)((ulong)(nuint)self + 192uL));
+            AHFloatWndRestoreBar(*(int*)((ulong)(nuint)self + 192uL));
         }
     }
 
@@ -880,7 +880,7 @@ internal partial class Module1
     /// flags. The non-client area is repainted only when activation, hover or a pressed flag
     /// changed, which avoids redrawing on every mouse move.
     /// </summary>
-    internal unsafe static void cep(CAHFloatWnd* self, uint nHitTest, CPoint point)
+    internal unsafe static void AHFloatWndOnNcMouseMove(CAHFloatWnd* self, uint nHitTest, CPoint point)
     {
         int needsRedraw = 0;
         int wasActive = *(int*)((ulong)(nuint)self + 212uL);
@@ -933,7 +933,7 @@ internal partial class Module1
     /// <summary>
     /// The active flag at 212 is cleared unless this window has the focus.
     /// </summary>
-    internal unsafe static void ceq(CAHFloatWnd* self, int bShow, uint nStatus)
+    internal unsafe static void AHFloatWndOnShowWindow(CAHFloatWnd* self, int bShow, uint nStatus)
     {
         if ((nint)WndFromHandle(GetFocus()) != (nint)self)
         {
@@ -945,7 +945,7 @@ internal partial class Module1
     /// <summary>
     /// The 5x5 minimum track size applies only while the animation flag at 184 is set.
     /// </summary>
-    internal unsafe static void cer(CAHFloatWnd* self, tagMINMAXINFO* lpMMI)
+    internal unsafe static void AHFloatWndOnGetMinMaxInfo(CAHFloatWnd* self, tagMINMAXINFO* lpMMI)
     {
         WndDefault((CWnd*)self);
         if (*(int*)((ulong)(nuint)self + 184uL) != 0)
@@ -955,12 +955,12 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void cet(CPageItem* self)
+    internal unsafe static void DestroyPageItem(CPageItem* self)
     {
         DestroyString((ATL.CStringT*)((nint)self + 4));
     }
 
-    internal unsafe static int cfc(CDC* self, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
+    internal unsafe static int DCBitBlt(CDC* self, int x, int y, int nWidth, int nHeight, CDC* pSrcDC, int xSrc, int ySrc, uint dwRop)
     {
         void* sourceHandle;
         if (pSrcDC == null)
@@ -979,7 +979,7 @@ internal partial class Module1
     /// address of the node's data at offset 8. A null position throws instead of being
     /// dereferenced.
     /// </summary>
-    internal unsafe static void** cfd(CPtrList* self, __POSITION** rPosition)
+    internal unsafe static void** PtrListGetNext(CPtrList* self, __POSITION** rPosition)
     {
         CPtrList.CNode* node = (CPtrList.CNode*)(*(int*)rPosition);
         if (node == null)
@@ -990,12 +990,12 @@ internal partial class Module1
         return (void**)((nint)node + 8);
     }
 
-    internal unsafe static void cfe(CWnd* self, uint nHitTest, CPoint point)
+    internal unsafe static void WndDefaultNcMouseHandler(CWnd* self, uint nHitTest, CPoint point)
     {
         WndDefault(self);
     }
 
-    internal unsafe static void* cfg(CGdiObject* self)
+    internal unsafe static void* GdiObjectGetSafeHandle(CGdiObject* self)
     {
         void* result;
         if (self == null)
@@ -1009,9 +1009,9 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static AFX_MSGMAP* cfv(CDockPageBar* self)
+    internal unsafe static AFX_MSGMAP* DockPageBarGetMessageMap(CDockPageBar* self)
     {
-        return cfw();
+        return DockPageBarGetThisMessageMap();
     }
 
     internal unsafe static void cfy(CDockPageBar* self)
@@ -1020,10 +1020,10 @@ internal partial class Module1
 
     /// <summary>
     /// Hit code 23 hides the bar through the frame unless the flag at 396 is set. Hit code 22 calls
-    /// cgd. IsWindow is checked because either action may leave the handle invalid before the
+    /// DockPageBarAutoHide. IsWindow is checked because either action may leave the handle invalid before the
     /// non-client repaint.
     /// </summary>
-    internal unsafe static void cgc(CDockPageBar* self, uint nHitTest, CPoint point)
+    internal unsafe static void DockPageBarOnNcLButtonUp(CDockPageBar* self, uint nHitTest, CPoint point)
     {
         if (nHitTest == 23)
         {
@@ -1034,7 +1034,7 @@ internal partial class Module1
         }
         else if (nHitTest == 22)
         {
-            cgd(self);
+            DockPageBarAutoHide(self);
         }
         WndDefault((CWnd*)self);
         if (IsWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL))) != 0)
@@ -1047,7 +1047,7 @@ internal partial class Module1
     /// Returns 1 when the parent is one of the four frame dock bars (IDs 59419-59422). Any other
     /// parent returns 0.
     /// </summary>
-    internal unsafe static int cge(CDockPageBar* self)
+    internal unsafe static int DockPageBarIsDocked(CDockPageBar* self)
     {
         uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
         switch (dockBarId)
@@ -1067,7 +1067,7 @@ internal partial class Module1
     /// position or a null item. The stored title is copied and becomes the window text. The
     /// non-client area and the client area are then both repainted.
     /// </summary>
-    internal unsafe static void cgg(CDockPageBar* self, int nIndex)
+    internal unsafe static void DockPageBarSetActivePage(CDockPageBar* self, int nIndex)
     {
         if (nIndex != *(int*)((ulong)(nuint)self + 308uL))
         {
@@ -1088,7 +1088,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static CBitmap* cfj(CDC* self, CBitmap* pBitmap)
+    internal unsafe static CBitmap* DCSelectObject(CDC* self, CBitmap* pBitmap)
     {
         void* bitmapHandle;
         if (pBitmap == null)
@@ -1102,35 +1102,35 @@ internal partial class Module1
         return (CBitmap*)DCSelectGdiObject((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), (HBITMAP__*)bitmapHandle);
     }
 
-    internal unsafe static AFX_MSGMAP* cgu(CMyDockPageBar* self)
+    internal unsafe static AFX_MSGMAP* MyDockPageBarGetMessageMap(CMyDockPageBar* self)
     {
-        return cgv();
+        return MyDockPageBarGetThisMessageMap();
     }
 
     /// <summary>
     /// Maps the base result to 0 on success (~-1 is 0) or -1 on failure.
     /// </summary>
-    internal unsafe static int cgw(CMyDockPageBar* self, tagCREATESTRUCTW* lpCreateStruct)
+    internal unsafe static int MyDockPageBarOnCreate(CMyDockPageBar* self, tagCREATESTRUCTW* lpCreateStruct)
     {
         int result = -1;
-        if (cfx((CDockPageBar*)self, lpCreateStruct) != -1)
+        if (DockPageBarOnCreate((CDockPageBar*)self, lpCreateStruct) != -1)
         {
             result = ~result;
         }
         return result;
     }
 
-    internal unsafe static CRuntimeClass* cgy()
+    internal unsafe static CRuntimeClass* MyDockPageBarGetRuntimeClass()
     {
-        return dir();
+        return MyDockPageBarGetThisClass();
     }
 
-    internal unsafe static AFX_MSGMAP* chd(CSizingControlBar* self)
+    internal unsafe static AFX_MSGMAP* SizingControlBarGetMessageMap(CSizingControlBar* self)
     {
-        return che();
+        return SizingControlBarGetThisMessageMap();
     }
 
-    internal unsafe static int chg(CSizingControlBar* self, tagCREATESTRUCTW* lpCreateStruct)
+    internal unsafe static int SizingControlBarOnCreate(CSizingControlBar* self, tagCREATESTRUCTW* lpCreateStruct)
     {
         if (ControlBarOnCreate((CControlBar*)self, lpCreateStruct) == -1)
         {
@@ -1149,7 +1149,7 @@ internal partial class Module1
     /// frame passes the MiniDockFrameWndGetThisClass() check, lParam goes to the window at offset 144 and bits 12 are set on
     /// that frame.
     /// </summary>
-    internal unsafe static int chh(CSizingControlBar* self, uint wParam, int lParam)
+    internal unsafe static int SizingControlBarOnSetText(CSizingControlBar* self, uint wParam, int lParam)
     {
         int result = WndDefault((CWnd*)self);
         uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
@@ -1175,7 +1175,7 @@ internal partial class Module1
     /// <summary>
     /// The inverse of the docked check: returns 1 when the bar is not on any of the four dock bars.
     /// </summary>
-    internal unsafe static int chi(CSizingControlBar* self)
+    internal unsafe static int SizingControlBarIsFloating(CSizingControlBar* self)
     {
         uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
         switch (dockBarId)
@@ -1193,7 +1193,7 @@ internal partial class Module1
     /// <summary>
     /// Returns 1 only for the top and bottom dock bars (59419, 59422).
     /// </summary>
-    internal unsafe static int chj(CSizingControlBar* self)
+    internal unsafe static int SizingControlBarIsHorzDocked(CSizingControlBar* self)
     {
         uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
         switch (dockBarId)
@@ -1210,7 +1210,7 @@ internal partial class Module1
     /// States 10 and 11 select the top and bottom dock bars; every other state selects the left and
     /// right ones (59420, 59421).
     /// </summary>
-    internal unsafe static int chk(CSizingControlBar* self)
+    internal unsafe static int SizingControlBarDockSideMatchesState(CSizingControlBar* self)
     {
         uint dockState = *(uint*)((ulong)(nuint)self + 156uL);
         switch (dockState)
@@ -1243,7 +1243,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void chm(gl* self)
+    internal unsafe static void DestroySizingControlBarArray(CSizingControlBarArray* self)
     {
         PtrArrayRemoveAll((CPtrArray*)self);
     }
@@ -1252,7 +1252,7 @@ internal partial class Module1
     /// SWP_FRAMECHANGED (32) is forced so the non-client size is recalculated. After the base
     /// handler runs, the parent's control ID is cached at 240 for the dock-side checks.
     /// </summary>
-    internal unsafe static void chp(CSizingControlBar* self, tagWINDOWPOS* lpwndpos)
+    internal unsafe static void SizingControlBarOnWindowPosChanged(CSizingControlBar* self, tagWINDOWPOS* lpwndpos)
     {
         *(int*)((ulong)(nuint)lpwndpos + 24uL) = *(int*)((ulong)(nuint)lpwndpos + 24uL) | 32;
         ControlBarOnWindowPosChanged((CControlBar*)self, lpwndpos);
@@ -1282,7 +1282,7 @@ internal partial class Module1
     /// On a settings change, the full-window-drag setting is read again so dragging follows the
     /// current system choice.
     /// </summary>
-    internal unsafe static void cid(CSizingControlBar* self, uint uFlags, char* lpszSection)
+    internal unsafe static void SizingControlBarOnSettingChange(CSizingControlBar* self, uint uFlags, char* lpszSection)
     {
         WndOnSettingChange((CWnd*)self, uFlags, lpszSection);
         int* dragFullWindows = (int*)((nint)self + 236);
@@ -1290,7 +1290,7 @@ internal partial class Module1
         SystemParametersInfoW(38u, 0u, (void*)dragFullWindows, 0u);
     }
 
-    internal unsafe static void cie(CSizingControlBar* self, uint nType, int cx, int cy)
+    internal unsafe static void SizingControlBarOnSize(CSizingControlBar* self, uint nType, int cx, int cy)
     {
         if ((*(int*)((ulong)(nuint)self + 152uL) & 32) != 0)
         {
@@ -1306,7 +1306,7 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void cip(CSizingControlBar* self, CFrameWnd* pTarget, int bDisableIfNoHndler)
+    internal unsafe static void SizingControlBarOnUpdateCmdUI(CSizingControlBar* self, CFrameWnd* pTarget, int bDisableIfNoHndler)
     {
     }
 
@@ -1314,7 +1314,7 @@ internal partial class Module1
     /// Bounds-checked element access; an index out of range throws, so the final null return is
     /// never reached.
     /// </summary>
-    internal unsafe static CSizingControlBar** cis(gl* self, int nIndex)
+    internal unsafe static CSizingControlBar** SizingControlBarArrayElementAt(CSizingControlBarArray* self, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((ulong)(nuint)self + 8uL))
         {
@@ -1324,27 +1324,27 @@ internal partial class Module1
         return null;
     }
 
-    internal unsafe static void cjb()
+    internal unsafe static void InitArrGs()
     {
-        _atexit_m((delegate*<void>)(&cjc));
+        _atexit_m((delegate*<void>)(&DestroyArrGs));
     }
 
-    internal static void cjd()
+    internal static void InitShellType()
     {
-        ayp = IsShellType();
+        g_ShellType = IsShellType();
     }
 
-    internal unsafe static void cjh(gr* self)
+    internal unsafe static void DestroyGr(gr* self)
     {
         PtrArrayRemoveAll((CPtrArray*)self);
     }
 
-    internal unsafe static CRuntimeClass* cjj()
+    internal unsafe static CRuntimeClass* SizingMiniDockFrameWndGetRuntimeClass()
     {
-        return dkc();
+        return SizingMiniDockFrameWndGetThisClass();
     }
 
-    internal unsafe static void cjn(gs* self)
+    internal unsafe static void DestroyGs(gs* self)
     {
         PtrArrayRemoveAll((CPtrArray*)self);
     }
@@ -1352,10 +1352,10 @@ internal partial class Module1
     /// <summary>
     /// Returns 1 when the shell type value is 2 or higher.
     /// </summary>
-    internal static int cjq()
+    internal static int IsNewShell()
     {
         int result;
-        if ((int)ayp < 2)
+        if ((int)g_ShellType < 2)
         {
             result = 0;
         }
@@ -1367,14 +1367,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns 1 only on WinXP when clb() returns 0.
+    /// Returns 1 only on WinXP when IsThemeActive() returns 0.
     /// </summary>
-    internal static int cjr()
+    internal static int IsWinXPClassicStyle()
     {
-        if (ayp == Win32Type.WinXP)
+        if (g_ShellType == Win32Type.WinXP)
         {
             int result;
-            if (clb() == 0)
+            if (IsThemeActive() == 0)
             {
                 result = 1;
             }

@@ -127,12 +127,12 @@ internal static System.ModuleHandle GetThisModuleHandle() { return typeof(CrtImp
 internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken) { System.ModuleHandle moduleHandle = GetThisModuleHandle(); System.RuntimeMethodHandle methodHandle = moduleHandle.ResolveMethodHandle((int)methodToken); System.IntPtr functionPointer = methodHandle.GetFunctionPointer(); return (delegate*<void*>)functionPointer.ToPointer(); }
 internal static unsafe CRuntimeClass* CtrlPanel1GetRuntimeClass() { return DialogGetThisClass(); }
 internal static unsafe void CtrlPanel1DoDataExchange(CCtrlPanel1* __this, CDataExchange* pDX) { DDX_Control(pDX, 118, (CWnd*)((nint)__this + 120)); DDX_Control(pDX, 120, (CWnd*)((nint)__this + 2240)); DDX_Control(pDX, 182, (CWnd*)((nint)__this + 4360)); DDX_Control(pDX, 160, (CWnd*)((nint)__this + 6480)); DDX_Control(pDX, 196, (CWnd*)((nint)__this + 8600)); DDX_Control(pDX, 198, (CWnd*)((nint)__this + 10720)); DDX_Control(pDX, 199, (CWnd*)((nint)__this + 12840)); DDX_Control(pDX, 130, (CWnd*)((nint)__this + 14960)); DDX_Control(pDX, 32116, (CWnd*)((nint)__this + 17080)); }
-internal static unsafe AFX_MSGMAP* CtrlPanel1GetMessageMap(CCtrlPanel1* __this) { return bfy(); }
+internal static unsafe AFX_MSGMAP* CtrlPanel1GetMessageMap(CCtrlPanel1* __this) { return CtrlPanel1GetThisMessageMap(); }
 /// <summary>
 /// Base initialization runs before the three setup steps. Returning 1 lets the default focus be
 /// set.
 /// </summary>
-internal static unsafe int CtrlPanel1OnInitDialog(CCtrlPanel1* __this) { DialogOnInitDialog((CDialog*)__this); bgc(__this); bge(__this); bgd(__this); return 1; }
+internal static unsafe int CtrlPanel1OnInitDialog(CCtrlPanel1* __this) { DialogOnInitDialog((CDialog*)__this); CtrlPanel1InitButtons(__this); CtrlPanel1InitTabs(__this); CtrlPanel1InitPanes(__this); return 1; }
 /// <summary>
 /// Kind 0 shows the window at 17192 and hides the one at 17196, and kind 1 does the reverse. Any
 /// other kind changes nothing. Windows whose handle is zero are skipped.
@@ -140,22 +140,22 @@ internal static unsafe int CtrlPanel1OnInitDialog(CCtrlPanel1* __this) { DialogO
 internal static unsafe void CtrlPanel1ShowKind(CCtrlPanel1* __this, int iKind) { uint i, i1; if (iKind != 0) { if (iKind == 1) { i = (uint)(*(int*)((nint)__this + 17192)); if (i != 0u) { WndShowWindow(i, 0); } i1 = (uint)(*(int*)((nint)__this + 17196)); if (i1 != 0u) { WndShowWindow(i1, 5); } } } else { i = (uint)(*(int*)((nint)__this + 17192)); if (i != 0u) { WndShowWindow(i, 5); } i1 = (uint)(*(int*)((nint)__this + 17196)); if (i1 != 0u) { WndShowWindow(i1, 0); } } }
 internal static unsafe void AboutDlgForward(CAboutDlg* __this) { DialogDoModal((CDialog*)__this); }
 // Message handlers
-internal static unsafe void CtrlPanel1OnLayout4(CCtrlPanel1* __this) { if (*(int*)((nint)__this + 9020) != 0) { if (*(int*)((nint)__this + 10720 + 132) != 0) { *(int*)((nint)__this + 10720 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 10720 + 32), 0, 1); } if (*(int*)((nint)__this + 12840 + 132) != 0) { *(int*)((nint)__this + 12840 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 12840 + 32), 0, 1); } if (*(int*)((nint)__this + 14960 + 132) != 0) { *(int*)((nint)__this + 14960 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 14960 + 32), 0, 1); } CP2PCamLiveForPCView* view = g_P2PCamLiveForPCView; if (view != null) { cde((CVideoWndMgr*)((nint)view + 96), CVideoWndMgr.ENUM_MODE.MODE_4); bgn(__this, 4); } } else if (*(int*)((nint)__this + 8600 + 132) != 0) { *(int*)((nint)__this + 8600 + 420) = 1; InvalidateRect(*(int*)((nint)__this + 8600 + 32), 0, 1); } }
+internal static unsafe void CtrlPanel1OnLayout4(CCtrlPanel1* __this) { if (*(int*)((nint)__this + 9020) != 0) { if (*(int*)((nint)__this + 10720 + 132) != 0) { *(int*)((nint)__this + 10720 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 10720 + 32), 0, 1); } if (*(int*)((nint)__this + 12840 + 132) != 0) { *(int*)((nint)__this + 12840 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 12840 + 32), 0, 1); } if (*(int*)((nint)__this + 14960 + 132) != 0) { *(int*)((nint)__this + 14960 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 14960 + 32), 0, 1); } CP2PCamLiveForPCView* view = g_P2PCamLiveForPCView; if (view != null) { VideoWndMgrSetMode((CVideoWndMgr*)((nint)view + 96), CVideoWndMgr.ENUM_MODE.MODE_4); CtrlPanel1SaveLayout(__this, 4); } } else if (*(int*)((nint)__this + 8600 + 132) != 0) { *(int*)((nint)__this + 8600 + 420) = 1; InvalidateRect(*(int*)((nint)__this + 8600 + 32), 0, 1); } }
 /// <summary>
 /// The flag at 11140 decides the path. When it is set, the other three layout buttons are cleared
 /// and redrawn, and the video manager switches to six views only if the main view exists. When it
 /// is unset, this button alone is marked and redrawn. Layouts 9 and 16 follow the same pattern with
 /// their own offsets.
 /// </summary>
-internal static unsafe void CtrlPanel1OnLayout6(CCtrlPanel1* __this) { if (*(int*)((nint)__this + 11140) != 0) { if (*(int*)((nint)__this + 8600 + 132) != 0) { *(int*)((nint)__this + 8600 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 8600 + 32), 0, 1); } if (*(int*)((nint)__this + 12840 + 132) != 0) { *(int*)((nint)__this + 12840 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 12840 + 32), 0, 1); } if (*(int*)((nint)__this + 14960 + 132) != 0) { *(int*)((nint)__this + 14960 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 14960 + 32), 0, 1); } CP2PCamLiveForPCView* view = g_P2PCamLiveForPCView; if (view != null) { cde((CVideoWndMgr*)((nint)view + 96), CVideoWndMgr.ENUM_MODE.MODE_6); bgn(__this, 6); } } else if (*(int*)((nint)__this + 10720 + 132) != 0) { *(int*)((nint)__this + 10720 + 420) = 1; InvalidateRect(*(int*)((nint)__this + 10720 + 32), 0, 1); } }
+internal static unsafe void CtrlPanel1OnLayout6(CCtrlPanel1* __this) { if (*(int*)((nint)__this + 11140) != 0) { if (*(int*)((nint)__this + 8600 + 132) != 0) { *(int*)((nint)__this + 8600 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 8600 + 32), 0, 1); } if (*(int*)((nint)__this + 12840 + 132) != 0) { *(int*)((nint)__this + 12840 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 12840 + 32), 0, 1); } if (*(int*)((nint)__this + 14960 + 132) != 0) { *(int*)((nint)__this + 14960 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 14960 + 32), 0, 1); } CP2PCamLiveForPCView* view = g_P2PCamLiveForPCView; if (view != null) { VideoWndMgrSetMode((CVideoWndMgr*)((nint)view + 96), CVideoWndMgr.ENUM_MODE.MODE_6); CtrlPanel1SaveLayout(__this, 6); } } else if (*(int*)((nint)__this + 10720 + 132) != 0) { *(int*)((nint)__this + 10720 + 420) = 1; InvalidateRect(*(int*)((nint)__this + 10720 + 32), 0, 1); } }
 /// <summary>
 /// Nine-view variant: it checks the flag at 13260 and leaves the 12840 button alone.
 /// </summary>
-internal static unsafe void CtrlPanel1OnLayout9(CCtrlPanel1* __this) { if (*(int*)((nint)__this + 13260) != 0) { if (*(int*)((nint)__this + 8600 + 132) != 0) { *(int*)((nint)__this + 8600 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 8600 + 32), 0, 1); } if (*(int*)((nint)__this + 10720 + 132) != 0) { *(int*)((nint)__this + 10720 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 10720 + 32), 0, 1); } if (*(int*)((nint)__this + 14960 + 132) != 0) { *(int*)((nint)__this + 14960 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 14960 + 32), 0, 1); } CP2PCamLiveForPCView* view = g_P2PCamLiveForPCView; if (view != null) { cde((CVideoWndMgr*)((nint)view + 96), CVideoWndMgr.ENUM_MODE.MODE_9); bgn(__this, 9); } } else if (*(int*)((nint)__this + 12840 + 132) != 0) { *(int*)((nint)__this + 12840 + 420) = 1; InvalidateRect(*(int*)((nint)__this + 12840 + 32), 0, 1); } }
+internal static unsafe void CtrlPanel1OnLayout9(CCtrlPanel1* __this) { if (*(int*)((nint)__this + 13260) != 0) { if (*(int*)((nint)__this + 8600 + 132) != 0) { *(int*)((nint)__this + 8600 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 8600 + 32), 0, 1); } if (*(int*)((nint)__this + 10720 + 132) != 0) { *(int*)((nint)__this + 10720 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 10720 + 32), 0, 1); } if (*(int*)((nint)__this + 14960 + 132) != 0) { *(int*)((nint)__this + 14960 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 14960 + 32), 0, 1); } CP2PCamLiveForPCView* view = g_P2PCamLiveForPCView; if (view != null) { VideoWndMgrSetMode((CVideoWndMgr*)((nint)view + 96), CVideoWndMgr.ENUM_MODE.MODE_9); CtrlPanel1SaveLayout(__this, 9); } } else if (*(int*)((nint)__this + 12840 + 132) != 0) { *(int*)((nint)__this + 12840 + 420) = 1; InvalidateRect(*(int*)((nint)__this + 12840 + 32), 0, 1); } }
 /// <summary>
 /// Sixteen-view variant: it checks the flag at 15380 and leaves the 14960 button alone.
 /// </summary>
-internal static unsafe void CtrlPanel1OnLayout16(CCtrlPanel1* __this) { if (*(int*)((nint)__this + 15380) != 0) { if (*(int*)((nint)__this + 8600 + 132) != 0) { *(int*)((nint)__this + 8600 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 8600 + 32), 0, 1); } if (*(int*)((nint)__this + 10720 + 132) != 0) { *(int*)((nint)__this + 10720 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 10720 + 32), 0, 1); } if (*(int*)((nint)__this + 12840 + 132) != 0) { *(int*)((nint)__this + 12840 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 12840 + 32), 0, 1); } CP2PCamLiveForPCView* view = g_P2PCamLiveForPCView; if (view != null) { cde((CVideoWndMgr*)((nint)view + 96), CVideoWndMgr.ENUM_MODE.MODE_16); bgn(__this, 16); } } else if (*(int*)((nint)__this + 14960 + 132) != 0) { *(int*)((nint)__this + 14960 + 420) = 1; InvalidateRect(*(int*)((nint)__this + 14960 + 32), 0, 1); } }
+internal static unsafe void CtrlPanel1OnLayout16(CCtrlPanel1* __this) { if (*(int*)((nint)__this + 15380) != 0) { if (*(int*)((nint)__this + 8600 + 132) != 0) { *(int*)((nint)__this + 8600 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 8600 + 32), 0, 1); } if (*(int*)((nint)__this + 10720 + 132) != 0) { *(int*)((nint)__this + 10720 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 10720 + 32), 0, 1); } if (*(int*)((nint)__this + 12840 + 132) != 0) { *(int*)((nint)__this + 12840 + 420) = 0; InvalidateRect(*(int*)((nint)__this + 12840 + 32), 0, 1); } CP2PCamLiveForPCView* view = g_P2PCamLiveForPCView; if (view != null) { VideoWndMgrSetMode((CVideoWndMgr*)((nint)view + 96), CVideoWndMgr.ENUM_MODE.MODE_16); CtrlPanel1SaveLayout(__this, 16); } } else if (*(int*)((nint)__this + 14960 + 132) != 0) { *(int*)((nint)__this + 14960 + 420) = 1; InvalidateRect(*(int*)((nint)__this + 14960 + 32), 0, 1); } }
 /// <summary>
 /// TCM_GETCURSEL returns the selected tab index, or -1 when no tab is selected, and -1 leaves both
 /// panes unchanged. The index is stored at 17200 before the panes are switched.
@@ -164,7 +164,7 @@ internal static unsafe void CtrlPanel1OnTabSelChange(CCtrlPanel1* __this, tagNMH
 /// <summary>
 /// The message is handled only when the pane at 17192 exists.
 /// </summary>
-internal static unsafe int CtrlPanel1OnCustomMessage(CCtrlPanel1* __this, uint wParam, int lParam) { uint hCtrl = (uint)(*(int*)((nint)__this + 17192)); if (hCtrl != 0u) { byn(hCtrl); } return 0; }
+internal static unsafe int CtrlPanel1OnCustomMessage(CCtrlPanel1* __this, uint wParam, int lParam) { uint hCtrl = (uint)(*(int*)((nint)__this + 17192)); if (hCtrl != 0u) { PanelLocalDevRefresh(hCtrl); } return 0; }
 /// <summary>
 /// On WM_KEYDOWN, Enter (13) and Escape (27) are swallowed, so these keys never close the panel.
 /// Every other message goes through normal dialog translation.
@@ -209,7 +209,7 @@ internal static unsafe CRuntimeClass* DevManageGetRuntimeClass() { return Dialog
 #endregion
 #region 7display/dev_mgr/CDevManageWifi
 internal static unsafe void DevManageWifiDoDataExchange(CDevManageWifi* __this, CDataExchange* pDX) { DDX_Control(pDX, 32104, (CWnd*)((nint)__this + 124)); }
-internal static unsafe AFX_MSGMAP* DevManageWifiGetMessageMap(CDevManageWifi* __this) { return bit(); }
+internal static unsafe AFX_MSGMAP* DevManageWifiGetMessageMap(CDevManageWifi* __this) { return DevManageWifiGetThisMessageMap(); }
 // Message handlers
 internal static unsafe void DevManageWifiOnOK(CDevManageWifi* __this) { DialogOnOK((CDialog*)__this); }
 #endregion
@@ -224,8 +224,8 @@ internal static unsafe CRuntimeClass* DevManageWifiGetRuntimeClass() { return Di
 #endregion
 #region 7display/dev_mgr/CDevModifyPasswd
 internal static unsafe void DevModifyPasswdDoDataExchange(CDevModifyPasswd* __this, CDataExchange* pDX) {  }
-internal static unsafe AFX_MSGMAP* DevModifyPasswdGetMessageMap(CDevModifyPasswd* __this) { return bjs(); }
-internal static unsafe int DevModifyPasswdOnInitDialog(CDevModifyPasswd* __this) { DialogOnInitDialog((CDialog*)__this); bjw(__this); return 1; }
+internal static unsafe AFX_MSGMAP* DevModifyPasswdGetMessageMap(CDevModifyPasswd* __this) { return DevModifyPasswdGetThisMessageMap(); }
+internal static unsafe int DevModifyPasswdOnInitDialog(CDevModifyPasswd* __this) { DialogOnInitDialog((CDialog*)__this); DevModifyPasswdInitControls(__this); return 1; }
 // Message handlers
 internal static unsafe void DevModifyPasswdOnOK(CDevModifyPasswd* __this) { DialogOnOK((CDialog*)__this); }
 /// <summary>
@@ -244,7 +244,7 @@ internal static unsafe CRuntimeClass* DlgDevInfoGetRuntimeClass() { return Dialo
 /// exceeded.
 /// </summary>
 internal static unsafe void DlgDevInfoDoDataExchange(CDlgDevInfo* __this, CDataExchange* pDX) { DDX_Control(pDX, 239, (CWnd*)((nint)__this + 116)); CDlgDevInfo* text = (CDlgDevInfo*)((nint)__this + 208); DDX_Text(pDX, 215, (ATL.CStringT*)text); DDV_MaxChars(pDX, (ATL.CStringT*)text, 20); }
-internal static unsafe AFX_MSGMAP* DlgDevInfoGetMessageMap(CDlgDevInfo* __this) { return bkf(); }
+internal static unsafe AFX_MSGMAP* DlgDevInfoGetMessageMap(CDlgDevInfo* __this) { return DlgDevInfoGetThisMessageMap(); }
 // Message handlers
 internal static unsafe void DlgDevInfoOnOK(CDlgDevInfo* __this) { DialogOnOK((CDialog*)__this); }
 #endregion
@@ -261,7 +261,7 @@ internal static unsafe CRuntimeClass* DlgDevSchRecGetRuntimeClass() { return Dia
 #endregion
 #region 7display/dev_mgr/CDlgDevSchRec
 internal static unsafe void DlgDevSchRecDoDataExchange(CDlgDevSchRec* __this, CDataExchange* pDX) {  }
-internal static unsafe AFX_MSGMAP* DlgDevSchRecGetMessageMap(CDlgDevSchRec* __this) { return blb(); }
+internal static unsafe AFX_MSGMAP* DlgDevSchRecGetMessageMap(CDlgDevSchRec* __this) { return DlgDevSchRecGetThisMessageMap(); }
 // Message handlers
 internal static unsafe void DlgDevSchRecOnOK(CDlgDevSchRec* __this) { DialogOnOK((CDialog*)__this); }
 internal static unsafe void WndDefaultMouseHandler(CWnd* __this, uint nFlags, CPoint point) { WndDefault(__this); }
@@ -276,7 +276,7 @@ internal static unsafe CRuntimeClass* DlgEmailSettingGetRuntimeClass() { return 
 #endregion
 #region 7display/dev_mgr/CDlgEmailSetting
 internal static unsafe void DlgEmailSettingDoDataExchange(CDlgEmailSetting* __this, CDataExchange* pDX) {  }
-internal static unsafe AFX_MSGMAP* DlgEmailSettingGetMessageMap(CDlgEmailSetting* __this) { return bls(); }
+internal static unsafe AFX_MSGMAP* DlgEmailSettingGetMessageMap(CDlgEmailSetting* __this) { return DlgEmailSettingGetThisMessageMap(); }
 // Message handlers
 internal static unsafe void DlgEmailSettingOnOK(CDlgEmailSetting* __this) { DialogOnOK((CDialog*)__this); }
 #endregion
@@ -288,7 +288,7 @@ internal static unsafe int SysSettingsGetUsbFlash(CSysSettings* __this) { return
 #endregion
 #region Flash
 internal static unsafe void DlgFlashDoDataExchange(CDlgFlash* __this, CDataExchange* pDX) {  }
-internal static unsafe AFX_MSGMAP* DlgFlashGetMessageMap(CDlgFlash* __this) { return bme(); }
+internal static unsafe AFX_MSGMAP* DlgFlashGetMessageMap(CDlgFlash* __this) { return DlgFlashGetThisMessageMap(); }
 // Message handlers
 internal static unsafe void DlgFlashOnTimer(CDlgFlash* __this, uint nIDEvent) { if (nIDEvent == 100u) { *(int*)((nint)__this + 124) += -1; if (*(int*)((nint)__this + 124) == 0) { PostMessageW(*(int*)((nint)__this + 32), 16u, 0u, 0); } } WndDefault((CWnd*)__this); }
 internal static unsafe void DlgFlashOnDestroy(CDlgFlash* __this) { WndOnDestroy((CWnd*)__this); }
@@ -304,7 +304,7 @@ internal static unsafe CRuntimeClass* DlgFlashGetRuntimeClass() { return DialogG
 #endregion
 #region Lan
 internal static unsafe void DlgLanSearchDoDataExchange(CDlgLanSearch* __this, CDataExchange* pDX) { DDX_Control(pDX, 32123, (CWnd*)((nint)__this + 116)); }
-internal static unsafe AFX_MSGMAP* DlgLanSearchGetMessageMap(CDlgLanSearch* __this) { return bmx(); }
+internal static unsafe AFX_MSGMAP* DlgLanSearchGetMessageMap(CDlgLanSearch* __this) { return DlgLanSearchGetThisMessageMap(); }
 #endregion
 #region Lan
 // Runtime type information method
@@ -312,9 +312,9 @@ internal static unsafe CRuntimeClass* DlgLanSearchGetRuntimeClass() { return Dia
 #endregion
 #region ListEvent
 internal static unsafe void DlgListEventDoDataExchange(CDlgListEvent* __this, CDataExchange* pDX) { DDX_Control(pDX, 32126, (CWnd*)((nint)__this + 116)); DDX_Control(pDX, 1102, (CWnd*)((nint)__this + 200)); DDX_Control(pDX, 1103, (CWnd*)((nint)__this + 284)); DDX_Control(pDX, 1104, (CWnd*)((nint)__this + 368)); DDX_Control(pDX, 1105, (CWnd*)((nint)__this + 452)); DDX_Control(pDX, 1143, (CWnd*)((nint)__this + 536)); DDX_Control(pDX, 1144, (CWnd*)((nint)__this + 620)); DDX_Control(pDX, 1145, (CWnd*)((nint)__this + 704)); }
-internal static unsafe AFX_MSGMAP* DlgListEventGetMessageMap(CDlgListEvent* __this) { return bnj(); }
+internal static unsafe AFX_MSGMAP* DlgListEventGetMessageMap(CDlgListEvent* __this) { return DlgListEventGetThisMessageMap(); }
 // Message handlers
-internal static unsafe void DlgListEventOnButton(CDlgListEvent* __this) { bnn(__this); }
+internal static unsafe void DlgListEventOnButton(CDlgListEvent* __this) { DlgListEventSearch(__this); }
 internal static unsafe void DlgListEventOnNotify(CDlgListEvent* __this, tagNMHDR* pNMHDR, int* pResult) { *pResult = 0; }
 internal static unsafe long GetTime(ATL.CTime* __this) { return *(long*)__this; }
 /// <summary>
@@ -330,7 +330,7 @@ internal static unsafe CRuntimeClass* DlgPTZGetRuntimeClass() { return DialogGet
 #endregion
 #region PTZ
 internal static unsafe void DlgPTZDoDataExchange(CDlgPTZ* __this, CDataExchange* pDX) {  }
-internal static unsafe AFX_MSGMAP* DlgPTZGetMessageMap(CDlgPTZ* __this) { return boi(); }
+internal static unsafe AFX_MSGMAP* DlgPTZGetMessageMap(CDlgPTZ* __this) { return DlgPTZGetThisMessageMap(); }
 // Message handlers
 internal static unsafe void DlgPTZOnDestroy(CDlgPTZ* __this) { KillTimer(*(int*)((nint)__this + 32), (uint)(*(int*)((nint)__this + 116))); WndOnDestroy((CWnd*)__this); }
 internal static unsafe int DlgPTZPreTranslateMessage(CDlgPTZ* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256 && (*(int*)((nint)pMsg + 8) == 27 || *(int*)((nint)pMsg + 8) == 13)) { return 1; } return DialogPreTranslateMessage((CDialog*)__this, pMsg); }
@@ -355,7 +355,7 @@ internal static unsafe CRuntimeClass* DlgRemoteSettingsGetRuntimeClass() { retur
 #endregion
 #region RemoteSettings
 internal static unsafe void DlgRemoteSettingsDoDataExchange(CDlgRemoteSettings* __this, CDataExchange* pDX) { DDX_Control(pDX, 32122, (CWnd*)((nint)__this + 116)); DDX_Control(pDX, 32106, (CWnd*)((nint)__this + 200)); DDX_Control(pDX, 32108, (CWnd*)((nint)__this + 284)); DDX_Control(pDX, 32110, (CWnd*)((nint)__this + 368)); DDX_Control(pDX, 32112, (CWnd*)((nint)__this + 452)); }
-internal static unsafe AFX_MSGMAP* DlgRemoteSettingsGetMessageMap(CDlgRemoteSettings* __this) { return bpl(); }
+internal static unsafe AFX_MSGMAP* DlgRemoteSettingsGetMessageMap(CDlgRemoteSettings* __this) { return DlgRemoteSettingsGetThisMessageMap(); }
 #endregion
 #region SysLogin
 // Runtime type information method
@@ -363,9 +363,9 @@ internal static unsafe CRuntimeClass* DlgSysLoginGetRuntimeClass() { return Dial
 #endregion
 #region SysLogin
 internal static unsafe void DlgSysLoginDoDataExchange(CDlgSysLogin* __this, CDataExchange* pDX) { DDX_Control(pDX, 2, (CWnd*)((nint)__this + 124)); DDX_Control(pDX, 196, (CWnd*)((nint)__this + 208)); }
-internal static unsafe AFX_MSGMAP* DlgSysLoginGetMessageMap(CDlgSysLogin* __this) { return bqe(); }
+internal static unsafe AFX_MSGMAP* DlgSysLoginGetMessageMap(CDlgSysLogin* __this) { return DlgSysLoginGetThisMessageMap(); }
 // Message handlers
-internal static unsafe int DlgSysLoginPreTranslateMessage(CDlgSysLogin* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256) { switch (*(int*)((nint)pMsg + 8)) { default: return DialogPreTranslateMessage((CDialog*)__this, pMsg); case 13: bqg(__this); return 1; case 27: return 1; } } return DialogPreTranslateMessage((CDialog*)__this, pMsg); }
+internal static unsafe int DlgSysLoginPreTranslateMessage(CDlgSysLogin* __this, tagMSG* pMsg) { if (*(int*)((nint)pMsg + 4) == 256) { switch (*(int*)((nint)pMsg + 8)) { default: return DialogPreTranslateMessage((CDialog*)__this, pMsg); case 13: DlgSysLoginDoLogin(__this); return 1; case 27: return 1; } } return DialogPreTranslateMessage((CDialog*)__this, pMsg); }
 #endregion
 #region SysLoginPW
 // Runtime type information method
@@ -380,7 +380,7 @@ internal static unsafe CRuntimeClass* DlgSysSettingsGetRuntimeClass() { return D
 #endregion
 #region SysSettings
 internal static unsafe void DlgSysSettingsDoDataExchange(CDlgSysSettings* __this, CDataExchange* pDX) { DDX_Control(pDX, 1136, (CWnd*)((nint)__this + 116)); DDX_Control(pDX, 1121, (CWnd*)((nint)__this + 200)); DDX_Control(pDX, 1122, (CWnd*)((nint)__this + 284)); DDX_Control(pDX, 1110, (CWnd*)((nint)__this + 536)); DDX_Control(pDX, 1113, (CWnd*)((nint)__this + 620)); DDX_Control(pDX, 1180, (CWnd*)((nint)__this + 704)); DDX_Control(pDX, 1137, (CWnd*)((nint)__this + 368)); DDX_Control(pDX, 1138, (CWnd*)((nint)__this + 452)); }
-internal static unsafe AFX_MSGMAP* DlgSysSettingsGetMessageMap(CDlgSysSettings* __this) { return bra(); }
+internal static unsafe AFX_MSGMAP* DlgSysSettingsGetMessageMap(CDlgSysSettings* __this) { return DlgSysSettingsGetThisMessageMap(); }
 // Message handlers
 internal static unsafe void DlgSysSettingsOnOK(CDlgSysSettings* __this) { DialogOnOK((CDialog*)__this); }
 #endregion
@@ -393,9 +393,9 @@ internal static unsafe CRuntimeClass* DlgVideoPlayGetRuntimeClass() { return Dia
 #endregion
 #region VideoPlay
 internal static unsafe void DlgVideoPlayDoDataExchange(CDlgVideoPlay* __this, CDataExchange* pDX) {  }
-internal static unsafe AFX_MSGMAP* DlgVideoPlayGetMessageMap(CDlgVideoPlay* __this) { return brt(); }
+internal static unsafe AFX_MSGMAP* DlgVideoPlayGetMessageMap(CDlgVideoPlay* __this) { return DlgVideoPlayGetThisMessageMap(); }
 // Message handlers
-internal static unsafe void DlgVideoPlayOnEvent(CDlgVideoPlay* __this) { bta(__this); WndDefault((CWnd*)__this); }
+internal static unsafe void DlgVideoPlayOnEvent(CDlgVideoPlay* __this) { DlgVideoPlayRelease(__this); WndDefault((CWnd*)__this); }
 internal static unsafe void DlgVideoPlayOnNotify(CDlgVideoPlay* __this, tagNMHDR* pNMHDR, int* pResult) {  }
 #endregion
 }

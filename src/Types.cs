@@ -10,8 +10,8 @@ internal struct CP2PCamLiveForPCView { } internal struct CPageItem { } internal 
 internal struct CSizingControlBar { } internal struct CStaticEx { } internal struct CSysSettings { } internal struct CVideo { } internal struct CVideoWnd { }
 internal struct CAHFloatWnd { [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 16)] internal struct BORDER_WIDTH { } }
 internal struct CVideoWndMgr { internal enum ENUM_MODE { MODE_4 = 4, MODE_6 = 6, MODE_9 = 9, MODE_16 = 16 } }
-/// <summary>Static arrays of pointers (CPtrArray layout); gl holds CSizingControlBar*.</summary>
-internal struct gl { } internal struct gr { } internal struct gs { }
-/// <summary>Windows versions in release order; a value of 2 or more is the newer shell (cjq).</summary>
+/// <summary>Static arrays of pointers (CPtrArray layout); CSizingControlBarArray holds CSizingControlBar*.</summary>
+internal struct CSizingControlBarArray { } internal struct gr { } internal struct gs { }
+/// <summary>Windows versions in release order; a value of 2 or more is the newer shell (IsNewShell).</summary>
 internal enum Win32Type { Win32s, WinNT3, Win95, Win98, WinME, WinNT4, Win2000, WinXP, WinVista }
 }

@@ -79,7 +79,7 @@ internal static unsafe void RunLoadStages(CrtImplementationDetails.LanguageSuppo
     if (!NativeInitialized) {
         // The initializers register their destructors, so the app-domain exit list comes first.
         _initatexit_app_domain();
-        cjd(); can(); cap(); cjb();
+        InitShellType(); InitSizingBars(); InitArrGr(); InitArrGs();
         NativeInitialized = true; NativeInitializedByConstructor = true; __native_startup_state = __enative_startup_state.__initialized;
     }
     NativeState = CrtImplementationDetails.Progress.State.Completed;

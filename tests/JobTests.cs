@@ -52,10 +52,10 @@ public unsafe class JobTests {
             Assert.Equal(1, *(int*)((nint)mgr + 52));
             App.Out.WriteLine("full");
             *(int*)((nint)mgr + 48) = 16;
-            Module1.cdp(mgr, 2);
+            Module1.VideoWndMgrSetFullScreen(mgr, 2);
             Assert.Equal(2, *(short*)((nint)mgr + 56));
             Assert.DoesNotContain("move", App.Since(App.Out.ToString(), "full"));
-            Module1.cdp(mgr, -1);
+            Module1.VideoWndMgrSetFullScreen(mgr, -1);
             Assert.Contains("move", App.Since(App.Out.ToString(), "full"));
         }));
         Assert.Contains($"fill #{view} 400,0,800,300 ^ 402,1,798,299 colour 00FFFF", App.Since(output, $"paint #{view}"));
@@ -93,7 +93,7 @@ public unsafe class JobTests {
             Assert.Equal(0, tip[3]);
             Module1.SendMessageW(App.Window("dialog", "Control panel"), 1124u, 0u, 0);
             App.Out.WriteLine("rows");
-            for (uint status = 1; status <= 4; status++) { Module1.bzi((CPanelLocalDev*)App.Object(local), 2, status); }
+            for (uint status = 1; status <= 4; status++) { Module1.PanelLocalDevSetRowStatus((CPanelLocalDev*)App.Object(local), 2, status); }
             string rows = App.Since(App.Out.ToString(), "rows");
             foreach (string colour in new[] { "00FFFF", "00FF00", "C3C3C3", "FFFFFF" }) { Assert.Equal(3, App.Count(rows, $"^cell .* 2,\\d colour {colour}")); }
             Assert.Equal(4, App.Count(rows, "^redraw #\\d+ row 2"));
@@ -155,7 +155,7 @@ public unsafe class JobTests {
         Assert.Matches("end #\\d+ 1", output);
         Assert.Contains("language ui 1033 en-US", output);
         foreach (var (language, lcid) in new[] { (1, 1028), (2, 2052), (3, 1041), (9, 1033), (0, 1033) }) {
-            Module1.cbe(Module1.g_SysSettings, language);
+            Module1.SysSettingsSetLanguage(Module1.g_SysSettings, language);
             Assert.Equal(lcid, System.Threading.Thread.CurrentThread.CurrentUICulture.LCID);
             Assert.Equal(lcid, System.Threading.Thread.CurrentThread.CurrentCulture.LCID);
         }
@@ -173,7 +173,7 @@ public unsafe class JobTests {
             hwnd = App.Window("dialog", "Video playback");
             int dlg = App.Object(hwnd), player = *(int*)(dlg + 544);
             Assert.NotEqual(0, player);
-            Module1.bsu((CDlgVideoPlay*)dlg);
+            Module1.DlgVideoPlayCreateVideo((CDlgVideoPlay*)dlg);
             display = App.Window("static");
             Assert.Equal(player, *(int*)(dlg + 544));
         }), "click 1106", (Action)(() => Assert.Equal(new[] { true, false, true }, new[] { enabled(1105), enabled(1106), enabled(1107) })),
@@ -189,7 +189,7 @@ public unsafe class JobTests {
         App.Run("command 32816", (Action)(() => {
             int hwnd = App.Window("dialog", "Video playback"), slider = Item(hwnd, 1108);
             Module1.SendMessageW(slider, 1029u, 1u, 7);
-            Module1.btq((CNiceSliderCtrl*)(App.Object(hwnd) + 116), 4);
+            Module1.NiceSliderCtrlNotifyParent((CNiceSliderCtrl*)(App.Object(hwnd) + 116), 4);
             Assert.Equal(new[] { hwnd, 276, 7 << 16 | 4, slider }, Module1.queue.Last());
         }), "close");
     }
@@ -210,7 +210,7 @@ public unsafe class JobTests {
     public void AutoHideFloatWindowAnimatesTracksHoverAndHandsBack() {
         int* border = stackalloc int[4];
         foreach (var (style, expected) in new[] { (0x4100u, new[] { 4, 1, 2, 0 }), (0x1400u, new[] { 0, 4, 2, 0 }), (0x2800u, new[] { 0, 1, 2, 3 }), (0x8200u, new[] { 0, 1, 2, 2 }), (0x1234u, new[] { 0, 0, 0, 0 }) }) {
-            Module1.cee(null, style, (CAHFloatWnd.BORDER_WIDTH*)border);
+            Module1.AHFloatWndGetBorderWidth(null, style, (CAHFloatWnd.BORDER_WIDTH*)border);
             Assert.Equal(expected, new[] { border[0], border[1], border[2], border[3] });
         }
         int bar = 0, hwnd = 0, wnd = 0;
@@ -233,7 +233,7 @@ public unsafe class JobTests {
             Module1.SendMessageW(hwnd, 160u, 23u, 0);
             Module1.SendMessageW(hwnd, 160u, 23u, 0);
             Assert.Equal(1, App.Count(App.Since(App.Out.ToString(), "hover"), $"^ncpaint #{hwnd}"));
-            Module1.cef((CAHFloatWnd*)wnd, 1u, 30u);
+            Module1.AHFloatWndAnimateWindow((CAHFloatWnd*)wnd, 1u, 30u);
             Assert.Equal(new[] { 1, 0 }, new[] { *(int*)(wnd + 180), *(int*)(wnd + 176) });
             Assert.DoesNotContain(Module1.timers, t => t.Hwnd == hwnd && t.Id == 100u);
         }), "wait 100", (Action)(() => {
@@ -252,7 +252,7 @@ public unsafe class JobTests {
         string output = App.Run((Action)(() => {
             int bar = App.Window("pagebar"), obj = App.Object(bar);
             App.Out.WriteLine("again");
-            Module1.cgg((CDockPageBar*)obj, 0);
+            Module1.DockPageBarSetActivePage((CDockPageBar*)obj, 0);
             Assert.DoesNotContain("text", App.Since(App.Out.ToString(), "again"));
             *(int*)(obj + 396) = 1;
             Module1.SendMessageW(bar, 162u, 23u, 0);
@@ -263,7 +263,7 @@ public unsafe class JobTests {
             foreach (var (id, state, expected) in new[] { (59419u, 10, "1011"), (59420u, 0, "1001"), (59421u, 0, "1001"), (59422u, 11, "1011"), (59423u, 0, "0100"), (59422u, 0, "1010") }) {
                 *(uint*)(obj + 240) = id; *(int*)(obj + 156) = state;
                 var b = (CSizingControlBar*)obj;
-                Assert.Equal(expected, $"{Module1.cge((CDockPageBar*)obj)}{Module1.chi(b)}{Module1.chj(b)}{Module1.chk(b)}");
+                Assert.Equal(expected, $"{Module1.DockPageBarIsDocked((CDockPageBar*)obj)}{Module1.SizingControlBarIsFloating(b)}{Module1.SizingControlBarIsHorzDocked(b)}{Module1.SizingControlBarDockSideMatchesState(b)}");
             }
         }));
         Assert.Matches("text #\\d+ \"Control panel\"", output);
@@ -287,19 +287,19 @@ public unsafe class JobTests {
 
     [Fact]
     public void ShellTypeIsXpWithoutVisualStyles() {
-        Assert.Equal(Win32Type.WinXP, Module1.ayp);
-        Assert.Equal(1, Module1.cjq());
-        Assert.Equal(1, Module1.cjr());
+        Assert.Equal(Win32Type.WinXP, Module1.g_ShellType);
+        Assert.Equal(1, Module1.IsNewShell());
+        Assert.Equal(1, Module1.IsWinXPClassicStyle());
     }
 
     [Fact]
     public void DocumentStartsUnmodifiedAndKeepsItsFlag() {
         App.Run();
         var doc = (CDocument*)*(int*)((nint)Module1.g_P2PCamLiveForPCView + 84);
-        Assert.Equal(0, Module1.bwj(doc));
-        Module1.bwi(doc, 1);
-        Assert.Equal(1, Module1.bwj(doc));
-        Assert.Equal(1, Module1.bwg((CP2PCamLiveForPCDoc*)doc));
-        Assert.Equal(0, Module1.bwj(doc));
+        Assert.Equal(0, Module1.DocumentIsModified(doc));
+        Module1.DocumentSetModifiedFlag(doc, 1);
+        Assert.Equal(1, Module1.DocumentIsModified(doc));
+        Assert.Equal(1, Module1.P2PCamLiveForPCDocOnNewDocument((CP2PCamLiveForPCDoc*)doc));
+        Assert.Equal(0, Module1.DocumentIsModified(doc));
     }
 }

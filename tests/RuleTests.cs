@@ -40,7 +40,7 @@ public unsafe class RuleTests {
         foreach (var (size, expected) in new[] { ((404, 240), "42,0,362,240"), ((244, 300), "2,60,242,240"), ((320, 300), "2,31,318,269") }) {
             CRect rect;
             Module1.SetRect(&rect, 0, 0, size.Item1, size.Item2);
-            Module1.cbq(tile, &rect);
+            Module1.VideoWndFitRect(tile, &rect);
             int* r = (int*)&rect;
             Assert.Equal(expected, $"{r[0]},{r[1]},{r[2]},{r[3]}");
             Assert.Equal($"0,0,{size.Item1},{size.Item2} ^ {expected}", Module1.Rects(Module1.gdiObjects[*(int*)((nint)tile + 148)].Rects));
@@ -74,13 +74,13 @@ public unsafe class RuleTests {
         Module1.SetString((byte*)loader + 12, path);
         Module1.SetString((byte*)finder + 12, Path.GetFileName(path));
         Module1.SetString((byte*)missing + 12, path + ".none");
-        HINSTANCE__* loaded = Module1.bxv((CDllIsolationWrapperBase*)loader);
+        HINSTANCE__* loaded = Module1.DllIsolationWrapperBaseGetModuleHandle((CDllIsolationWrapperBase*)loader);
         Assert.True(loaded != null && *((sbyte*)loader + 8) == 1);
-        Assert.True(Module1.bxv((CDllIsolationWrapperBase*)loader) == loaded);
-        Assert.True(Module1.bxv((CDllIsolationWrapperBase*)finder) == loaded && *((sbyte*)finder + 8) == 0);
-        Assert.True(Module1.bxv((CDllIsolationWrapperBase*)missing) == null && *((int*)missing + 1) == 0);
+        Assert.True(Module1.DllIsolationWrapperBaseGetModuleHandle((CDllIsolationWrapperBase*)loader) == loaded);
+        Assert.True(Module1.DllIsolationWrapperBaseGetModuleHandle((CDllIsolationWrapperBase*)finder) == loaded && *((sbyte*)finder + 8) == 0);
+        Assert.True(Module1.DllIsolationWrapperBaseGetModuleHandle((CDllIsolationWrapperBase*)missing) == null && *((int*)missing + 1) == 0);
         File.WriteAllText(path + ".none", "");
-        Assert.True(Module1.bxv((CDllIsolationWrapperBase*)missing) != null);
+        Assert.True(Module1.DllIsolationWrapperBaseGetModuleHandle((CDllIsolationWrapperBase*)missing) != null);
     }
 
     [Fact]
@@ -89,9 +89,9 @@ public unsafe class RuleTests {
         array[1] = (int)Module1.@new(16); array[2] = 4;
         Assert.True(Module1.PtrArrayElementAt((CPtrArray*)array, 3) == (void**)(array[1] + 12));
         Assert.Throws<ArgumentException>(() => { Module1.PtrArrayElementAt((CPtrArray*)Module1.g_arrGr, 0); });
-        Assert.Throws<ArgumentException>(() => { Module1.cis(Module1.g_arrSizingBars, -1); });
+        Assert.Throws<ArgumentException>(() => { Module1.SizingControlBarArrayElementAt(Module1.g_arrSizingBars, -1); });
         __POSITION* position = null;
-        Assert.Throws<ArgumentException>(() => { __POSITION* p = null; Module1.cfd(null, &p); });
+        Assert.Throws<ArgumentException>(() => { __POSITION* p = null; Module1.PtrListGetNext(null, &p); });
         Assert.Throws<OutOfMemoryException>(() => Module1.ThrowHResultException(unchecked((int)0x8007000E)));
         Assert.Equal(unchecked((int)0x80004005), Assert.Throws<System.Runtime.InteropServices.COMException>(() => Module1.ThrowHResultException(unchecked((int)0x80004005))).ErrorCode);
         var one = (ATL.CStringT*)Module1.@new(4); var other = (ATL.CStringT*)Module1.@new(4);
