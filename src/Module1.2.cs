@@ -16,7 +16,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DlgVideoPlayCreateVideo(CDlgVideoPlay* self)
     {
-        CVideo* memory = (CVideo*)@new((uint)184);
+        CVideo* memory = (CVideo*)@new(184);
         bool constructed = default(bool);
         CVideo* video;
         try
@@ -39,11 +39,11 @@ internal partial class Module1
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ScalarDelete), memory);
             }
         }
-        *(int*)((ulong)(nuint)self + 540uL) = (int)video;
+        *(int*)((nint)self + 540) = (int)video;
         VideoCreate(video, 300, 10, 300, 300, (CWnd*)self);
         if (*(int*)((nint)self + 544) == 0)
         {
-            *(int*)((ulong)(nuint)self + 544uL) = (int)apiCreateObj(99u, 0, 0, 0);
+            *(int*)((nint)self + 544) = (int)apiCreateObj(99u, 0, 0, 0);
         }
     }
 
@@ -56,10 +56,10 @@ internal partial class Module1
     {
         if (*(int*)((nint)self + 552) != 0)
         {
-            *(int*)((ulong)(nuint)self + 1092uL) = 0;
-            *(int*)((ulong)(nuint)self + 1100uL) = 0;
-            *(int*)((ulong)(nuint)self + 1096uL) = 0;
-            uint player = *(uint*)((ulong)(nuint)self + 544uL);
+            *(int*)((nint)self + 1092) = 0;
+            *(int*)((nint)self + 1100) = 0;
+            *(int*)((nint)self + 1096) = 0;
+            uint player = *(uint*)((nint)self + 544);
             if (player != 0)
             {
                 apiStopPlayback(player);
@@ -90,7 +90,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DlgVideoPlayOnPlay(CDlgVideoPlay* self)
     {
-        uint player = *(uint*)((ulong)(nuint)self + 544uL);
+        uint player = *(uint*)((nint)self + 544);
         if (player != 0)
         {
             apiStopPlayback(player);
@@ -121,13 +121,13 @@ internal partial class Module1
     {
         int right = nX + nW;
         int bottom = nY + nH;
-        SetRect((CRect*)checked((nuint)self + 108uL), nX, nY, right, bottom);
+        SetRect((CRect*)((nint)self + 108), nX, nY, right, bottom);
         CWnd* window;
-        int windowAddress = *(int*)((ulong)(nuint)self + 8uL);
+        int windowAddress = *(int*)((nint)self + 8);
         window = (CWnd*)windowAddress;
         if (window != null && *(int*)((nint)window + 32) != 0)
         {
-            WndSetWindowPos(windowAddress, 0, nX, nY, nW, nH, (uint)68);
+            WndSetWindowPos(windowAddress, 0, nX, nY, nW, nH, 68);
         }
     }
 
@@ -152,11 +152,11 @@ internal partial class Module1
         CWnd* parent = WndFromHandle(GetParent((HWND__*)hwnd));
         if (parent != null)
         {
-            int sliderHwnd = *(int*)((ulong)(nuint)self + 32uL);
+            int sliderHwnd = *(int*)((nint)self + 32);
             // The position is shifted into the high word; a position over 65535 would lose its
             // upper bits.
             uint value = (uint)(SendMessageW((HWND__*)sliderHwnd, 1024u, 0u, 0) << 16 | nTBCode);
-            PostMessageW((HWND__*)(*(int*)((ulong)(nuint)parent + 32uL)), 276u, value, (HWND__*)sliderHwnd);
+            PostMessageW((HWND__*)(*(int*)((nint)parent + 32)), 276u, value, (HWND__*)sliderHwnd);
         }
     }
 
@@ -180,7 +180,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static CObject* MainFrameCreateObject()
     {
-        CMainFrame* memory = (CMainFrame*)@new((uint)18112);
+        CMainFrame* memory = (CMainFrame*)@new(18112);
         bool constructed = default(bool);
         CMainFrame* frame;
         try
@@ -245,12 +245,12 @@ internal partial class Module1
 
     internal unsafe static void DocumentSetModifiedFlag(CDocument* self, int bModified)
     {
-        *(int*)((ulong)(nuint)self + 72uL) = bModified;
+        *(int*)((nint)self + 72) = bModified;
     }
 
     internal unsafe static int DocumentIsModified(CDocument* self)
     {
-        return *(int*)((ulong)(nuint)self + 72uL);
+        return *(int*)((nint)self + 72);
     }
 
     internal unsafe static CRuntimeClass* P2PCamLiveForPCViewGetRuntimeClass()
@@ -269,7 +269,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int P2PCamLiveForPCViewPreCreateWindow(CP2PCamLiveForPCView* self, tagCREATESTRUCTW* cs)
     {
-        *(int*)((ulong)(nuint)cs + 32uL) = *(int*)((ulong)(nuint)cs + 32uL) | 100663296;
+        *(int*)((nint)cs + 32) = *(int*)((nint)cs + 32) | 100663296;
         return ViewPreCreateWindow((CView*)self, cs);
     }
 
@@ -284,7 +284,7 @@ internal partial class Module1
 
     internal unsafe static void P2PCamLiveForPCViewOnDraw(CP2PCamLiveForPCView* self, CDC* pDC)
     {
-        VideoWndMgrDrawFrames((CVideoWndMgr*)checked((nuint)self + 96uL), pDC);
+        VideoWndMgrDrawFrames((CVideoWndMgr*)((nint)self + 96), pDC);
     }
 
     /// <summary>
@@ -292,7 +292,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void P2PCamLiveForPCViewOnLButtonDown(CP2PCamLiveForPCView* self, uint nFlags, CPoint point)
     {
-        if (VideoWndMgrSelectAt((CVideoWndMgr*)checked((nuint)self + 96uL), point) >= 0)
+        if (VideoWndMgrSelectAt((CVideoWndMgr*)((nint)self + 96), point) >= 0)
         {
             WndDefault((CWnd*)self);
         }
@@ -340,11 +340,11 @@ internal partial class Module1
         {
             CDllIsolationWrapperBase* dllName = (CDllIsolationWrapperBase*)((nint)self + 12);
             HINSTANCE__* module = GetModuleHandleW(SimpleStringGetString((ATL.CSimpleStringT*)dllName));
-            *(int*)((ulong)(nuint)self + 4uL) = (int)module;
+            *(int*)((nint)self + 4) = (int)module;
             if (module == null)
             {
                 HINSTANCE__* loadedModule = LoadLibraryW(SimpleStringGetString((ATL.CSimpleStringT*)dllName));
-                *(int*)((ulong)(nuint)self + 4uL) = (int)loadedModule;
+                *(int*)((nint)self + 4) = (int)loadedModule;
                 int loaded;
                 if ((nint)loadedModule == 0)
                 {
@@ -354,10 +354,10 @@ internal partial class Module1
                 {
                     loaded = 1;
                 }
-                *(sbyte*)((ulong)(nuint)self + 8uL) = (sbyte)loaded;
+                *(sbyte*)((nint)self + 8) = (sbyte)loaded;
             }
         }
-        return (HINSTANCE__*)(*(int*)((ulong)(nuint)self + 4uL));
+        return (HINSTANCE__*)(*(int*)((nint)self + 4));
     }
 
     internal unsafe static void DestroyAfxExceptionLink(AFX_EXCEPTION_LINK* self)
@@ -396,11 +396,11 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int PanelLocalDevOnToolTipNeedText(CPanelLocalDev* self, uint nID, tagNMHDR* pNMHDR, int* pResult)
     {
-        uint controlId = *(uint*)((ulong)(nuint)pNMHDR + 4uL);
+        uint controlId = *(uint*)((nint)pNMHDR + 4);
         if (0 != controlId)
         {
-            *(int*)((ulong)(nuint)pNMHDR + 12uL) = (int)(ushort)controlId;
-            *(int*)((ulong)(nuint)pNMHDR + 176uL) = *(int*)((ulong)(nuint)AfxGetModuleState() + 12uL);
+            *(int*)((nint)pNMHDR + 12) = (int)(ushort)controlId;
+            *(int*)((nint)pNMHDR + 176) = *(int*)((nint)AfxGetModuleState() + 12);
             return 1;
         }
         return 0;
@@ -427,7 +427,7 @@ internal partial class Module1
                 break;
         }
         int column;
-        int columnCount = *(int*)((ulong)(nuint)self + 364uL);
+        int columnCount = *(int*)((nint)self + 364);
         column = 0;
         if (column < columnCount)
         {
@@ -463,8 +463,8 @@ internal partial class Module1
     {
         if (5566u == nIDEvent)
         {
-            InvalidateRect((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), (tagRECT*)null, 0);
-            UpdateWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)));
+            InvalidateRect((HWND__*)(*(int*)((nint)self + 32)), (tagRECT*)null, 0);
+            UpdateWindow((HWND__*)(*(int*)((nint)self + 32)));
         }
         WndDefault((CWnd*)self);
     }
@@ -476,7 +476,7 @@ internal partial class Module1
             return -1;
         }
         // A 41 ms period gives about 24 repaints per second.
-        SetTimer((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5566u, 41u, (TIMERPROC)null);
+        SetTimer((HWND__*)(*(int*)((nint)self + 32)), 5566u, 41u, (TIMERPROC)null);
         return 0;
     }
 
@@ -489,9 +489,9 @@ internal partial class Module1
         }
         else
         {
-            brushHandle = (void*)(*(int*)((ulong)(nuint)pBrush + 4uL));
+            brushHandle = (void*)(*(int*)((nint)pBrush + 4));
         }
-        FillRect((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), lpRect, (HBRUSH__*)brushHandle);
+        FillRect((HDC__*)(*(int*)((nint)self + 4)), lpRect, (HBRUSH__*)brushHandle);
     }
 
     internal unsafe static void InitSizingBars()
@@ -556,14 +556,14 @@ internal partial class Module1
     {
         // The outer rectangle is taken before any shrinking. Both regions must already exist,
         // because SetRectRgn only resets an existing region.
-        SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 148uL)), *(int*)in_outRect, *(int*)((ulong)(nuint)in_outRect + 4uL), *(int*)((ulong)(nuint)in_outRect + 8uL), *(int*)((ulong)(nuint)in_outRect + 12uL));
+        SetRectRgn((HRGN__*)(*(int*)((nint)self + 148)), *(int*)in_outRect, *(int*)((nint)in_outRect + 4), *(int*)((nint)in_outRect + 8), *(int*)((nint)in_outRect + 12));
         *(int*)in_outRect = *(int*)in_outRect + 2;
         int left = *(int*)in_outRect;
-        *(int*)((ulong)(nuint)in_outRect + 8uL) = *(int*)((ulong)(nuint)in_outRect + 8uL) + -2;
-        int right = *(int*)((ulong)(nuint)in_outRect + 8uL);
+        *(int*)((nint)in_outRect + 8) = *(int*)((nint)in_outRect + 8) + -2;
+        int right = *(int*)((nint)in_outRect + 8);
         int width = right - left;
-        int bottom = *(int*)((ulong)(nuint)in_outRect + 12uL);
-        int top = *(int*)((ulong)(nuint)in_outRect + 4uL);
+        int bottom = *(int*)((nint)in_outRect + 12);
+        int top = *(int*)((nint)in_outRect + 4);
         int height = bottom - top;
         if (width * 120 > height * 160)
         {
@@ -576,7 +576,7 @@ internal partial class Module1
                 margin = 0;
             }
             *(int*)in_outRect = left + margin;
-            *(int*)((ulong)(nuint)in_outRect + 8uL) = right - margin;
+            *(int*)((nint)in_outRect + 8) = right - margin;
         }
         else
         {
@@ -587,10 +587,10 @@ internal partial class Module1
             {
                 margin = 0;
             }
-            *(int*)((ulong)(nuint)in_outRect + 4uL) = top + margin;
-            *(int*)((ulong)(nuint)in_outRect + 12uL) = bottom - margin;
+            *(int*)((nint)in_outRect + 4) = top + margin;
+            *(int*)((nint)in_outRect + 12) = bottom - margin;
         }
-        SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 132uL)), *(int*)in_outRect, *(int*)((ulong)(nuint)in_outRect + 4uL), *(int*)((ulong)(nuint)in_outRect + 8uL), *(int*)((ulong)(nuint)in_outRect + 12uL));
+        SetRectRgn((HRGN__*)(*(int*)((nint)self + 132)), *(int*)in_outRect, *(int*)((nint)in_outRect + 4), *(int*)((nint)in_outRect + 8), *(int*)((nint)in_outRect + 12));
         CRgn* videoRegion = (CRgn*)((nint)self + 128);
         CRgn* frameRegion = (CRgn*)((nint)self + 144);
         void* videoRegionHandle;
@@ -614,7 +614,7 @@ internal partial class Module1
         // Mode 3 is RGN_XOR, combining the handles at 148 and 132 into the region at 148. Its
         // handle is the one read through frameRegion, so the previous outer rectangle is one of
         // the inputs.
-        CombineRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 148uL)), (HRGN__*)frameRegionHandle, (HRGN__*)videoRegionHandle, 3);
+        CombineRgn((HRGN__*)(*(int*)((nint)self + 148)), (HRGN__*)frameRegionHandle, (HRGN__*)videoRegionHandle, 3);
     }
 
     internal unsafe static int DCFillRgn(CDC* self, CRgn* pRgn, CBrush* pBrush)
@@ -627,7 +627,7 @@ internal partial class Module1
         }
         else
         {
-            brushHandle = (void*)(*(int*)((ulong)(nuint)pBrush + 4uL));
+            brushHandle = (void*)(*(int*)((nint)pBrush + 4));
         }
         if (pRgn == null)
         {
@@ -635,9 +635,9 @@ internal partial class Module1
         }
         else
         {
-            regionHandle = (void*)(*(int*)((ulong)(nuint)pRgn + 4uL));
+            regionHandle = (void*)(*(int*)((nint)pRgn + 4));
         }
-        return FillRgn((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), (HRGN__*)regionHandle, (HBRUSH__*)brushHandle);
+        return FillRgn((HDC__*)(*(int*)((nint)self + 4)), (HRGN__*)regionHandle, (HBRUSH__*)brushHandle);
     }
 
     internal unsafe static int RgnCombineRgn(CRgn* self, CRgn* pRgn1, CRgn* pRgn2, int nCombineMode)
@@ -650,7 +650,7 @@ internal partial class Module1
         }
         else
         {
-            secondHandle = (void*)(*(int*)((ulong)(nuint)pRgn2 + 4uL));
+            secondHandle = (void*)(*(int*)((nint)pRgn2 + 4));
         }
         if (pRgn1 == null)
         {
@@ -658,25 +658,25 @@ internal partial class Module1
         }
         else
         {
-            firstHandle = (void*)(*(int*)((ulong)(nuint)pRgn1 + 4uL));
+            firstHandle = (void*)(*(int*)((nint)pRgn1 + 4));
         }
-        return CombineRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 4uL)), (HRGN__*)firstHandle, (HRGN__*)secondHandle, nCombineMode);
+        return CombineRgn((HRGN__*)(*(int*)((nint)self + 4)), (HRGN__*)firstHandle, (HRGN__*)secondHandle, nCombineMode);
     }
 
     internal unsafe static void RgnSetRectRgn(CRgn* self, tagRECT* lpRect)
     {
-        SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 4uL)), *(int*)lpRect, *(int*)((ulong)(nuint)lpRect + 4uL), *(int*)((ulong)(nuint)lpRect + 8uL), *(int*)((ulong)(nuint)lpRect + 12uL));
+        SetRectRgn((HRGN__*)(*(int*)((nint)self + 4)), *(int*)lpRect, *(int*)((nint)lpRect + 4), *(int*)((nint)lpRect + 8), *(int*)((nint)lpRect + 12));
     }
 
     internal unsafe static void RgnSetRectRgn(CRgn* self, int x1, int y1, int x2, int y2)
     {
-        SetRectRgn((HRGN__*)(*(int*)((ulong)(nuint)self + 4uL)), x1, y1, x2, y2);
+        SetRectRgn((HRGN__*)(*(int*)((nint)self + 4)), x1, y1, x2, y2);
     }
 
     internal unsafe static CPoint* ConstructPoint(CPoint* self, int initX, int initY)
     {
         *(int*)self = initX;
-        *(int*)((ulong)(nuint)self + 4uL) = initY;
+        *(int*)((nint)self + 4) = initY;
         return self;
     }
 
@@ -706,10 +706,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void VideoWndMgrSetFullScreen(CVideoWndMgr* self, short nWndNoFullScrn)
     {
-        *(short*)((ulong)(nuint)self + 56uL) = nWndNoFullScrn;
+        *(short*)((nint)self + 56) = nWndNoFullScrn;
         if (nWndNoFullScrn == -1)
         {
-            switch (*(int*)((ulong)(nuint)self + 48uL) - 4)
+            switch (*(int*)((nint)self + 48) - 4)
             {
                 case 0:
                     VideoWndMgrLayout4(self);
@@ -750,37 +750,37 @@ internal partial class Module1
             {
                 case 16640u:
                     *(int*)borderWidth = GetSystemMetrics(32);
-                    *(int*)((ulong)(nuint)borderWidth + 4uL) = 1;
-                    *(int*)((ulong)(nuint)borderWidth + 8uL) = 2;
-                    *(int*)((ulong)(nuint)borderWidth + 12uL) = 0;
+                    *(int*)((nint)borderWidth + 4) = 1;
+                    *(int*)((nint)borderWidth + 8) = 2;
+                    *(int*)((nint)borderWidth + 12) = 0;
                     return;
                 case 5120u:
                     *(int*)borderWidth = 0;
-                    *(int*)((ulong)(nuint)borderWidth + 4uL) = GetSystemMetrics(32);
-                    *(int*)((ulong)(nuint)borderWidth + 8uL) = 2;
-                    *(int*)((ulong)(nuint)borderWidth + 12uL) = 0;
+                    *(int*)((nint)borderWidth + 4) = GetSystemMetrics(32);
+                    *(int*)((nint)borderWidth + 8) = 2;
+                    *(int*)((nint)borderWidth + 12) = 0;
                     return;
             }
             if (side == 10240)
             {
                 *(int*)borderWidth = 0;
-                *(int*)((ulong)(nuint)borderWidth + 4uL) = 1;
-                *(int*)((ulong)(nuint)borderWidth + 8uL) = 2;
-                *(int*)((ulong)(nuint)borderWidth + 12uL) = 3;
+                *(int*)((nint)borderWidth + 4) = 1;
+                *(int*)((nint)borderWidth + 8) = 2;
+                *(int*)((nint)borderWidth + 12) = 3;
                 return;
             }
         }
         else if (side == 33280)
         {
             *(int*)borderWidth = 0;
-            *(int*)((ulong)(nuint)borderWidth + 4uL) = 1;
-            *(int*)((ulong)(nuint)borderWidth + 8uL) = 2;
-            *(int*)((ulong)(nuint)borderWidth + 12uL) = 2;
+            *(int*)((nint)borderWidth + 4) = 1;
+            *(int*)((nint)borderWidth + 8) = 2;
+            *(int*)((nint)borderWidth + 12) = 2;
             return;
         }
-        *(int*)((ulong)(nuint)borderWidth + 12uL) = 0;
-        *(int*)((ulong)(nuint)borderWidth + 8uL) = 0;
-        *(int*)((ulong)(nuint)borderWidth + 4uL) = 0;
+        *(int*)((nint)borderWidth + 12) = 0;
+        *(int*)((nint)borderWidth + 8) = 0;
+        *(int*)((nint)borderWidth + 4) = 0;
         *(int*)borderWidth = 0;
     }
 
@@ -791,7 +791,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void AHFloatWndAnimateWindow(CAHFloatWnd* self, uint dwFlag, uint dwTime)
     {
-        *(int*)((ulong)(nuint)self + 184uL) = 1;
+        *(int*)((nint)self + 184) = 1;
         uint steps = dwTime / 50;
         uint stepCount;
         if (1u > steps)
@@ -802,17 +802,17 @@ internal partial class Module1
         {
             stepCount = steps;
         }
-        *(int*)((ulong)(nuint)self + 180uL) = (int)stepCount;
+        *(int*)((nint)self + 180) = (int)stepCount;
         int* hwndField;
         // Flag 1 counts down from the last step and stops the 400 ms timer 100. Any other flag
         // counts up from 0 and starts timer 100.
         if (1 == dwFlag)
         {
-            *(int*)((ulong)(nuint)self + 176uL) = (int)stepCount - 1;
-            uint rectOwner = *(uint*)((ulong)(nuint)self + 196uL);
+            *(int*)((nint)self + 176) = (int)stepCount - 1;
+            uint rectOwner = *(uint*)((nint)self + 196);
             if (rectOwner != 0)
             {
-                GetWindowRect((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), (tagRECT*)(rectOwner + 40u));
+                GetWindowRect((HWND__*)(*(int*)((nint)self + 32)), (tagRECT*)(rectOwner + 40u));
             }
             hwndField = (int*)((nint)self + 32);
             KillTimer((HWND__*)(*hwndField), 100u);
@@ -821,16 +821,16 @@ internal partial class Module1
         {
             hwndField = (int*)((nint)self + 32);
             SetTimer((HWND__*)(*hwndField), 100u, 400u, (TIMERPROC)null);
-            *(int*)((ulong)(nuint)self + 176uL) = 0;
+            *(int*)((nint)self + 176) = 0;
         }
         // Any earlier animation timer is killed before the new one starts, so only one animation
         // timer runs at a time.
-        uint previousTimer = *(uint*)((ulong)(nuint)self + 188uL);
+        uint previousTimer = *(uint*)((nint)self + 188);
         if (previousTimer != 0)
         {
             KillTimer((HWND__*)(*hwndField), previousTimer);
         }
-        *(int*)((ulong)(nuint)self + 188uL) = (int)dwFlag;
+        *(int*)((nint)self + 188) = (int)dwFlag;
         SetTimer((HWND__*)(*hwndField), dwFlag, 50u, (TIMERPROC)null);
     }
 
@@ -841,18 +841,18 @@ internal partial class Module1
     internal unsafe static void AHFloatWndOnSize(CAHFloatWnd* self, uint nType, int cx, int cy)
     {
         WndDefault((CWnd*)self);
-        CWnd* child = WndFromHandle(GetWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5));
+        CWnd* child = WndFromHandle(GetWindow((HWND__*)(*(int*)((nint)self + 32)), 5));
         if (child != null)
         {
             WndMoveWindow(child, 0, 0, cx, cy, 1);
         }
-        SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
+        SendMessageW((HWND__*)(*(int*)((nint)self + 32)), 133u, 0u, 0);
     }
 
     internal unsafe static int AHFloatWndOnMouseActivate(CAHFloatWnd* self, CWnd* pDesktopWnd, uint nHitTest, uint message)
     {
-        *(int*)((ulong)(nuint)self + 212uL) = 1;
-        SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
+        *(int*)((nint)self + 212) = 1;
+        SendMessageW((HWND__*)(*(int*)((nint)self + 32)), 133u, 0u, 0);
         WndSetFocus((CWnd*)self);
         return WndDefault((CWnd*)self);
     }
@@ -862,16 +862,16 @@ internal partial class Module1
         WndDefault((CWnd*)self);
         if (nHitTest == 23)
         {
-            if (*(int*)((ulong)(nuint)self + 100uL) == 0)
+            if (*(int*)((nint)self + 100) == 0)
             {
                 WndShowWindow((CWnd*)self, 0);
-                *(int*)((ulong)(nuint)self + 92uL) = 0;
+                *(int*)((nint)self + 92) = 0;
             }
         }
         else if (nHitTest == 22)
         {
-            *(int*)((ulong)(nuint)self + 116uL) = 0;
-            AHFloatWndRestoreBar(*(int*)((ulong)(nuint)self + 192uL));
+            *(int*)((nint)self + 116) = 0;
+            AHFloatWndRestoreBar(*(int*)((nint)self + 192));
         }
     }
 
@@ -883,14 +883,14 @@ internal partial class Module1
     internal unsafe static void AHFloatWndOnNcMouseMove(CAHFloatWnd* self, uint nHitTest, CPoint point)
     {
         int needsRedraw = 0;
-        int wasActive = *(int*)((ulong)(nuint)self + 212uL);
-        *(int*)((ulong)(nuint)self + 212uL) = 1;
+        int wasActive = *(int*)((nint)self + 212);
+        *(int*)((nint)self + 212) = 1;
         if (1 != wasActive)
         {
             needsRedraw = 1;
         }
         bool overFirstButton = nHitTest == 23;
-        int previousFirstHover = *(int*)((ulong)(nuint)self + 92uL);
+        int previousFirstHover = *(int*)((nint)self + 92);
         int firstHoverValue;
         if (!overFirstButton)
         {
@@ -901,14 +901,14 @@ internal partial class Module1
             firstHoverValue = 1;
         }
         int firstHover = firstHoverValue;
-        *(int*)((ulong)(nuint)self + 92uL) = firstHover;
-        int firstPressed = *(int*)((ulong)(nuint)self + 96uL);
-        *(int*)((ulong)(nuint)self + 96uL) = 0;
+        *(int*)((nint)self + 92) = firstHover;
+        int firstPressed = *(int*)((nint)self + 96);
+        *(int*)((nint)self + 96) = 0;
         // A pressed flag that was set counts as a change even if the hover did not move.
         int firstChanged = (((firstHover ^ previousFirstHover) == 0 && firstPressed == 0) ? 0 : 1);
         needsRedraw = needsRedraw | firstChanged;
         bool overSecondButton = nHitTest == 22;
-        int previousSecondHover = *(int*)((ulong)(nuint)self + 116uL);
+        int previousSecondHover = *(int*)((nint)self + 116);
         int secondHoverValue;
         if (!overSecondButton)
         {
@@ -919,13 +919,13 @@ internal partial class Module1
             secondHoverValue = 1;
         }
         int secondHover = secondHoverValue;
-        *(int*)((ulong)(nuint)self + 116uL) = secondHover;
-        int secondPressed = *(int*)((ulong)(nuint)self + 120uL);
-        *(int*)((ulong)(nuint)self + 120uL) = 0;
+        *(int*)((nint)self + 116) = secondHover;
+        int secondPressed = *(int*)((nint)self + 120);
+        *(int*)((nint)self + 120) = 0;
         int secondChanged = (((secondHover ^ previousSecondHover) == 0 && secondPressed == 0) ? 0 : 1);
         if ((secondChanged | needsRedraw) != 0)
         {
-            SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
+            SendMessageW((HWND__*)(*(int*)((nint)self + 32)), 133u, 0u, 0);
         }
         WndDefault((CWnd*)self);
     }
@@ -937,7 +937,7 @@ internal partial class Module1
     {
         if ((nint)WndFromHandle(GetFocus()) != (nint)self)
         {
-            *(int*)((ulong)(nuint)self + 212uL) = 0;
+            *(int*)((nint)self + 212) = 0;
         }
         WndDefault((CWnd*)self);
     }
@@ -948,10 +948,10 @@ internal partial class Module1
     internal unsafe static void AHFloatWndOnGetMinMaxInfo(CAHFloatWnd* self, tagMINMAXINFO* lpMMI)
     {
         WndDefault((CWnd*)self);
-        if (*(int*)((ulong)(nuint)self + 184uL) != 0)
+        if (*(int*)((nint)self + 184) != 0)
         {
-            *(int*)((ulong)(nuint)lpMMI + 24uL) = 5;
-            *(int*)((ulong)(nuint)lpMMI + 28uL) = 5;
+            *(int*)((nint)lpMMI + 24) = 5;
+            *(int*)((nint)lpMMI + 28) = 5;
         }
     }
 
@@ -969,9 +969,9 @@ internal partial class Module1
         }
         else
         {
-            sourceHandle = (void*)(*(int*)((ulong)(nuint)pSrcDC + 4uL));
+            sourceHandle = (void*)(*(int*)((nint)pSrcDC + 4));
         }
-        return BitBlt((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), x, y, nWidth, nHeight, (HDC__*)sourceHandle, xSrc, ySrc, dwRop);
+        return BitBlt((HDC__*)(*(int*)((nint)self + 4)), x, y, nWidth, nHeight, (HDC__*)sourceHandle, xSrc, ySrc, dwRop);
     }
 
     /// <summary>
@@ -1004,7 +1004,7 @@ internal partial class Module1
         }
         else
         {
-            result = (void*)(*(int*)((ulong)(nuint)self + 4uL));
+            result = (void*)(*(int*)((nint)self + 4));
         }
         return result;
     }
@@ -1027,9 +1027,9 @@ internal partial class Module1
     {
         if (nHitTest == 23)
         {
-            if (*(int*)((ulong)(nuint)self + 396uL) == 0)
+            if (*(int*)((nint)self + 396) == 0)
             {
-                FrameWndShowControlBar((CFrameWnd*)(*(int*)((ulong)(nuint)self + 140uL)), (CControlBar*)self, 0, 0);
+                FrameWndShowControlBar((CFrameWnd*)(*(int*)((nint)self + 140)), (CControlBar*)self, 0, 0);
             }
         }
         else if (nHitTest == 22)
@@ -1037,9 +1037,9 @@ internal partial class Module1
             DockPageBarAutoHide(self);
         }
         WndDefault((CWnd*)self);
-        if (IsWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL))) != 0)
+        if (IsWindow((HWND__*)(*(int*)((nint)self + 32))) != 0)
         {
-            SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
+            SendMessageW((HWND__*)(*(int*)((nint)self + 32)), 133u, 0u, 0);
         }
     }
 
@@ -1049,7 +1049,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int DockPageBarIsDocked(CDockPageBar* self)
     {
-        uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+        uint dockBarId = *(uint*)((nint)self + 240);
         switch (dockBarId)
         {
             case 59419u:
@@ -1069,20 +1069,20 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DockPageBarSetActivePage(CDockPageBar* self, int nIndex)
     {
-        if (nIndex != *(int*)((ulong)(nuint)self + 308uL))
+        if (nIndex != *(int*)((nint)self + 308))
         {
             __POSITION* position = PtrListFindIndex((CPtrList*)((nint)self + 252), nIndex);
             if (position != null)
             {
-                CPageItem* item = (CPageItem*)(*(int*)((ulong)(nuint)position + 8uL));
+                CPageItem* item = (CPageItem*)(*(int*)((nint)position + 8));
                 if (item != null)
                 {
-                    *(int*)((ulong)(nuint)self + 308uL) = nIndex;
+                    *(int*)((nint)self + 308) = nIndex;
                     CDockPageBar* title = (CDockPageBar*)((nint)self + 332);
                     StringAssign((ATL.CStringT*)title, (ATL.CStringT*)((nint)item + 4));
                     WndSetWindowText((CWnd*)self, StringGetString((ATL.CSimpleStringT*)title));
-                    SendMessageW((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 133u, 0u, 0);
-                    InvalidateRect((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), (tagRECT*)null, 1);
+                    SendMessageW((HWND__*)(*(int*)((nint)self + 32)), 133u, 0u, 0);
+                    InvalidateRect((HWND__*)(*(int*)((nint)self + 32)), (tagRECT*)null, 1);
                 }
             }
         }
@@ -1097,9 +1097,9 @@ internal partial class Module1
         }
         else
         {
-            bitmapHandle = (void*)(*(int*)((ulong)(nuint)pBitmap + 4uL));
+            bitmapHandle = (void*)(*(int*)((nint)pBitmap + 4));
         }
-        return (CBitmap*)DCSelectGdiObject((HDC__*)(*(int*)((ulong)(nuint)self + 4uL)), (HBITMAP__*)bitmapHandle);
+        return (CBitmap*)DCSelectGdiObject((HDC__*)(*(int*)((nint)self + 4)), (HBITMAP__*)bitmapHandle);
     }
 
     internal unsafe static AFX_MSGMAP* MyDockPageBarGetMessageMap(CMyDockPageBar* self)
@@ -1152,7 +1152,7 @@ internal partial class Module1
     internal unsafe static int SizingControlBarOnSetText(CSizingControlBar* self, uint wParam, int lParam)
     {
         int result = WndDefault((CWnd*)self);
-        uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+        uint dockBarId = *(uint*)((nint)self + 240);
         switch (dockBarId)
         {
             case 59419u:
@@ -1163,9 +1163,9 @@ internal partial class Module1
             default:
                 if (ObjectIsKindOf((CObject*)WndGetParentFrame((CWnd*)self), MiniDockFrameWndGetThisClass()) != 0)
                 {
-                    WndSetWindowText((CWnd*)(*(int*)((ulong)(nuint)self + 144uL)), lParam);
+                    WndSetWindowText((CWnd*)(*(int*)((nint)self + 144)), lParam);
                     CFrameWnd* frame = WndGetParentFrame((CWnd*)self);
-                    *(int*)((ulong)(nuint)frame + 228uL) = *(int*)((ulong)(nuint)frame + 228uL) | 12;
+                    *(int*)((nint)frame + 228) = *(int*)((nint)frame + 228) | 12;
                 }
                 break;
         }
@@ -1177,7 +1177,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int SizingControlBarIsFloating(CSizingControlBar* self)
     {
-        uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+        uint dockBarId = *(uint*)((nint)self + 240);
         switch (dockBarId)
         {
             case 59419u:
@@ -1195,7 +1195,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int SizingControlBarIsHorzDocked(CSizingControlBar* self)
     {
-        uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+        uint dockBarId = *(uint*)((nint)self + 240);
         switch (dockBarId)
         {
             case 59419u:
@@ -1212,13 +1212,13 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int SizingControlBarDockSideMatchesState(CSizingControlBar* self)
     {
-        uint dockState = *(uint*)((ulong)(nuint)self + 156uL);
+        uint dockState = *(uint*)((nint)self + 156);
         switch (dockState)
         {
             case 10u:
             case 11u:
             {
-                uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+                uint dockBarId = *(uint*)((nint)self + 240);
                 switch (dockBarId)
                 {
                     case 59419u:
@@ -1230,7 +1230,7 @@ internal partial class Module1
             }
             default:
             {
-                uint dockBarId = *(uint*)((ulong)(nuint)self + 240uL);
+                uint dockBarId = *(uint*)((nint)self + 240);
                 switch (dockBarId)
                 {
                     case 59420u:
@@ -1254,10 +1254,10 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void SizingControlBarOnWindowPosChanged(CSizingControlBar* self, tagWINDOWPOS* lpwndpos)
     {
-        *(int*)((ulong)(nuint)lpwndpos + 24uL) = *(int*)((ulong)(nuint)lpwndpos + 24uL) | 32;
+        *(int*)((nint)lpwndpos + 24) = *(int*)((nint)lpwndpos + 24) | 32;
         ControlBarOnWindowPosChanged((CControlBar*)self, lpwndpos);
-        int dockBarId = WndGetDlgCtrlID(WndFromHandle(GetParent((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)))));
-        *(int*)((ulong)(nuint)self + 240uL) = dockBarId;
+        int dockBarId = WndGetDlgCtrlID(WndFromHandle(GetParent((HWND__*)(*(int*)((nint)self + 32)))));
+        *(int*)((nint)self + 240) = dockBarId;
         uint dockBarIdValue = (uint)dockBarId;
         switch (dockBarIdValue)
         {
@@ -1266,9 +1266,9 @@ internal partial class Module1
             case 59421u:
             case 59422u:
                 // Only a docked bar that is being shown (SWP_SHOWWINDOW, 64) sets the flag at 228.
-                if ((*(int*)((ulong)(nuint)lpwndpos + 24uL) & 64) != 0)
+                if ((*(int*)((nint)lpwndpos + 24) & 64) != 0)
                 {
-                    *(int*)((ulong)(nuint)self + 228uL) = 1;
+                    *(int*)((nint)self + 228) = 1;
                 }
                 break;
         }
@@ -1292,9 +1292,9 @@ internal partial class Module1
 
     internal unsafe static void SizingControlBarOnSize(CSizingControlBar* self, uint nType, int cx, int cy)
     {
-        if ((*(int*)((ulong)(nuint)self + 152uL) & 32) != 0)
+        if ((*(int*)((nint)self + 152) & 32) != 0)
         {
-            CWnd* child = WndFromHandle(GetWindow((HWND__*)(*(int*)((ulong)(nuint)self + 32uL)), 5));
+            CWnd* child = WndFromHandle(GetWindow((HWND__*)(*(int*)((nint)self + 32)), 5));
             if (child != null)
             {
                 WndMoveWindow(child, 0, 0, cx, cy, 1);
@@ -1316,9 +1316,9 @@ internal partial class Module1
     /// </summary>
     internal unsafe static CSizingControlBar** SizingControlBarArrayElementAt(CSizingControlBarArray* self, int nIndex)
     {
-        if (nIndex >= 0 && nIndex < *(int*)((ulong)(nuint)self + 8uL))
+        if (nIndex >= 0 && nIndex < *(int*)((nint)self + 8))
         {
-            return (CSizingControlBar**)(nIndex * 4 + *(int*)((ulong)(nuint)self + 4uL));
+            return (CSizingControlBar**)(nIndex * 4 + *(int*)((nint)self + 4));
         }
         AfxThrowInvalidArgException();
         return null;
