@@ -709,18 +709,18 @@ internal partial class Module1
         *(short*)((nint)self + 56) = nWndNoFullScrn;
         if (nWndNoFullScrn == -1)
         {
-            switch (*(int*)((nint)self + 48) - 4)
+            switch ((CVideoWndMgr.ENUM_MODE)(*(int*)((nint)self + 48)))
             {
-                case 0:
+                case CVideoWndMgr.ENUM_MODE.MODE_4:
                     VideoWndMgrLayout4(self);
                     break;
-                case 2:
+                case CVideoWndMgr.ENUM_MODE.MODE_6:
                     VideoWndMgrLayout6(self);
                     break;
-                case 5:
+                case CVideoWndMgr.ENUM_MODE.MODE_9:
                     VideoWndMgrLayout9(self);
                     break;
-                case 12:
+                case CVideoWndMgr.ENUM_MODE.MODE_16:
                     VideoWndMgrLayout16(self);
                     break;
             }
@@ -1350,12 +1350,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Returns 1 when the shell type value is 2 or higher.
+    /// Returns 1 when the shell type is Win95 or later.
     /// </summary>
     internal static int IsNewShell()
     {
         int result;
-        if ((int)g_ShellType < 2)
+        if (g_ShellType < Win32Type.Win95)
         {
             result = 0;
         }

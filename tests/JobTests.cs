@@ -3,7 +3,7 @@ using System.Linq;
 using _P2PCamLiveForPC;
 using Xunit;
 
-/// <summary>One test for each job of shared/JOBS.md, run from the program's start.</summary>
+/// <summary>One test for each job the program offers, run from its start.</summary>
 public unsafe class JobTests {
     static Module1.HostWindow Win(int hwnd) { return Module1.windows[hwnd]; }
     static int Item(int hwnd, int id) { return Module1.GetDlgItem(hwnd, id); }
