@@ -34,54 +34,54 @@ internal static unsafe void MainFrameOnDialog(CMainFrame* self, uint nID) {
 #endregion
 #region 7display/dev_mgr/CDevManageWifi
 private static int wifiMap, passwdMap, devInfoMap, schRecMap, emailMap, remoteInfoMap, remoteSettingsMap, lanMap, listEventMap, flashMap, ptzMap, loginMap, sysSettingsMap, videoPlayMap;
-internal static unsafe AFX_MSGMAP* DevManageWifiGetThisMessageMap() { return MessageMap(ref wifiMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDevManageWifi*, void>)&DevManageWifiOnOK)); }
+internal static unsafe AFX_MSGMAP* DevManageWifiGetThisMessageMap() { return MessageMap(ref wifiMap, &DialogGetThisMessageMap, On(273, 0, 1, AfxSig.v, (delegate*<CDevManageWifi*, void>)&DevManageWifiOnOK)); }
 #endregion
 #region 7display/dev_mgr/CDevModifyPasswd
-internal static unsafe AFX_MSGMAP* DevModifyPasswdGetThisMessageMap() { return MessageMap(ref passwdMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDevModifyPasswd*, void>)&DevModifyPasswdOnOK)); }
+internal static unsafe AFX_MSGMAP* DevModifyPasswdGetThisMessageMap() { return MessageMap(ref passwdMap, &DialogGetThisMessageMap, On(273, 0, 1, AfxSig.v, (delegate*<CDevModifyPasswd*, void>)&DevModifyPasswdOnOK)); }
 /// <summary>The setup step: the old password's edit (1101) takes the focus.</summary>
 internal static unsafe void DevModifyPasswdInitControls(CDevModifyPasswd* self) { WndSetFocus(WndGetDlgItem((CWnd*)self, 1101)); }
 #endregion
 #region 7display/dev_mgr/CDlgDevInfo
-internal static unsafe AFX_MSGMAP* DlgDevInfoGetThisMessageMap() { return MessageMap(ref devInfoMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgDevInfo*, void>)&DlgDevInfoOnOK)); }
-internal static unsafe AFX_MSGMAP* DlgDevSchRecGetThisMessageMap() { return MessageMap(ref schRecMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgDevSchRec*, void>)&DlgDevSchRecOnOK)); }
-internal static unsafe AFX_MSGMAP* DlgEmailSettingGetThisMessageMap() { return MessageMap(ref emailMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgEmailSetting*, void>)&DlgEmailSettingOnOK)); }
+internal static unsafe AFX_MSGMAP* DlgDevInfoGetThisMessageMap() { return MessageMap(ref devInfoMap, &DialogGetThisMessageMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgDevInfo*, void>)&DlgDevInfoOnOK)); }
+internal static unsafe AFX_MSGMAP* DlgDevSchRecGetThisMessageMap() { return MessageMap(ref schRecMap, &DialogGetThisMessageMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgDevSchRec*, void>)&DlgDevSchRecOnOK)); }
+internal static unsafe AFX_MSGMAP* DlgEmailSettingGetThisMessageMap() { return MessageMap(ref emailMap, &DialogGetThisMessageMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgEmailSetting*, void>)&DlgEmailSettingOnOK)); }
 #endregion
 #region RemoteInfo
-internal static unsafe AFX_MSGMAP* DlgRemoteInfoGetMessageMap(CDlgRemoteInfo* __this) { return MessageMap(ref remoteInfoMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgRemoteInfo*, void>)&DlgRemoteInfoOnOK)); }
-internal static unsafe AFX_MSGMAP* DlgRemoteSettingsGetThisMessageMap() { return MessageMap(ref remoteSettingsMap, &DialogMap); }
+internal static unsafe AFX_MSGMAP* DlgRemoteInfoGetMessageMap(CDlgRemoteInfo* __this) { return MessageMap(ref remoteInfoMap, &DialogGetThisMessageMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgRemoteInfo*, void>)&DlgRemoteInfoOnOK)); }
+internal static unsafe AFX_MSGMAP* DlgRemoteSettingsGetThisMessageMap() { return MessageMap(ref remoteSettingsMap, &DialogGetThisMessageMap); }
 #endregion
 #region Lan
-internal static unsafe AFX_MSGMAP* DlgLanSearchGetThisMessageMap() { return MessageMap(ref lanMap, &DialogMap); }
+internal static unsafe AFX_MSGMAP* DlgLanSearchGetThisMessageMap() { return MessageMap(ref lanMap, &DialogGetThisMessageMap); }
 #endregion
 #region ListEvent
-internal static unsafe AFX_MSGMAP* DlgListEventGetThisMessageMap() { return MessageMap(ref listEventMap, &DialogMap, On(273, 0, 1102, AfxSig.v, (delegate*<CDlgListEvent*, void>)&DlgListEventOnButton), On(78, unchecked((uint)-3), 32126, AfxSig.vNotify, (delegate*<CDlgListEvent*, tagNMHDR*, int*, void>)&DlgListEventOnNotify)); }
+internal static unsafe AFX_MSGMAP* DlgListEventGetThisMessageMap() { return MessageMap(ref listEventMap, &DialogGetThisMessageMap, On(273, 0, 1102, AfxSig.v, (delegate*<CDlgListEvent*, void>)&DlgListEventOnButton), On(78, unchecked((uint)-3), 32126, AfxSig.vNotify, (delegate*<CDlgListEvent*, tagNMHDR*, int*, void>)&DlgListEventOnNotify)); }
 /// <summary>The search empties the event list (32126) for the results; with no device connected none come.</summary>
 internal static unsafe void DlgListEventSearch(CDlgListEvent* self) { SendMessageW(*(int*)((nint)self + 116 + 32), 4105u, 0u, 0); }
 #endregion
 #region Flash
 /// <summary>The countdown (+124) starts at 3 on timer 100, one tick a second.</summary>
 internal static unsafe int DlgFlashOnInitDialog(CDlgFlash* __this) { DialogOnInitDialog((CDialog*)__this); *(int*)((nint)__this + 124) = 3; SetTimer((HWND__*)*(int*)((nint)__this + 32), 100u, 1000u, null); return 1; }
-internal static unsafe AFX_MSGMAP* DlgFlashGetThisMessageMap() { return MessageMap(ref flashMap, &DialogMap, On(275, 0, 0, AfxSig.vu, (delegate*<CDlgFlash*, uint, void>)&DlgFlashOnTimer), On(2, 0, 0, AfxSig.v, (delegate*<CDlgFlash*, void>)&DlgFlashOnDestroy)); }
+internal static unsafe AFX_MSGMAP* DlgFlashGetThisMessageMap() { return MessageMap(ref flashMap, &DialogGetThisMessageMap, On(275, 0, 0, AfxSig.vu, (delegate*<CDlgFlash*, uint, void>)&DlgFlashOnTimer), On(2, 0, 0, AfxSig.v, (delegate*<CDlgFlash*, void>)&DlgFlashOnDestroy)); }
 #endregion
 #region PTZ
 internal static unsafe AFX_MSGMAP* DlgPTZGetThisMessageMap() {
-    return MessageMap(ref ptzMap, &DialogMap, On(2, 0, 0, AfxSig.v, (delegate*<CDlgPTZ*, void>)&DlgPTZOnDestroy),
+    return MessageMap(ref ptzMap, &DialogGetThisMessageMap, On(2, 0, 0, AfxSig.v, (delegate*<CDlgPTZ*, void>)&DlgPTZOnDestroy),
         On(0x19, 0, 0, AfxSig.hCtlColor, (delegate*<CDlgPTZ*, CDC*, CWnd*, uint, HBRUSH__*>)&DlgPTZOnCtlColor), On(514, 0, 0, AfxSig.vuPoint, (delegate*<CDlgPTZ*, uint, CPoint, void>)&DlgPTZOnLButtonUp));
 }
 #endregion
 #region SysLogin
-internal static unsafe AFX_MSGMAP* DlgSysLoginGetThisMessageMap() { return MessageMap(ref loginMap, &DialogMap); }
+internal static unsafe AFX_MSGMAP* DlgSysLoginGetThisMessageMap() { return MessageMap(ref loginMap, &DialogGetThisMessageMap); }
 /// <summary>Logging in takes what was typed and ends the dialog with IDOK, as OK does.</summary>
 internal static unsafe void DlgSysLoginDoLogin(CDlgSysLogin* self) { DialogOnOK((CDialog*)self); }
 #endregion
 #region SysSettings
-internal static unsafe AFX_MSGMAP* DlgSysSettingsGetThisMessageMap() { return MessageMap(ref sysSettingsMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgSysSettings*, void>)&DlgSysSettingsOnOK)); }
+internal static unsafe AFX_MSGMAP* DlgSysSettingsGetThisMessageMap() { return MessageMap(ref sysSettingsMap, &DialogGetThisMessageMap, On(273, 0, 1, AfxSig.v, (delegate*<CDlgSysSettings*, void>)&DlgSysSettingsOnOK)); }
 #endregion
 #region VideoPlay
 /// <summary>The slider (1108) is attached to its CNiceSliderCtrl at 116, then the video and the player are made.</summary>
 internal static unsafe int DlgVideoPlayOnInitDialog(CDlgVideoPlay* __this) { DialogOnInitDialog((CDialog*)__this); SubclassDlgItem((CWnd*)((nint)__this + 116), 1108, (CWnd*)__this); DlgVideoPlayCreateVideo(__this); return 1; }
 internal static unsafe AFX_MSGMAP* DlgVideoPlayGetThisMessageMap() {
-    return MessageMap(ref videoPlayMap, &DialogMap, On(16, 0, 0, AfxSig.v, (delegate*<CDlgVideoPlay*, void>)&DlgVideoPlayOnEvent),
+    return MessageMap(ref videoPlayMap, &DialogGetThisMessageMap, On(16, 0, 0, AfxSig.v, (delegate*<CDlgVideoPlay*, void>)&DlgVideoPlayOnEvent),
         On(78, unchecked((uint)-16), 1108, AfxSig.vNotify, (delegate*<CDlgVideoPlay*, tagNMHDR*, int*, void>)&DlgVideoPlayOnNotify),
         On(273, 0, 1105, AfxSig.v, (delegate*<CDlgVideoPlay*, void>)&DlgVideoPlayOnStop), On(273, 0, 1106, AfxSig.v, (delegate*<CDlgVideoPlay*, void>)&DlgVideoPlayOnPlay));
 }

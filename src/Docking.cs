@@ -1,7 +1,7 @@
 internal partial class Module1 {
 #region 7display/CMyDockPageBar
 private static int pageBarTable, myDockPageBarMap, dockPageBarMap, sizingBarMap, pageBarClass, sizingMiniDockFrameClass, floatWndTable, floatWndMap, staticExTable, staticExMap, sliderTable, sliderMap;
-internal static unsafe CRuntimeClass* MyDockPageBarGetThisClass() { return RuntimeClass(ref pageBarClass, "CMyDockPageBar", 404, CWndClass()); }
+internal static unsafe CRuntimeClass* MyDockPageBarGetThisClass() { return RuntimeClass(ref pageBarClass, "CMyDockPageBar", 404, WndGetThisClass()); }
 internal static unsafe CRuntimeClass* SizingMiniDockFrameWndGetThisClass() { return RuntimeClass(ref sizingMiniDockFrameClass, "CSizingMiniDockFrameWnd", 232, MiniDockFrameWndGetThisClass()); }
 /// <summary>
 /// The page bar, docked on the frame's dock bar: +140 the frame, +152 its style (32: the child

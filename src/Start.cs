@@ -36,9 +36,9 @@ internal static unsafe int Main() {
     return 0;
 }
 private static int docTable, viewTable, frameTable, frameMap, viewMap, mainFrameClass, docClass, viewClass;
-internal static unsafe CRuntimeClass* MainFrameGetThisClass() { return RuntimeClass(ref mainFrameClass, "CMainFrame", 18112, FrameWndClass(), (delegate*<CObject*>)&MainFrameCreateObject); }
+internal static unsafe CRuntimeClass* MainFrameGetThisClass() { return RuntimeClass(ref mainFrameClass, "CMainFrame", 18112, FrameWndGetThisClass(), (delegate*<CObject*>)&MainFrameCreateObject); }
 internal static unsafe CRuntimeClass* P2PCamLiveForPCDocGetThisClass() { return RuntimeClass(ref docClass, "CP2PCamLiveForPCDoc", 76, null); }
-internal static unsafe CRuntimeClass* P2PCamLiveForPCViewGetThisClass() { return RuntimeClass(ref viewClass, "CP2PCamLiveForPCView", 224, CWndClass()); }
+internal static unsafe CRuntimeClass* P2PCamLiveForPCViewGetThisClass() { return RuntimeClass(ref viewClass, "CP2PCamLiveForPCView", 224, WndGetThisClass()); }
 internal static unsafe CMainFrame* ConstructMainFrame(CMainFrame* self) { *(int*)self = ClassTable(ref frameTable, (delegate*<CRuntimeClass*>)&MainFrameGetRuntimeClass, (delegate*<CMainFrame*, AFX_MSGMAP*>)&MainFrameGetMessageMap); return self; }
 /// <summary>The menu commands, each opening its dialog.</summary>
 internal static unsafe AFX_MSGMAP* MainFrameGetThisMessageMap() { return MessageMap(ref frameMap, null, On(273, 0, 32801, AfxSig.vu, (delegate*<CMainFrame*, uint, void>)&MainFrameOnDialog, 32817), On(273, 0, 57664, AfxSig.vu, (delegate*<CMainFrame*, uint, void>)&MainFrameOnDialog)); }
@@ -131,7 +131,7 @@ internal static unsafe CCtrlPanel1* ConstructCtrlPanel1(CCtrlPanel1* self) {
     return self;
 }
 internal static unsafe AFX_MSGMAP* CtrlPanel1GetThisMessageMap() {
-    return MessageMap(ref ctrlPanel1Map, &DialogMap,
+    return MessageMap(ref ctrlPanel1Map, &DialogGetThisMessageMap,
         On(273, 0, 196, AfxSig.v, (delegate*<CCtrlPanel1*, void>)&CtrlPanel1OnLayout4), On(273, 0, 198, AfxSig.v, (delegate*<CCtrlPanel1*, void>)&CtrlPanel1OnLayout6),
         On(273, 0, 199, AfxSig.v, (delegate*<CCtrlPanel1*, void>)&CtrlPanel1OnLayout9), On(273, 0, 130, AfxSig.v, (delegate*<CCtrlPanel1*, void>)&CtrlPanel1OnLayout16),
         On(78, unchecked((uint)-551), 32116, AfxSig.vNotify, (delegate*<CCtrlPanel1*, tagNMHDR*, int*, void>)&CtrlPanel1OnTabSelChange),
@@ -172,7 +172,7 @@ internal static unsafe void PanelLocalDevRefresh(uint pane) {
     InvalidateRect(*(int*)((nint)pane + 116 + 32), 0, 1);
 }
 internal static unsafe AFX_MSGMAP* PanelLocalDevGetThisMessageMap() {
-    return MessageMap(ref panelLocalMap, &DialogMap, On(24, 0, 0, AfxSig.vShow, (delegate*<CPanelLocalDev*, int, uint, void>)&PanelLocalDevOnShowWindow),
+    return MessageMap(ref panelLocalMap, &DialogGetThisMessageMap, On(24, 0, 0, AfxSig.vShow, (delegate*<CPanelLocalDev*, int, uint, void>)&PanelLocalDevOnShowWindow),
         On(78, unchecked((uint)-2), 154, AfxSig.vNotify, (delegate*<CPanelLocalDev*, tagNMHDR*, int*, void>)&PanelLocalDevOnNotify),
         On(78, unchecked((uint)-530), 0, AfxSig.bNotifyEx, (delegate*<CPanelLocalDev*, uint, tagNMHDR*, int*, int>)&PanelLocalDevOnToolTipNeedText, 0xFFFF));
 }
@@ -187,7 +187,7 @@ internal static unsafe void PanelInternetDevInitColumns(CPanelInternetDev* self)
     SendMessageW(*(int*)((nint)self + 116 + 32), 4193u, 1u, (int)column);
     delete(column);
 }
-internal static unsafe AFX_MSGMAP* PanelInternetDevGetThisMessageMap() { return MessageMap(ref panelInternetMap, &DialogMap, On(273, 0, 1, AfxSig.v, (delegate*<CPanelInternetDev*, void>)&PanelInternetDevOnOK), On(273, 0, 2, AfxSig.v, (delegate*<CPanelInternetDev*, void>)&PanelInternetDevOnCancel)); }
+internal static unsafe AFX_MSGMAP* PanelInternetDevGetThisMessageMap() { return MessageMap(ref panelInternetMap, &DialogGetThisMessageMap, On(273, 0, 1, AfxSig.v, (delegate*<CPanelInternetDev*, void>)&PanelInternetDevOnOK), On(273, 0, 2, AfxSig.v, (delegate*<CPanelInternetDev*, void>)&PanelInternetDevOnCancel)); }
 #endregion
 #region Shell type
 /// <summary>The Windows version from the host's version number: low byte major, next byte minor, high bit set on the 9x line.</summary>

@@ -37,20 +37,20 @@ internal static unsafe AFX_MSGMAP* MessageMap(ref int cache, delegate*<AFX_MSGMA
 }
 private static int dialogMap, buttonSTMap, cwndClass, dialogClass, sliderClass, frameClass, miniFrameClass;
 /// <summary>CDialog's own map: IDOK runs OnOK, IDCANCEL ends the dialog.</summary>
-internal static unsafe AFX_MSGMAP* DialogMap() { return MessageMap(ref dialogMap, null, On(273, 0, 1, AfxSig.v, (delegate*<CDialog*, void>)&DialogOnOK), On(273, 0, 2, AfxSig.v, (delegate*<CDialog*, void>)&DialogOnCancel)); }
+internal static unsafe AFX_MSGMAP* DialogGetThisMessageMap() { return MessageMap(ref dialogMap, null, On(273, 0, 1, AfxSig.v, (delegate*<CDialog*, void>)&DialogOnOK), On(273, 0, 2, AfxSig.v, (delegate*<CDialog*, void>)&DialogOnCancel)); }
 internal static unsafe void DialogOnCancel(CDialog* dlg) { EndDialog(dlg, 2); }
-internal static unsafe AFX_MSGMAP* DialogGetMessageMap(void* self) { return DialogMap(); }
+internal static unsafe AFX_MSGMAP* DialogGetMessageMap(void* self) { return DialogGetThisMessageMap(); }
 /// <summary>A runtime class: +0 name, +4 object size, +8 base class, +16 the creating function.</summary>
 internal static unsafe CRuntimeClass* RuntimeClass(ref int cache, string name, int size, CRuntimeClass* baseClass, void* create = null) {
     if (cache == 0) { int* rc = (int*)@new(24); rc[0] = (int)NewString(name); rc[1] = size; rc[2] = (int)baseClass; *(void**)(rc + 4) = create; cache = (int)rc; }
     return (CRuntimeClass*)cache;
 }
 internal static unsafe CObject* CreateObject(CRuntimeClass* rc) { return ((delegate*<CObject*>)*(void**)((nint)rc + 16))(); }
-internal static unsafe CRuntimeClass* CWndClass() { return RuntimeClass(ref cwndClass, "CWnd", 84, null); }
-internal static unsafe CRuntimeClass* DialogGetThisClass() { return RuntimeClass(ref dialogClass, "CDialog", 116, CWndClass()); }
-internal static unsafe CRuntimeClass* SliderCtrlGetThisClass() { return RuntimeClass(ref sliderClass, "CSliderCtrl", 84, CWndClass()); }
-internal static unsafe CRuntimeClass* FrameWndClass() { return RuntimeClass(ref frameClass, "CFrameWnd", 232, CWndClass()); }
-internal static unsafe CRuntimeClass* MiniDockFrameWndGetThisClass() { return RuntimeClass(ref miniFrameClass, "CMiniDockFrameWnd", 232, FrameWndClass()); }
+internal static unsafe CRuntimeClass* WndGetThisClass() { return RuntimeClass(ref cwndClass, "CWnd", 84, null); }
+internal static unsafe CRuntimeClass* DialogGetThisClass() { return RuntimeClass(ref dialogClass, "CDialog", 116, WndGetThisClass()); }
+internal static unsafe CRuntimeClass* SliderCtrlGetThisClass() { return RuntimeClass(ref sliderClass, "CSliderCtrl", 84, WndGetThisClass()); }
+internal static unsafe CRuntimeClass* FrameWndGetThisClass() { return RuntimeClass(ref frameClass, "CFrameWnd", 232, WndGetThisClass()); }
+internal static unsafe CRuntimeClass* MiniDockFrameWndGetThisClass() { return RuntimeClass(ref miniFrameClass, "CMiniDockFrameWnd", 232, FrameWndGetThisClass()); }
 /// <summary>IsKindOf: the object's runtime class or one of its bases.</summary>
 internal static unsafe int ObjectIsKindOf(CObject* obj, CRuntimeClass* rc) {
     var t = Table(obj);
