@@ -61,19 +61,19 @@ internal static unsafe void DestroyLanguageSupport(CrtImplementationDetails.Lang
 /// slot.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe gcroot* AllocateHandle(gcroot* methodContext) { System.IntPtr iP = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null); *(int*)methodContext = (int)iP.ToPointer(); return methodContext; }
+internal static unsafe gcroot* AllocateHandle(gcroot* methodContext) { System.IntPtr handleValue = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null); *(int*)methodContext = (int)handleValue.ToPointer(); return methodContext; }
 /// <summary>
 /// Zeroes the slot after freeing, so a stale handle cannot be freed twice.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe void FreeHandle(gcroot* gcHandle) { nint iP = new System.IntPtr(*(int*)gcHandle); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)iP; handle.Free(); *(int*)gcHandle = 0; }
+internal static unsafe void FreeHandle(gcroot* gcHandle) { nint handleValue = new System.IntPtr(*(int*)gcHandle); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue; handle.Free(); *(int*)gcHandle = 0; }
 /// <summary>
 /// Replaces the message reported if the next stage fails, so each stage sets its own text before
 /// doing any work.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe gcroot* SetHandleTarget(gcroot* methodContext, string s) { nint iP = new System.IntPtr(*(int*)methodContext); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)iP; handle.Target = s; return methodContext; }
-internal static unsafe string GetHandleTarget(gcroot* methodContext) { nint iP = new System.IntPtr(*(int*)methodContext); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)iP; return (string)handle.Target; }
+internal static unsafe gcroot* SetHandleTarget(gcroot* methodContext, string s) { nint handleValue = new System.IntPtr(*(int*)methodContext); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue; handle.Target = s; return methodContext; }
+internal static unsafe string GetHandleTarget(gcroot* methodContext) { nint handleValue = new System.IntPtr(*(int*)methodContext); System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)handleValue; return (string)handle.Target; }
 [System.Diagnostics.DebuggerStepThrough]
 internal static unsafe System.ValueType GetLockHandle() { return LockHandle == null ? null : (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(new System.IntPtr(LockHandle)); }
 [System.Diagnostics.DebuggerStepThrough]
@@ -110,13 +110,13 @@ internal static void ReleaseLockReference() { LockReferenceCount--; if (LockRefe
 /// start, which makes the list empty. The function returns 0 when the lock cannot be created.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe int _initatexit_m() { bool flag = true; int result = 0; if (AcquireLock() == flag) { System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128); __onexitbegin_m = (delegate*<void>*)_encode_pointer(intPtr.ToPointer()); __onexitend_m = __onexitbegin_m; __exit_list_size = 32u; result = 1; } return result; }
+internal static unsafe int _initatexit_m() { bool flag = true; int result = 0; if (AcquireLock() == flag) { System.IntPtr table = System.Runtime.InteropServices.Marshal.AllocHGlobal(128); __onexitbegin_m = (delegate*<void>*)_encode_pointer(table.ToPointer()); __onexitend_m = __onexitbegin_m; __exit_list_size = 32u; result = 1; } return result; }
 /// <summary>
 /// Same layout as _initatexit_m: 128 bytes for 32 four-byte slots, with begin equal to end for an
 /// empty list. Unlike that function, it returns 1 even when the lock was not acquired.
 /// </summary>
 [System.Diagnostics.DebuggerStepThrough]
-internal static unsafe int _initatexit_app_domain() { bool flag = true; if (AcquireLock() == flag) { System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128); __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(intPtr.ToPointer()); __onexitend_app_domain = __onexitbegin_app_domain; __exit_list_size_app_domain = 32u; } return 1; }
+internal static unsafe int _initatexit_app_domain() { bool flag = true; if (AcquireLock() == flag) { System.IntPtr table = System.Runtime.InteropServices.Marshal.AllocHGlobal(128); __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(table.ToPointer()); __onexitend_app_domain = __onexitbegin_app_domain; __exit_list_size_app_domain = 32u; } return 1; }
 [System.Diagnostics.DebuggerStepThrough]
 internal static System.ModuleHandle GetThisModuleHandle() { return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle; }
 /// <summary>
