@@ -36,7 +36,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ScalarDelete), memory);
+                ___CxxCallUnwindDelDtor(&ScalarDelete, memory);
             }
         }
         *(int*)((nint)self + 540) = (int)video;
@@ -200,7 +200,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&ScalarDelete), memory);
+                ___CxxCallUnwindDelDtor(&ScalarDelete, memory);
             }
         }
         return (CObject*)frame;
@@ -496,12 +496,12 @@ internal partial class Module1
 
     internal unsafe static void InitSizingBars()
     {
-        _atexit_m((delegate*<void>)(&DestroySizingBars));
+        _atexit_m(&DestroySizingBars);
     }
 
     internal unsafe static void InitArrGr()
     {
-        _atexit_m((delegate*<void>)(&DestroyArrGr));
+        _atexit_m(&DestroyArrGr);
     }
 
     internal static void OnDownloadCompleted(object sender, AsyncCompletedEventArgs e)
@@ -1326,7 +1326,7 @@ internal partial class Module1
 
     internal unsafe static void InitArrGs()
     {
-        _atexit_m((delegate*<void>)(&DestroyArrGs));
+        _atexit_m(&DestroyArrGs);
     }
 
     internal static void InitShellType()
